@@ -1,0 +1,12 @@
+using SelmeVia;
+
+namespace BriteNo {
+	public class CDLCommandReadMeasuringPeriod : CDLCommand {
+
+		public CDLCommandReadMeasuringPeriod() {
+
+			// Sends "**M" and a carriage return.
+			_Data = new ByteBuffer("**M\r");
+		}
+	}
+}

@@ -1,0 +1,13 @@
+using System;
+using SelmeVia;
+
+namespace BriteNo {
+	public class CDLCommandWriteMeasuringPeriod : CDLCommand {
+
+		public CDLCommandWriteMeasuringPeriod(DateTime aMeasureStart, DateTime aMeasureEnd) {
+
+			// Only dates are sent, each as 8 digits; times are dropped.
+			_Data = new ByteBuffer("**M" + aMeasureStart.ToString("yyyyMMdd") + aMeasureEnd.ToString("yyyyMMdd") + '\r');
+		}
+	}
+}
