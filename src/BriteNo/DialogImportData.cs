@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.IO;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using OddGen;
 
 namespace BriteNo
 {

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using DevExpress.XtraLayout;
 
-using OBVODEX.CDL;
 
 namespace BriteNo
 {

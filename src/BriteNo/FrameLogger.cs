@@ -15,10 +15,6 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.Data;
 
-using BriteNo.Classes;    
-using CdlCommunication;
-using Utils;
-using CDLProtocol;
 
 namespace BriteNo 
 {

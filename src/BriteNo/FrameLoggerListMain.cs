@@ -9,8 +9,6 @@ using System.Windows.Forms;
 using System.IO;
 using System.Threading;
 using DevExpress.XtraGrid.Views.Grid;
-using Canview2;
-using ExcelAdapter;
 using SelmeVia;
 using DevExpress.XtraEditors;
 using BriteNo.EvaluationNew;

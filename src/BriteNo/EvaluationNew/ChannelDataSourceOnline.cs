@@ -2,7 +2,6 @@ using System;
 using System.Data.SqlClient;
 using DevExpress.Data;
 using BriteNo.EvaluationNew;
-using BriteNo.RemotingDataAccess.Online;
 using System.Collections.Generic;
 
 namespace BriteNo.EvaluationNew

@@ -1,7 +1,5 @@
 using System;
 using System.ComponentModel;
-using alib.Debugging;
-using DataFileStatistical;
 using BriteNo.EvaluationNew;
 
 namespace BriteNo.EvaluationNew

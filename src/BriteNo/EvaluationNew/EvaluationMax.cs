@@ -1,5 +1,4 @@
 using System;
-using CDLUt;
 using System.ComponentModel;
 
 namespace BriteNo.EvaluationNew

@@ -9,8 +9,6 @@ using Nevron.Chart;
 using Nevron.Data;
 using Nevron.GraphicsCore;
 using SelmeVia;
-using SelmeVia.Controls;
-using SelmeVia.CustomEditors;
 
 namespace BriteNo.EvaluationNew
 {

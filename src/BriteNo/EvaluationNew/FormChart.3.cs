@@ -17,7 +17,6 @@ using DevExpress.XtraPrinting;
 using DevExpress.XtraGrid.Views.Layout.ViewInfo;
 using BriteNo.Properties;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using BriteNo.LogManager;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraReports;
 using DevExpress.XtraGrid.Views.Layout;
@@ -25,7 +24,6 @@ using DevExpress.XtraGrid.Views.Card;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraRichEdit;
 using System.Globalization;
-using BriteNo.EvaluationNew.Reporting;
 
 namespace BriteNo.EvaluationNew
 {

@@ -13,7 +13,6 @@ using SelmeVia.Communication;
 using BriteNo.EvaluationNew;
 using DevExpress.XtraNavBar;
 using System.IO;
-using BriteNo.Freezed;
 
 namespace BriteNo.EvaluationNew {
     public partial class FormChart : DevExpress.XtraBars.Ribbon.RibbonForm {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.DXErrorProvider;
 using BriteNo;
-using CDLLib4;
 
 namespace BriteNo.EvaluationNew
 {

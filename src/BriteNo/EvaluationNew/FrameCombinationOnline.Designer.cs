@@ -4,8 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using BriteNo.Properties;
-using CDL4;
-using BriteNo.Diagrams;
 using DevExpress.XtraEditors;
 
 namespace BriteNo.EvaluationNew

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using BriteNo.Properties;
-using CDL4;
-using BriteNo.Diagrams;
 using DevExpress.XtraEditors;
 
 namespace BriteNo.EvaluationNew

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using CDLUt;
-using OBDATORDataFiles;
 using System.ComponentModel;
 using BriteNo.EvaluationNew;
 

@@ -8,7 +8,6 @@ using BriteNo.EvaluationNew;
 using System.Xml.Serialization;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.Controls;
-using BriteNo.DataSetOTableAdapters;
 using System.Windows.Forms;
 using DevExpress.XtraPrinting;
 using DevExpress.LookAndFeel;
