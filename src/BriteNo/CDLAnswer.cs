@@ -9,6 +9,8 @@ namespace BriteNo
 	[global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "2.0.0.0")]
 	public class CDLAnswer
 	{
+		protected const char _AsciiCharZero = '0';
+
 		private static global::System.Resources.ResourceManager resourceMan;
 
 		private static global::System.Globalization.CultureInfo resourceCulture;

@@ -146,12 +146,12 @@ namespace BriteNo
 			result.CheckDataReceive = true;
 			// Substring(3) removes the first three characters of the port string, so the value
 			// must be at least three characters long.
-			result.ConnectionParams[SelmeVia.Communication.SerialCommunicator.SerialParamNames[(int)SelmeVia.Communication.SerialCommunicator.SerialParamIndex.PortName]] = port.Substring(3);
-			result.ConnectionParams[SelmeVia.Communication.SerialCommunicator.SerialParamNames[(int)SelmeVia.Communication.SerialCommunicator.SerialParamIndex.BaudRate]] = "19200";
-			result.ConnectionParams[SelmeVia.Communication.SerialCommunicator.SerialParamNames[(int)SelmeVia.Communication.SerialCommunicator.SerialParamIndex.Parity]] = Parity.None.ToString();
-			result.ConnectionParams[SelmeVia.Communication.SerialCommunicator.SerialParamNames[(int)SelmeVia.Communication.SerialCommunicator.SerialParamIndex.DataBits]] = "8";
-			result.ConnectionParams[SelmeVia.Communication.SerialCommunicator.SerialParamNames[(int)SelmeVia.Communication.SerialCommunicator.SerialParamIndex.StopBits]] = StopBits.One.ToString();
-			result.ConnectionParams[SelmeVia.Communication.SerialCommunicator.SerialParamNames[(int)SelmeVia.Communication.SerialCommunicator.SerialParamIndex.DelayAfterOpen]] = "200";
+			result.ConnectionParams[SelmeVia.Communication.SerialCommunicator.SerialParamNames[SelmeVia.Communication.SerialCommunicator.ComNumber]] = port.Substring(3);
+			result.ConnectionParams[SelmeVia.Communication.SerialCommunicator.SerialParamNames[SelmeVia.Communication.SerialCommunicator.ComBaudRate]] = "19200";
+			result.ConnectionParams[SelmeVia.Communication.SerialCommunicator.SerialParamNames[SelmeVia.Communication.SerialCommunicator.ComParity]] = Parity.None.ToString();
+			result.ConnectionParams[SelmeVia.Communication.SerialCommunicator.SerialParamNames[SelmeVia.Communication.SerialCommunicator.ComDataBits]] = "8";
+			result.ConnectionParams[SelmeVia.Communication.SerialCommunicator.SerialParamNames[SelmeVia.Communication.SerialCommunicator.ComStopBits]] = StopBits.One.ToString();
+			result.ConnectionParams[SelmeVia.Communication.SerialCommunicator.SerialParamNames[SelmeVia.Communication.SerialCommunicator.ComInitDelay]] = "200";
 			result.IgnoreNoResponse = true;
 			result.DoEvents = doEvents;
 			result.OnTestTerminate = onTestTerminate;
@@ -164,9 +164,9 @@ namespace BriteNo
 			SelmeVia.Communication.TcpCommunicator result = new SelmeVia.Communication.TcpCommunicator();
 			result.DeviceName = "CDL Data Logger";
 			result.ByteDisplayMode = SelmeVia.Communication.Communicator.ByteDisplayModes.Lines;
-			result.ConnectionParams[SelmeVia.Communication.TcpCommunicator.TCPParamNames[(int)SelmeVia.Communication.TcpCommunicator.TCPParamIndex.ValueIndexAddress]] = address;
-			result.ConnectionParams[SelmeVia.Communication.TcpCommunicator.TCPParamNames[(int)SelmeVia.Communication.TcpCommunicator.TCPParamIndex.ValueIndexPort]] = port.ToString();
-			result.ConnectionParams[SelmeVia.Communication.TcpCommunicator.TCPParamNames[(int)SelmeVia.Communication.TcpCommunicator.TCPParamIndex.DelayAfterOpen]] = "200";
+			result.ConnectionParams[SelmeVia.Communication.TcpCommunicator.TCPParamNames[SelmeVia.Communication.TcpCommunicator.TcpAddress]] = address;
+			result.ConnectionParams[SelmeVia.Communication.TcpCommunicator.TCPParamNames[SelmeVia.Communication.TcpCommunicator.TcpPort]] = port.ToString();
+			result.ConnectionParams[SelmeVia.Communication.TcpCommunicator.TCPParamNames[SelmeVia.Communication.TcpCommunicator.TcpInitDelay]] = "200";
 			result.IgnoreNoResponse = true;
 			result.DoEvents = doEvents;
 			result.OnTestTerminate = onTestTerminate;

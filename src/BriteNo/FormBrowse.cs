@@ -1068,7 +1068,7 @@ namespace BriteNo
         /// LoadFrame
         /// </summary>
         /// <param name="aType"></param>
-        public static void LoadFrame(FrameType aType, TreeNode aNode)
+        public static void LoadFrame(FrameType aType, TreeNode aNode = null)
         {
             
             if (_Me != null)

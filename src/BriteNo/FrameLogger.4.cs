@@ -144,7 +144,7 @@ namespace BriteNo
                         // The block is entered when any alarm is active, when the status changed,
                         // or while the alarm dialog is open. The open dialog receives every new
                         // status.
-                        if (alarm.Status != ChannelMask.None || alarm.Status != _Logger._AlarmStatus || DialogAlarmSetting.Instance != null)
+                        if (alarm.Status != ChannelMask.Zero || alarm.Status != _Logger._AlarmStatus || DialogAlarmSetting.Instance != null)
                         {
                             ChannelMask oldStatus = _Logger._AlarmStatus;
                             _Logger._AlarmStatus = alarm.Status;
@@ -155,7 +155,7 @@ namespace BriteNo
                             if (DialogAlarmSetting.Instance != null)
                                 DialogAlarmSetting.Instance.UpdateAlarmStatus(_Logger._DateTime, alarm.Status);
                             else
-                                if (alarm.Status != ChannelMask.None && (alarm.Status.ActiveCount > oldStatus.ActiveCount || (alarm.Status.ActiveCount == oldStatus.ActiveCount && alarm.Status != oldStatus)))
+                                if (alarm.Status != ChannelMask.Zero && (alarm.Status.ActiveCount > oldStatus.ActiveCount || (alarm.Status.ActiveCount == oldStatus.ActiveCount && alarm.Status != oldStatus)))
                                     _LoggerRequest = LoggerRequest.AlarmPending;
                         }
                     }

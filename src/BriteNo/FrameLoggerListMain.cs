@@ -347,7 +347,7 @@ namespace BriteNo
                         // If the file's own Area/Site/Logger header does not match the folder it
                         // sits in, the user chooses to delete, rename the folder, rename the
                         // logger, or open it anyway.
-                        if (LoggerDataStore.CheckDirectoryCorrespondence(dataFile, LoggerSelection.Area, LoggerSelection.Site, LoggerSelection.Logger) == LoggerDirectoryConcord.Success)
+                        if (LoggerDataStore.CheckDirectoryCorrespondence(dataFile, LoggerSelection.Area, LoggerSelection.Site, LoggerSelection.Logger) == LoggerDirectoryConcord.OK)
                         {
                             LoggerRecord record = new LoggerRecord();
                             record.LoadFromFile(fileName, true);
@@ -842,7 +842,7 @@ namespace BriteNo
 
                         DataFileDetailed dataFile = new DataFileDetailed(fileName);
                         LoggerDirectoryConcord concord = FrameChannelList.CheckDirectoryCorrespondence(dataFile, aArea, aSite, aLogger);
-                        if (concord != LoggerDirectoryConcord.Success)
+                        if (concord != LoggerDirectoryConcord.OK)
                         {
                             buffer.Append(aArea);
                             buffer.Append('/');

@@ -757,7 +757,7 @@ namespace SelmeVia.Communication
             WaitFor(data, listWaitingProc);
         }
 
-        public void WaitForStrings(ByteBuffer data, string[] stringList)
+        public void WaitForStrings(ByteBuffer data, params string[] stringList)
         {
             waitingList = stringList;
             WaitFor(data, listWaitingProc);
