@@ -33,7 +33,7 @@ namespace SelmeVia
             string fullPath = "";
             // Uses the two-letter language name, so "de-AT" and "de-DE" both resolve to the "de"
             // folder.
-            fullPath = ci.TwoLetterISOLanguageName + @"\" +  subfolder + @"\" + fileName;
+            fullPath = Path.Combine(ci.TwoLetterISOLanguageName, subfolder, fileName);
 
             string path = Path.Combine(executablePath, fullPath);
 
@@ -51,7 +51,7 @@ namespace SelmeVia
                     XtraMessageBox.Show(rsUnsupportedCurrentLanguage + " " + ci.DisplayName + ". " + rsOpenDefaultLanguage);
 
                     ci = CultureInfo.GetCultureInfo("en");
-                    fullPath = ci.TwoLetterISOLanguageName + @"\" +  subfolder + @"\"  + fileName;
+                    fullPath = Path.Combine(ci.TwoLetterISOLanguageName, subfolder, fileName);
                     path = Path.Combine(executablePath, fullPath);
 
                     if (File.Exists(path))
