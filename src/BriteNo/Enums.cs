@@ -65,6 +65,7 @@ namespace BriteNo
         Reserved,
         UnitsAnalog,
         UnitsPulse,
+        None = -1,
     }
 
     /// <summary>
