@@ -315,7 +315,10 @@ namespace DevExpress.XtraBars.Ribbon
             frame.Controls.Clear();
             BarItem.Build(list.Items, ItemLinks, false, Ribbon != null ? Ribbon.Images : null, Ribbon != null ? Ribbon.LargeImages : null, false);
             foreach (ToolStripItem item in list.Items)
+            {
                 item.TextAlign = ContentAlignment.MiddleLeft;
+                item.Click += delegate { HidePopup(); };
+            }
             frame.Controls.Add(list);
             Size size = new Size(Math.Max(200, list.PreferredSize.Width), Math.Max(250, list.PreferredSize.Height));
             if (ShowRightPane && RightPaneControlContainer != null)
@@ -378,7 +381,7 @@ namespace DevExpress.XtraBars.Ribbon
         public bool AutoHeight
         {
             get { return true; }
-            set { Height = (string.IsNullOrEmpty(Description) ? 1 : 2) * (Font.Height + 2) + 4; }
+            set { Height = Appearance.Font.Height + (string.IsNullOrEmpty(Description) ? 0 : AppearanceDescription.Font.Height + 2) + 6; }
         }
 
         public bool Checked
@@ -412,12 +415,13 @@ namespace DevExpress.XtraBars.Ribbon
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            Rectangle text = new Rectangle(4, 2, Width - 32, Font.Height + 2);
-            TextRenderer.DrawText(e.Graphics, Text, Font, text, ForeColor, TextFormatFlags.Left | TextFormatFlags.EndEllipsis);
+            Rectangle text = new Rectangle(4, 2, Width - 32, Appearance.Font.Height + 2);
+            TextRenderer.DrawText(e.Graphics, Text, Appearance.Font, text, ForeColor, TextFormatFlags.Left | TextFormatFlags.EndEllipsis);
             if (!string.IsNullOrEmpty(Description))
             {
                 text.Offset(0, text.Height);
-                TextRenderer.DrawText(e.Graphics, Description, Font, text, ForeColor, TextFormatFlags.Left | TextFormatFlags.EndEllipsis);
+                text.Height = AppearanceDescription.Font.Height + 2;
+                TextRenderer.DrawText(e.Graphics, Description, AppearanceDescription.Font, text, ForeColor, TextFormatFlags.Left | TextFormatFlags.EndEllipsis);
             }
             Image pin = Checked ? SelectedImage : Image;
             if (pin != null)
