@@ -180,6 +180,8 @@ namespace DevExpress.XtraBars.Ribbon
         {
             RebuildHeader();
             RebuildPages();
+            if (StatusBar != null)
+                StatusBar.Rebuild();
         }
 
         void ISupportInitialize.BeginInit() { initializing = true; }
@@ -270,9 +272,29 @@ namespace DevExpress.XtraBars.Ribbon
         public BarItemLinkCollection ItemLinks { get; private set; }
         public RibbonControl Ribbon { get { return ribbon; } set { ribbon = value; Rebuild(); } }
 
-        void Rebuild()
+        internal void Rebuild()
         {
             BarItem.Build(Items, ItemLinks, false, ribbon != null ? ribbon.Images : null, null, false);
+        }
+
+        // An edit item (the progress bar) gives up width so the other items stay in view.
+        protected override void OnLayout(LayoutEventArgs e)
+        {
+            int others = SizingGrip ? SizeGripBounds.Width : 0;
+            foreach (ToolStripItem view in Items)
+                if (view.Available && !(view is ToolStripProgressBar))
+                    others += view.Width + view.Margin.Horizontal;
+            foreach (ToolStripItem view in Items)
+            {
+                ViewInfo info = view.Tag as ViewInfo;
+                BarEditItem item = info != null ? info.Link.Item as BarEditItem : null;
+                if (item == null || !(view is ToolStripProgressBar))
+                    continue;
+                int width = Math.Max(20, Math.Min(item.Width, DisplayRectangle.Width - others - view.Margin.Horizontal - 4));
+                if (view.Width != width)
+                    view.Width = width;
+            }
+            base.OnLayout(e);
         }
     }
 
