@@ -56,7 +56,7 @@ namespace DevExpress.XtraBars
             BeginGroup = aBeginGroup;
         }
 
-        public BarItem Item { get; private set; }
+        internal BarItem Item;
         public object LinkedObject { get; private set; }
         internal bool BeginGroup;
     }

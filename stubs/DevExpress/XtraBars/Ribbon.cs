@@ -244,7 +244,6 @@ namespace DevExpress.XtraBars.Ribbon
 
         public BarItemLinkCollection ItemLinks { get; private set; }
         public string Name { get; set; }
-        public string Text { get; set; }
         public bool ShowCaptionButton { get; set; }
 
         public bool Visible
@@ -360,6 +359,13 @@ namespace DevExpress.XtraBars.Ribbon
             }
             Host(dropDown, frame, size);
             dropDown.Show(aScreenPoint);
+        }
+
+        protected override void Dispose(bool aDisposing)
+        {
+            if (aDisposing)
+                dropDown.Dispose();
+            base.Dispose(aDisposing);
         }
 
         internal static void Host(ToolStripDropDown aDropDown, Control aControl, Size aSize)
