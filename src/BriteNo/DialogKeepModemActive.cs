@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
-using DevExpress.XtraBars.Alerter;
 using DevExpress.XtraEditors;
 using BriteNo.Properties;
 
