@@ -358,6 +358,63 @@ namespace BriteNo.EvaluationNew
 			return 1 + DataAdapter.GetLoadLoggerSettingsProgressCount() + DataAdapter.GetInitDetailedProgressCount();
 		}
 
+		/// <summary>
+		/// Runs the evaluations (all, or only the active ones) over the evaluate interval, which
+		/// downloads the new values from the logger. Callbacks and connection as in
+		/// LoadLoggerSettings.
+		/// </summary>
+		public void CreateAndRunEvaluations(BackgroundWorker worker, bool onlyActive, bool keepConnection)
+		{
+			this.worker = worker;
+			try
+			{
+				Protocol.Communicator.OnTestTerminate = new SelmeVia.Communication.TestTerminateProc(testTerminate);
+				Protocol.Communicator.OnShowProgress = new SelmeVia.Communication.ShowStrProc(showProgress);
+				try
+				{
+					Protocol.Connect();
+					try
+					{
+						foreach (EvaluationNew.Evaluation evaluation in GetEvaluations(onlyActive))
+						{
+							if (AsyncWorker.CheckCancellation(worker))
+								break;
+							evaluation.Evaluate(EvaluateInterval, worker);
+						}
+					}
+					finally
+					{
+						if (!keepConnection)
+						{
+							Protocol.Close();
+						}
+					}
+				}
+				finally
+				{
+					Protocol.Communicator.OnTestTerminate = null;
+					Protocol.Communicator.OnShowProgress = null;
+				}
+			}
+			finally
+			{
+				this.worker = null;
+			}
+		}
+
+		/// <summary>
+		/// Number of progress steps CreateAndRunEvaluations reports for the same evaluations.
+		/// </summary>
+		public int GetGetEvaluationsProgressCount(bool onlyActive)
+		{
+			int count = 0;
+			foreach (EvaluationNew.Evaluation evaluation in GetEvaluations(onlyActive))
+			{
+				count += evaluation.GetEvaluateProgressCount();
+			}
+			return count;
+		}
+
 		#endregion
 		#region Protected methods
 		protected override ClosedTimeInterval getMaxInterval()

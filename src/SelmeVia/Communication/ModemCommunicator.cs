@@ -87,6 +87,14 @@ namespace SelmeVia.Communication
     private int _InactivityTimeout;
     private ModemState _State;
 
+    // As CDLProtocol reads the modem: states after DialingExecution count as a data session, and
+    // Modem is the connection count a modem connection reports.
+    public static class Status
+    {
+      public const ModemState DialingExecution = ModemState.Dial;
+      public const int Modem = 1;
+    }
+
     public ExecuteATCommandsHandler InitModem;
     public ExecuteATCommandsHandler Dial;
     public ExecuteATCommandsHandler HangUp;

@@ -341,8 +341,8 @@ namespace SelmeVia.Odbc
 
             //Set ODBC config mode
             if (! ODBCApi.SQLSetConfigMode ((uint)(aSystem? 
-                                                        ODBCConfigMode.ODBC_SYSTEM_DSN: 
-                                                        ODBCConfigMode.ODBC_USER_DSN)))
+                                                        ODBCApi.ODBC_SYSTEM_DSN: 
+                                                        ODBCApi.ODBC_USER_DSN)))
                 //Throw an exception
                 throw new ODBCcpException ("SQLSetConfigMode");
 
@@ -404,8 +404,8 @@ namespace SelmeVia.Odbc
         {
             //Set ODBC config mode
             if (! ODBCApi.SQLSetConfigMode ((uint)(aSystem? 
-                                                        ODBCConfigMode.ODBC_SYSTEM_DSN: 
-                                                        ODBCConfigMode.ODBC_USER_DSN)))
+                                                        ODBCApi.ODBC_SYSTEM_DSN: 
+                                                        ODBCApi.ODBC_USER_DSN)))
                 //Throw an exception
                 throw new ODBCcpException ("SQLSetConfigMode");
 
@@ -795,7 +795,7 @@ namespace SelmeVia.Odbc
 			//Get the failure reason
 			ODBCApi.SQLInstallerError (1, out _ErrorCode, _Error, (ushort)_Error.Capacity, out _);
 
-			if (_ErrorCode == (int)ODBCInstError.USER_CANCELED)
+			if (_ErrorCode == (int)ODBCApi.ODBC_ERROR_USER_CANCELED)
 				return (false); //The user has pressed Cancel at driver's window
 
             //Create an exception
