@@ -12,7 +12,7 @@ namespace BriteNo
     /// </summary>
     public class DataFileDetailedChannelHeader : DataFileDetailedItemCollection
     {
-        public const int Size = 741;
+        internal const int Size = 741;
 
         protected static readonly DataFileDetailedItemKind[] IdleKinds = Layout();
 

@@ -5,8 +5,8 @@ namespace BriteNo
 {
     public abstract class DataFileDetailedChannelHeaderActive : DataFileDetailedChannelHeader
     {
-        public const int UserMemoLineCount = 5;
-        public const int UserMemoLineLength = 50;
+        private const int UserMemoLineCount = 5;
+        private const int UserMemoLineLength = 50;
 
         internal DataFileDetailedChannelHeaderActive(string aPath, byte[] aData, int aChannelIndex)
             : base(aPath, aData, aChannelIndex)

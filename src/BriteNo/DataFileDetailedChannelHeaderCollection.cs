@@ -6,7 +6,7 @@ namespace BriteNo
 {
     public class DataFileDetailedChannelHeaderCollection : IEnumerable<DataFileDetailedChannelHeader>
     {
-        public const int ChannelCount = 4;
+        private const int ChannelCount = 4;
 
         // Offset of the mode letter inside a channel header: the second character of the
         // channel number/mode ("1D" pulse, "1A" analog).
