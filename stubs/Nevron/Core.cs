@@ -282,13 +282,14 @@ namespace Nevron.GraphicsCore
         internal override void Save(Stream aStream, Nevron.Presentation.NDocument aDocument, NSize aSize, NResolution aResolution)
         {
             Rectangle bounds = new Rectangle(0, 0, Math.Max(1, aSize.Width), Math.Max(1, aSize.Height));
+            MemoryStream ms = new MemoryStream();
             using (Bitmap refBmp = new Bitmap(1, 1))
             using (Graphics refG = Graphics.FromImage(refBmp))
             {
                 IntPtr hdc = refG.GetHdc();
                 try
                 {
-                    using (Metafile mf = new Metafile(aStream, hdc, bounds, MetafileFrameUnit.Pixel, EmfType.EmfPlusDual))
+                    using (Metafile mf = new Metafile(ms, hdc, bounds, MetafileFrameUnit.Pixel, EmfType.EmfPlusDual))
                     using (Graphics g = Graphics.FromImage(mf))
                         aDocument.Paint(g, bounds);
                 }
@@ -297,6 +298,36 @@ namespace Nevron.GraphicsCore
                     refG.ReleaseHdc(hdc);
                 }
             }
+            if (ms.Length > 0)
+                ms.WriteTo(aStream);
+            else
+                using (Bitmap bmp = Render(aDocument, aSize, aResolution))
+                    WritePictureEmf(aStream, bmp, aResolution.DpiX > 0 ? aResolution.DpiX : 96f);
+        }
+
+        // Where the runtime records no metafile (Mono's libgdiplus), the picture goes into one
+        // EMR_STRETCHDIBITS record between the header and the end record.
+        private static void WritePictureEmf(Stream aStream, Bitmap aBitmap, float aDpi)
+        {
+            int w = aBitmap.Width, h = aBitmap.Height, stride = (w * 3 + 3) & ~3, bits = stride * h;
+            int record = 80 + 40 + bits, total = 88 + record + 20;
+            BinaryWriter o = new BinaryWriter(aStream);
+            foreach (int v in new int[] { 1, 88, 0, 0, w - 1, h - 1, 0, 0, (int)(w * 2540 / aDpi) - 1, (int)(h * 2540 / aDpi) - 1,
+                0x464D4520, 0x10000, total, 3, 1, 0, 0, 0, 1000, 1000, 265, 265,
+                81, record, 0, 0, w - 1, h - 1, 0, 0, 0, 0, w, h, 80, 40, 120, bits, 0, 0x00CC0020, w, h,
+                40, w, h, 1 | (24 << 16), 0, bits, 0, 0, 0, 0 })
+                o.Write(v);
+            BitmapData data = aBitmap.LockBits(new Rectangle(0, 0, w, h), ImageLockMode.ReadOnly, PixelFormat.Format24bppRgb);
+            byte[] row = new byte[stride];
+            for (int y = h - 1; y >= 0; y--)
+            {
+                System.Runtime.InteropServices.Marshal.Copy(new IntPtr(data.Scan0.ToInt64() + (long)y * data.Stride), row, 0, w * 3);
+                o.Write(row);
+            }
+            aBitmap.UnlockBits(data);
+            foreach (int v in new int[] { 14, 20, 0, 16, 20 })
+                o.Write(v);
+            o.Flush();
         }
     }
 
