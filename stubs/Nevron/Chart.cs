@@ -320,7 +320,12 @@ namespace Nevron.Chart
                 NRange1DD r;
                 if (View != null) r = View.Range;
                 else if (double.IsNaN(DataMin)) r = new NRange1DD(0, 1);
-                else r = new NRange1DD(DataMin, DataMax);
+                else
+                {
+                    // Inflated margins keep the first and last point (or bar) off the ruler's ends.
+                    double pad = (DataMax - DataMin) * 0.05;
+                    r = new NRange1DD(DataMin - (ScaleConfigurator.InflateViewRangeBegin && !IsLog ? pad : 0), DataMax + (ScaleConfigurator.InflateViewRangeEnd ? pad : 0));
+                }
                 if (IsLog)
                 {
                     if (r.Begin <= 0) r.Begin = r.End > 1 ? 1 : 0.1;
@@ -427,6 +432,8 @@ namespace Nevron.Chart
 
     public class NSeriesCollection : List<NSeries>
     {
+        private readonly NChart _Chart;
+        internal NSeriesCollection(NChart aChart) { _Chart = aChart; }
         public NSeries Add(SeriesType aType)
         {
             NSeries s;
@@ -438,6 +445,7 @@ namespace Nevron.Chart
             default: s = new NXYScatterSeries(); break;
             }
             s.Smooth = aType == SeriesType.SmoothLine || aType == SeriesType.Splines;
+            s.Chart = _Chart;
             Add(s);
             return s;
         }
@@ -448,6 +456,7 @@ namespace Nevron.Chart
     public abstract class NSeries
     {
         internal bool Smooth;
+        internal NChart Chart;
         public string Name = "";
         public bool Visible = true;
         public bool InflateMargins;
@@ -481,7 +490,7 @@ namespace Nevron.Chart
 
         public void DisplayOnAxis(int aAxisId, bool aDisplay)
         {
-            bool horizontal = aAxisId == (int)StandardAxis.PrimaryX || aAxisId == (int)StandardAxis.SecondaryX;
+            bool horizontal = ((NCartesianAxis)Chart.Axis(aAxisId)).AxisOrientation == AxisOrientation.Horizontal;
             List<int> ids = new List<int>(horizontal ? HorizontalAxes : VerticalAxes);
             ids.Remove(aAxisId);
             if (aDisplay) ids.Add(aAxisId);
@@ -505,12 +514,13 @@ namespace Nevron.Chart
         public float Width = 100f;
         public BoundsMode BoundsMode;
         public NFillStyle BackgroundFillStyle = new NColorFillStyle(Color.White);
-        public NSeriesCollection Series = new NSeriesCollection();
+        public NSeriesCollection Series { get; private set; }
         public List<NRangeSelection> RangeSelections = new List<NRangeSelection>();
         public NCartesianAxisCollection Axes { get; private set; }
 
         protected NChart()
         {
+            Series = new NSeriesCollection(this);
             Axes = new NCartesianAxisCollection(this);
             Axes.AddCustomAxis(AxisOrientation.Vertical, AxisDockZone.FrontLeft).Anchor = null;
             Axes.AddCustomAxis(AxisOrientation.Horizontal, AxisDockZone.FrontLeft).Anchor = null;
