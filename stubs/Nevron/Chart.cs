@@ -501,7 +501,7 @@ namespace Nevron.Chart
 
     public class NXYScatterSeries : NSeries { }
     public class NStepLineSeries : NXYScatterSeries { }
-    public class NBarSeriesBase : NXYScatterSeries { public NLength BarWidth = new NLength(70, NRelativeUnit.ParentPercentage); }
+    public class NBarSeriesBase : NXYScatterSeries { public NLength BarWidth = new NLength(2, NRelativeUnit.ParentPercentage); }
     public class NBarSeries : NBarSeriesBase { }
     public class NPointSeries : NXYScatterSeries
     {
@@ -526,6 +526,8 @@ namespace Nevron.Chart
             Axes.AddCustomAxis(AxisOrientation.Horizontal, AxisDockZone.FrontLeft).Anchor = null;
             Axes.AddCustomAxis(AxisOrientation.Vertical, AxisDockZone.FrontRight).Anchor = null;
             Axes.AddCustomAxis(AxisOrientation.Horizontal, AxisDockZone.FrontRight).Anchor = null;
+            // The secondary axes show only when the program turns them on (the VOF chart never does).
+            Axes[2].Visible = Axes[3].Visible = false;
         }
 
         public NAxis Axis(StandardAxis aAxis) { return Axis((int)aAxis); }
