@@ -12,7 +12,7 @@ namespace Nevron.Chart
     public enum AxisOrientation { Horizontal, Vertical }
     public enum AxisDockZone { FrontLeft, FrontRight }
     public enum AxisValueAnchorMode { Begin }
-    public enum BoundsMode { None, Stretch }
+    public enum BoundsMode { Stretch }
     public enum MajorTickMode { LabelCount, CustomStep }
     public enum ScaleViewRangeInflateMode { Margins }
     public enum TimelineScaleRowTickMode { LabelCount }
@@ -26,8 +26,8 @@ namespace Nevron.Chart
 
     public struct NDateTimeSpan
     {
-        public long Count;
-        public NDateTimeUnit Unit;
+        internal long Count;
+        internal NDateTimeUnit Unit;
         public NDateTimeSpan(long aCount, NDateTimeUnit aUnit) { Count = aCount; Unit = aUnit; }
         internal DateTime Add(DateTime aTime)
         {
@@ -117,7 +117,7 @@ namespace Nevron.Chart
 
     public class NAxisValueAnchor
     {
-        public NAxis Axis;
+        internal NAxis Axis;
         public double AxisValue;
         public NAxisValueAnchor(NAxis aAxis, AxisValueAnchorMode aMode, double aValue) { Axis = aAxis; AxisValue = aValue; }
     }

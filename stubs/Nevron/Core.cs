@@ -16,7 +16,7 @@ namespace Nevron
     public class NLicense
     {
         public NLicense(string aKey) { Key = aKey; }
-        public string Key { get; private set; }
+        internal string Key { get; private set; }
     }
 
     public class NLicenseManager
@@ -39,7 +39,7 @@ namespace Nevron.Data
     {
         protected readonly List<double> _Items = new List<double>();
         public object this[int aIndex] { get { return _Items[aIndex]; } }
-        public int Count { get { return _Items.Count; } }
+        internal int Count { get { return _Items.Count; } }
         internal void Add(double aValue) { _Items.Add(aValue); }
         internal void Clear() { _Items.Clear(); }
         internal double Get(int aIndex) { return _Items[aIndex]; }
@@ -97,31 +97,31 @@ namespace Nevron.GraphicsCore
 
     public struct NPointL
     {
-        public NLength X, Y;
+        internal NLength X, Y;
         public NPointL(NLength aX, NLength aY) { X = aX; Y = aY; }
     }
 
     public struct NSize
     {
-        public int Width, Height;
+        internal int Width, Height;
         public NSize(int aWidth, int aHeight) { Width = aWidth; Height = aHeight; }
     }
 
     public struct NResolution
     {
-        public float DpiX, DpiY;
+        internal float DpiX, DpiY;
         public NResolution(float aDpiX, float aDpiY) { DpiX = aDpiX; DpiY = aDpiY; }
     }
 
     public struct NRectangleF
     {
-        public float X, Y, Width, Height;
+        internal float X, Y, Width, Height;
         public NRectangleF(float aX, float aY, float aWidth, float aHeight) { X = aX; Y = aY; Width = aWidth; Height = aHeight; }
     }
 
     public struct NArgbColor
     {
-        public Color Color;
+        internal Color Color;
         public NArgbColor(int aAlpha, Color aColor) { Color = Color.FromArgb(aAlpha, aColor); }
     }
 
