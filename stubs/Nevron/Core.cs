@@ -68,9 +68,9 @@ namespace Nevron.Presentation
     // What NChartControl.Document hands to an image exporter: something that paints itself at a size.
     public class NDocument
     {
-        private readonly Action<Graphics, Rectangle> _Paint;
-        internal NDocument(Action<Graphics, Rectangle> aPaint) { _Paint = aPaint; }
-        internal void Paint(Graphics aGraphics, Rectangle aBounds) { _Paint(aGraphics, aBounds); }
+        private readonly Action<Graphics, Rectangle, float> _Paint;
+        internal NDocument(Action<Graphics, Rectangle, float> aPaint) { _Paint = aPaint; }
+        internal void Paint(Graphics aGraphics, Rectangle aBounds, float aScale) { _Paint(aGraphics, aBounds, aScale > 0 ? aScale : 1f); }
     }
 }
 
@@ -134,9 +134,10 @@ namespace Nevron.GraphicsCore
         public NFontStyle() { }
         public NFontStyle(string aName, float aSize, FontStyle aStyle) : this(aName, new NLength(aSize), aStyle) { }
         public NFontStyle(string aName, NLength aSize, FontStyle aStyle) { Name = aName; EmSize = aSize; Style = aStyle; }
-        internal Font CreateFont(float aScale)
+        // In pixels, so that exports at any resolution scale text with the rest of the picture.
+        internal Font CreateFont()
         {
-            return new Font(Name, Math.Max(1f, EmSize.ToPixels(0) * aScale * 72f / 96f), Style, GraphicsUnit.Point);
+            return new Font(Name, Math.Max(1f, EmSize.ToPixels(0)), Style, GraphicsUnit.Pixel);
         }
     }
 
@@ -174,9 +175,9 @@ namespace Nevron.GraphicsCore
         public LinePattern Pattern;
         public NStrokeStyle() { }
         public NStrokeStyle(Color aColor) { Color = aColor; }
-        internal Pen CreatePen(float aScale)
+        internal Pen CreatePen()
         {
-            Pen pen = new Pen(Color, Math.Max(1f, Width.ToPixels(0) * aScale));
+            Pen pen = new Pen(Color, Math.Max(1f, Width.ToPixels(0)));
             switch (Pattern)
             {
             case LinePattern.Dash: pen.DashStyle = DashStyle.Dash; break;
@@ -224,7 +225,7 @@ namespace Nevron.GraphicsCore
             if (aResolution.DpiX > 0 && aResolution.DpiY > 0)
                 bmp.SetResolution(aResolution.DpiX, aResolution.DpiY);
             using (Graphics g = Graphics.FromImage(bmp))
-                aDocument.Paint(g, new Rectangle(0, 0, bmp.Width, bmp.Height));
+                aDocument.Paint(g, new Rectangle(0, 0, bmp.Width, bmp.Height), aResolution.DpiX / 96f);
             return bmp;
         }
     }
@@ -291,7 +292,7 @@ namespace Nevron.GraphicsCore
                 {
                     using (Metafile mf = new Metafile(ms, hdc, bounds, MetafileFrameUnit.Pixel, EmfType.EmfPlusDual))
                     using (Graphics g = Graphics.FromImage(mf))
-                        aDocument.Paint(g, bounds);
+                        aDocument.Paint(g, bounds, 1f);
                 }
                 finally
                 {
