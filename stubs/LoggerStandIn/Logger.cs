@@ -19,8 +19,8 @@ namespace LoggerStandIn
 {
     public class Logger
     {
-        public const int BlockSize = 246;
-        public const int BlockCount = 512;
+        private const int BlockSize = 246;
+        private const int BlockCount = 512;
 
         private class Acc
         {
@@ -52,10 +52,6 @@ namespace LoggerStandIn
         private TcpListener _Listener;
         private TcpClient _Client;
         private Thread _Thread;
-
-        public Logger() : this("LOGGER01", 2)
-        {
-        }
 
         public Logger(string aLoggerID, double aHistoryHours)
         {
