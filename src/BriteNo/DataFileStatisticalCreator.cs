@@ -127,7 +127,7 @@ namespace BriteNo
 				// Channels with mode None are not summarised.
 				foreach (DataFileDetailedChannelHeader lChannel in lDataFile.ChannelHeader)
 				{
-					if (lChannel.ChannelMode != DataFileDetailedChannelMode.None)
+					if (lChannel.ChannelMode != DataFileDetailedChannelMode.Idle)
 					{
 						CreateChannelStatistics(aLoggerDir, lChannel.ChannelName, aOptions);
 					}
@@ -404,7 +404,7 @@ namespace BriteNo
 				int k = 0;
 				foreach (DataFileDetailedChannelHeader lChannel in lDataFile.ChannelHeader)
 				{
-					if (lChannel.ChannelMode != DataFileDetailedChannelMode.None)
+					if (lChannel.ChannelMode != DataFileDetailedChannelMode.Idle)
 						k++;
 				}
 				lResult *= k;

@@ -226,7 +226,7 @@ namespace BriteNo
                     var channel = detailed.ChannelHeader[i];
 
                     //decide continuing
-                    if (channel.ChannelMode != DataFileDetailedChannelMode.Undefined)
+                    if (channel.ChannelMode != DataFileDetailedChannelMode.Idle)
                     {
                         // A channel used in the file but missing from the logger counts as a
                         // mismatch.
