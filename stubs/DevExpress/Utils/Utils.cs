@@ -155,3 +155,52 @@ namespace DevExpress.Utils
     {
     }
 }
+
+namespace DevExpress.Utils
+{
+    public class LayoutAllowEventArgs : System.EventArgs
+    {
+        public LayoutAllowEventArgs(string aPreviousVersion)
+        {
+            PreviousVersion = aPreviousVersion;
+        }
+
+        public string PreviousVersion { get; }
+        public bool Allow { get; set; } = true;
+    }
+
+    public delegate void LayoutAllowEventHandler(object sender, LayoutAllowEventArgs e);
+}
+
+namespace DevExpress.Utils.Serializing
+{
+    // A component whose layout can be written to and read from an XML file.
+    public interface ISupportXtraSerializer
+    {
+        void SaveLayoutToXml(string aXmlFile);
+        void RestoreLayoutFromXml(string aXmlFile);
+    }
+}
+
+// These namespaces are named in using lines of the program but none of their types is used;
+// each needs one type so that the using lines compile.
+namespace DevExpress.XtraEditors.DXErrorProvider
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
+namespace DevExpress.XtraEditors.Container
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
+namespace DevExpress.XtraDataLayout
+{
+    internal static class NamespaceMarker
+    {
+    }
+}

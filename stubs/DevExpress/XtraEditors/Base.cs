@@ -73,15 +73,7 @@ namespace DevExpress.XtraEditors
                     return;
                 }
                 fEditValue = value;
-                Updating = true;
-                try
-                {
-                    ShowValue();
-                }
-                finally
-                {
-                    Updating = false;
-                }
+                RefreshValue();
                 OnEditValueChanged();
             }
         }
@@ -93,6 +85,23 @@ namespace DevExpress.XtraEditors
         }
 
         public bool IsModified { get; set; }
+        public IStyleController StyleController { get; set; }
+        public object MenuManager { get; set; }
+
+        // Shows EditValue in the inner control without taking it back as a user change.
+        protected void RefreshValue()
+        {
+            bool old = Updating;
+            Updating = true;
+            try
+            {
+                ShowValue();
+            }
+            finally
+            {
+                Updating = old;
+            }
+        }
 
         // Puts EditValue into the inner control.
         protected virtual void ShowValue()
@@ -110,19 +119,15 @@ namespace DevExpress.XtraEditors
             EditValueChanging?.Invoke(this, e);
             if (e.Cancel)
             {
-                Updating = true;
-                try
-                {
-                    ShowValue();
-                }
-                finally
-                {
-                    Updating = false;
-                }
+                RefreshValue();
                 return;
             }
             fEditValue = e.NewValue;
             IsModified = true;
+            if (!Equals(e.NewValue, aValue))
+            {
+                RefreshValue();
+            }
             OnEditValueChanged();
         }
 
@@ -161,6 +166,13 @@ namespace DevExpress.XtraEditors
             }
         }
 
+        public override Size GetPreferredSize(Size aProposed)
+        {
+            return Inner == null ? base.GetPreferredSize(aProposed) : new Size(Width, PreferredInnerHeight);
+        }
+
+        protected virtual int PreferredInnerHeight { get { return Inner.PreferredSize.Height; } }
+
         protected override void OnGotFocus(EventArgs e)
         {
             base.OnGotFocus(e);
@@ -187,9 +199,18 @@ namespace DevExpress.XtraEditors
 
         public TextEdit()
         {
+            Control c = CreateInner();
+            if (Box != null)
+            {
+                Box.TextChanged += (s, e) => ValueFromUser(Box.Text);
+            }
+            SetInner(c);
+        }
+
+        protected virtual Control CreateInner()
+        {
             Box = new TextBox();
-            Box.TextChanged += (s, e) => ValueFromUser(ParseText(Box.Text));
-            SetInner(Box);
+            return Box;
         }
 
         protected override RepositoryItem CreateProperties()
@@ -201,23 +222,21 @@ namespace DevExpress.XtraEditors
 
         public override string Text
         {
-            get { return Box.Text; }
+            get { return Box != null ? Box.Text : Inner.Text; }
             set { EditValue = value; }
         }
 
         public void SelectAll()
         {
-            Box.SelectAll();
-        }
-
-        protected virtual object ParseText(string aText)
-        {
-            return aText;
+            Box?.SelectAll();
         }
 
         protected override void ShowValue()
         {
-            Box.Text = Properties.GetDisplayText(EditValue);
+            if (Box != null)
+            {
+                Box.Text = Properties.GetDisplayText(EditValue);
+            }
         }
 
         protected internal override void ApplyProperties()
@@ -228,6 +247,7 @@ namespace DevExpress.XtraEditors
                 return;
             }
             RepositoryItemTextEdit p = Properties;
+            Box.ReadOnly = p.ReadOnly;
             Box.MaxLength = p.MaxLength > 0 ? p.MaxLength : 32767;
             Box.PasswordChar = p.PasswordChar;
             Box.CharacterCasing = p.CharacterCasing;

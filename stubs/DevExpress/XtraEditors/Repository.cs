@@ -49,7 +49,6 @@ namespace DevExpress.XtraEditors.Repository
         public bool AutoHeight { get; set; } = true;
         public string NullText { get; set; } = "";
         public event ConvertEditValueEventHandler FormatEditValue;
-        public event ConvertEditValueEventHandler ParseEditValue;
 
         public bool ReadOnly
         {
@@ -75,13 +74,6 @@ namespace DevExpress.XtraEditors.Repository
                 return NullText;
             }
             return DisplayFormat.GetDisplayText(aEditValue);
-        }
-
-        internal object Parse(object aValue)
-        {
-            ConvertEditValueEventArgs e = new ConvertEditValueEventArgs(aValue);
-            ParseEditValue?.Invoke(this, e);
-            return e.Value;
         }
 
         public void BeginInit()
@@ -149,6 +141,14 @@ namespace DevExpress.XtraEditors.Repository
         public int DropDownRows { get; set; } = 7;
         public bool Sorted { get; set; }
         public ShowDropDown ShowDropDown { get; set; }
+        public event ListBoxDrawItemEventHandler DrawItem;
+        internal bool HasDrawItem { get { return DrawItem != null; } }
+
+        internal bool RaiseDrawItem(object aSender, ListBoxDrawItemEventArgs e)
+        {
+            DrawItem?.Invoke(aSender, e);
+            return e.Handled;
+        }
     }
 
     public class RepositoryItemSpinEdit : RepositoryItemButtonEdit
@@ -167,6 +167,8 @@ namespace DevExpress.XtraEditors.Repository
         public string Caption { get { return fCaption; } set { fCaption = value; OnChanged(); } }
         public CheckStyles CheckStyle { get; set; }
         public int RadioGroupIndex { get; set; } = -1;
+        bool fAutoWidth;
+        public bool AutoWidth { get { return fAutoWidth; } set { fAutoWidth = value; OnChanged(); } }
     }
 
     public class RepositoryItemProgressBar : RepositoryItem
