@@ -180,6 +180,8 @@ namespace DevExpress.XtraBars.Ribbon
         {
             RebuildHeader();
             RebuildPages();
+            if (StatusBar != null)
+                StatusBar.Rebuild();
         }
 
         void ISupportInitialize.BeginInit() { initializing = true; }
@@ -242,7 +244,6 @@ namespace DevExpress.XtraBars.Ribbon
 
         public BarItemLinkCollection ItemLinks { get; private set; }
         public string Name { get; set; }
-        public string Text { get; set; }
         public bool ShowCaptionButton { get; set; }
 
         public bool Visible
@@ -270,9 +271,29 @@ namespace DevExpress.XtraBars.Ribbon
         public BarItemLinkCollection ItemLinks { get; private set; }
         public RibbonControl Ribbon { get { return ribbon; } set { ribbon = value; Rebuild(); } }
 
-        void Rebuild()
+        internal void Rebuild()
         {
             BarItem.Build(Items, ItemLinks, false, ribbon != null ? ribbon.Images : null, null, false);
+        }
+
+        // An edit item (the progress bar) gives up width so the other items stay in view.
+        protected override void OnLayout(LayoutEventArgs e)
+        {
+            int others = SizingGrip ? SizeGripBounds.Width : 0;
+            foreach (ToolStripItem view in Items)
+                if (view.Available && !(view is ToolStripProgressBar))
+                    others += view.Width + view.Margin.Horizontal;
+            foreach (ToolStripItem view in Items)
+            {
+                ViewInfo info = view.Tag as ViewInfo;
+                BarEditItem item = info != null ? info.Link.Item as BarEditItem : null;
+                if (item == null || !(view is ToolStripProgressBar))
+                    continue;
+                int width = Math.Max(20, Math.Min(item.Width, DisplayRectangle.Width - others - view.Margin.Horizontal - 4));
+                if (view.Width != width)
+                    view.Width = width;
+            }
+            base.OnLayout(e);
         }
     }
 
@@ -315,7 +336,10 @@ namespace DevExpress.XtraBars.Ribbon
             frame.Controls.Clear();
             BarItem.Build(list.Items, ItemLinks, false, Ribbon != null ? Ribbon.Images : null, Ribbon != null ? Ribbon.LargeImages : null, false);
             foreach (ToolStripItem item in list.Items)
+            {
                 item.TextAlign = ContentAlignment.MiddleLeft;
+                item.Click += delegate { HidePopup(); };
+            }
             frame.Controls.Add(list);
             Size size = new Size(Math.Max(200, list.PreferredSize.Width), Math.Max(250, list.PreferredSize.Height));
             if (ShowRightPane && RightPaneControlContainer != null)
@@ -335,6 +359,13 @@ namespace DevExpress.XtraBars.Ribbon
             }
             Host(dropDown, frame, size);
             dropDown.Show(aScreenPoint);
+        }
+
+        protected override void Dispose(bool aDisposing)
+        {
+            if (aDisposing)
+                dropDown.Dispose();
+            base.Dispose(aDisposing);
         }
 
         internal static void Host(ToolStripDropDown aDropDown, Control aControl, Size aSize)
@@ -378,7 +409,7 @@ namespace DevExpress.XtraBars.Ribbon
         public bool AutoHeight
         {
             get { return true; }
-            set { Height = (string.IsNullOrEmpty(Description) ? 1 : 2) * (Font.Height + 2) + 4; }
+            set { Height = Appearance.Font.Height + (string.IsNullOrEmpty(Description) ? 0 : AppearanceDescription.Font.Height + 2) + 6; }
         }
 
         public bool Checked
@@ -412,12 +443,13 @@ namespace DevExpress.XtraBars.Ribbon
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            Rectangle text = new Rectangle(4, 2, Width - 32, Font.Height + 2);
-            TextRenderer.DrawText(e.Graphics, Text, Font, text, ForeColor, TextFormatFlags.Left | TextFormatFlags.EndEllipsis);
+            Rectangle text = new Rectangle(4, 2, Width - 32, Appearance.Font.Height + 2);
+            TextRenderer.DrawText(e.Graphics, Text, Appearance.Font, text, ForeColor, TextFormatFlags.Left | TextFormatFlags.EndEllipsis);
             if (!string.IsNullOrEmpty(Description))
             {
                 text.Offset(0, text.Height);
-                TextRenderer.DrawText(e.Graphics, Description, Font, text, ForeColor, TextFormatFlags.Left | TextFormatFlags.EndEllipsis);
+                text.Height = AppearanceDescription.Font.Height + 2;
+                TextRenderer.DrawText(e.Graphics, Description, AppearanceDescription.Font, text, ForeColor, TextFormatFlags.Left | TextFormatFlags.EndEllipsis);
             }
             Image pin = Checked ? SelectedImage : Image;
             if (pin != null)
