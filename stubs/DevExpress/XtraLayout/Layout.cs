@@ -276,7 +276,10 @@ namespace DevExpress.XtraLayout
             Rectangle r = new Rectangle(aBounds.X + Spacing.Left + Padding.Left, aBounds.Y + Spacing.Top + Padding.Top,
                 Math.Max(0, aBounds.Width - Spacing.Left - Spacing.Right - Padding.Left - Padding.Right),
                 Math.Max(0, aBounds.Height - Spacing.Top - Spacing.Bottom - Padding.Top - Padding.Bottom));
-            if (TextVisible && Text.Length > 0)
+            bool caption = TextVisible && Text.Length > 0;
+            Size ts = Size.Empty;
+            Rectangle c = r;
+            if (caption)
             {
                 if (Caption == null)
                 {
@@ -285,35 +288,15 @@ namespace DevExpress.XtraLayout
                     Caption.TextAlign = ContentAlignment.MiddleLeft;
                     aOwner.Controls.Add(Caption);
                 }
-                Caption.Text = Text;
                 Font f = AppearanceItemCaption.Options.UseFont ? AppearanceItemCaption.Font : aOwner.AppearanceItemCaption.Options.UseFont ? aOwner.AppearanceItemCaption.Font : aOwner.Font;
                 Caption.Font = f;
-                Caption.Enabled = fControl == null || fControl.Enabled;
-                Size ts = TextRenderer.MeasureText(Text, f);
-                int tw = TextSize.Width > 0 && TextAlignMode == TextAlignModeItem.CustomSize ? TextSize.Width : Math.Max(TextSize.Width, ts.Width);
-                Rectangle c;
-                if (TextLocation == Locations.Top)
-                {
-                    Caption.Bounds = new Rectangle(r.X, r.Y, r.Width, ts.Height);
-                    c = new Rectangle(r.X, r.Y + ts.Height + 2, r.Width, Math.Max(0, r.Height - ts.Height - 2));
-                }
-                else if (TextLocation == Locations.Right)
-                {
-                    int cw = Math.Max(0, r.Width - tw - TextToControlDistance);
-                    c = new Rectangle(r.X, r.Y, cw, r.Height);
-                    Caption.Bounds = new Rectangle(r.X + cw + TextToControlDistance, r.Y, tw, r.Height);
-                }
-                else
-                {
-                    Caption.Bounds = new Rectangle(r.X, r.Y, tw, Math.Min(r.Height, Math.Max(ts.Height, fControl == null ? r.Height : Math.Min(r.Height, fControl.Height))));
-                    c = new Rectangle(r.X + tw + TextToControlDistance, r.Y, Math.Max(0, r.Width - tw - TextToControlDistance), r.Height);
-                }
-                Caption.Visible = true;
-                r = c;
-            }
-            else if (Caption != null)
-            {
-                Caption.Visible = false;
+                Caption.Text = Text;
+                ts = TextRenderer.MeasureText(Text, f);
+                ts.Width = TextSize.Width > 0 && TextAlignMode == TextAlignModeItem.CustomSize ? TextSize.Width : Math.Max(TextSize.Width, ts.Width);
+                int d = TextToControlDistance;
+                c = TextLocation == Locations.Top ? new Rectangle(r.X, r.Y + ts.Height + 2, r.Width, Math.Max(0, r.Height - ts.Height - 2))
+                    : TextLocation == Locations.Right ? new Rectangle(r.X, r.Y, Math.Max(0, r.Width - ts.Width - d), r.Height)
+                    : new Rectangle(r.X + ts.Width + d, r.Y, Math.Max(0, r.Width - ts.Width - d), r.Height);
             }
             if (fControl != null)
             {
@@ -327,23 +310,38 @@ namespace DevExpress.XtraLayout
                 }
                 else if (!FillControlToClientArea)
                 {
-                    r = Align(r, new Size(Math.Min(r.Width, fControl.Width), Math.Min(r.Height, fControl.Height)), ControlAlignment);
+                    c = Align(c, new Size(Math.Min(c.Width, fControl.Width), Math.Min(c.Height, fControl.Height)), ControlAlignment);
                 }
                 else if (!Flexible(false) && !(fControl is ButtonBase))
                 {
-                    int h = Math.Min(r.Height, Math.Max(20, fControl.PreferredSize.Height));
-                    r = new Rectangle(r.X, r.Y + (r.Height - h) / 2, r.Width, h);
+                    int h = Math.Min(c.Height, Math.Max(20, fControl.PreferredSize.Height));
+                    c = new Rectangle(c.X, c.Y + (c.Height - h) / 2, c.Width, h);
                 }
                 Size max = fControl.MaximumSize;
-                if (max.Width > 0 && max.Width < r.Width || max.Height > 0 && max.Height < r.Height)
+                if (max.Width > 0 && max.Width < c.Width || max.Height > 0 && max.Height < c.Height)
                 {
-                    r = Align(r, new Size(max.Width > 0 ? Math.Min(max.Width, r.Width) : r.Width, max.Height > 0 ? Math.Min(max.Height, r.Height) : r.Height), ControlAlignment);
+                    c = Align(c, new Size(max.Width > 0 ? Math.Min(max.Width, c.Width) : c.Width, max.Height > 0 ? Math.Min(max.Height, c.Height) : c.Height), ControlAlignment);
                 }
                 fControl.Dock = DockStyle.None;
-                fControl.Bounds = r;
+                fControl.Bounds = c;
                 aOwner.Show(fControl);
             }
+            if (caption)
+            {
+                int top = fControl != null && !Flexible(false) ? c.Y : r.Y;
+                int height = fControl != null && !Flexible(false) ? c.Height : Math.Min(r.Height, Math.Max(ts.Height, 20));
+                Caption.Bounds = TextLocation == Locations.Top ? new Rectangle(r.X, r.Y, r.Width, ts.Height)
+                    : TextLocation == Locations.Right ? new Rectangle(c.Right + TextToControlDistance, top, ts.Width, height)
+                    : new Rectangle(r.X, top, ts.Width, height);
+                Caption.Enabled = fControl == null || fControl.Enabled;
+                Caption.Visible = true;
+            }
+            else if (Caption != null)
+            {
+                Caption.Visible = false;
+            }
         }
+
 
         static Rectangle Align(Rectangle aArea, Size aSize, ContentAlignment aAlign)
         {
@@ -812,9 +810,21 @@ namespace DevExpress.XtraLayout
             }
         }
 
+        // Along a row (or column) any flexible part makes it flexible; across it, empty space
+        // beside fixed controls does not.
         public bool Flexible(bool aHorizontal)
         {
-            return Item != null ? Item.Flexible(aHorizontal) : Children.Any(c => c.Shown && c.Flexible(aHorizontal));
+            if (Item != null)
+            {
+                return Item.Flexible(aHorizontal);
+            }
+            List<Node> shown = Children.Where(c => c.Shown).ToList();
+            List<Node> filled = shown.Where(c => !(c.Item is EmptySpaceItem)).ToList();
+            if (Horizontal != aHorizontal && filled.Count > 0)
+            {
+                shown = filled;
+            }
+            return shown.Any(c => c.Flexible(aHorizontal));
         }
 
         public static Node Join(bool aHorizontal, Node aFirst, Node aSecond)
