@@ -114,6 +114,7 @@ namespace DevExpress.XtraGrid
 }
 
 namespace DevExpress.XtraGrid.Repository { internal static class NamespaceHolder { } }
+namespace DevExpress.XtraGrid.Rows { internal static class NamespaceHolder { } }
 namespace DevExpress.XtraGrid.Views.Layout { internal static class NamespaceHolder { } }
 namespace DevExpress.XtraGrid.Views.Layout.ViewInfo { internal static class NamespaceHolder { } }
 namespace DevExpress.XtraGrid.Views.Card { internal static class NamespaceHolder { } }

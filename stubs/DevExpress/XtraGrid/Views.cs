@@ -22,6 +22,8 @@ namespace DevExpress.XtraGrid.Views.Base
     {
         private GridControl _GridControl;
         public string Name { get; set; }
+        public DevExpress.XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
+        public object DataSource { get { return _GridControl == null ? null : _GridControl.DataSource; } }
 
         public GridControl GridControl
         {
@@ -54,7 +56,7 @@ namespace DevExpress.XtraGrid.Views.Base
         private List<int> _Rows = new List<int>();
         private List<GridColumn> _Shown = new List<GridColumn>();
         private string _Filter = "";
-        private object _FilterCriteria;
+        private DevExpress.Data.Filtering.CriteriaOperator _FilterCriteria;
         private int _Update;
         private bool _Filling;
         internal DataGridView Grid;
@@ -91,7 +93,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public DevExpress.Data.Filtering.CriteriaOperator ActiveFilterCriteria
         {
-            get { return (DevExpress.Data.Filtering.CriteriaOperator)_FilterCriteria; }
+            get { return _FilterCriteria; }
             set
             {
                 _FilterCriteria = value;
@@ -143,7 +145,7 @@ namespace DevExpress.XtraGrid.Views.Base
             Grid.ColumnWidthChanged += (s, e) => { if (!_Filling && e.Column.Tag is GridColumn) ((GridColumn)e.Column.Tag).Width = e.Column.Width; };
             Grid.ColumnDisplayIndexChanged += Grid_ColumnDisplayIndexChanged;
             Grid.CurrentCellChanged += (s, e) => { if (!_Filling && Grid.CurrentCell != null) OnFocusedRowChanged(); };
-            Grid.SelectionChanged += (s, e) => { if (!_Filling && SelectionChanged != null) SelectionChanged(this, new SelectionChangedEventArgs()); };
+            Grid.SelectionChanged += (s, e) => { if (!_Filling && SelectionChanged != null) SelectionChanged(this, new SelectionChangedEventArgs(CollectionChangeAction.Refresh, -1)); };
             Grid.MouseUp += (s, e) => { if (MouseUp != null) MouseUp(this, e); };
             Grid.KeyDown += (s, e) => { if (KeyDown != null) KeyDown(this, e); };
             Grid.KeyUp += (s, e) => { if (KeyUp != null) KeyUp(this, e); };
@@ -252,7 +254,7 @@ namespace DevExpress.XtraGrid.Views.Base
             {
                 FilterCondition[] filter = FilterCondition.Parse(_Filter);
                 for (int i = 0; i < _List.Count; i++)
-                    if (FilterCondition.Match(filter, this, i)) rows.Add(i);
+                    if (_FilterCriteria != null ? _FilterCriteria.Fit(_List[i]) : FilterCondition.Match(filter, this, i)) rows.Add(i);
                 List<GridColumn> sort = new List<GridColumn>();
                 foreach (GridColumn c in Columns) if (c.SortOrder != ColumnSortOrder.None) sort.Add(c);
                 sort.Sort((a, b) => a.SortIndex.CompareTo(b.SortIndex));
@@ -350,7 +352,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
         internal string GetDisplayText(int aListIndex, GridColumn aColumn, object aValue)
         {
-            string text = FormatValue(aColumn, aValue);
+            string text = aColumn.DisplayFormat.GetDisplayText(aValue);
             if (CustomColumnDisplayText != null)
             {
                 CustomColumnDisplayTextEventArgs e = new CustomColumnDisplayTextEventArgs(aColumn, aValue, text, aListIndex, _Rows.IndexOf(aListIndex));
@@ -358,22 +360,6 @@ namespace DevExpress.XtraGrid.Views.Base
                 text = e.DisplayText;
             }
             return text ?? "";
-        }
-
-        private static string FormatValue(GridColumn aColumn, object aValue)
-        {
-            if (aValue == null || aValue == DBNull.Value) return "";
-            string format = aColumn.DisplayFormat.FormatString;
-            if (!String.IsNullOrEmpty(format) && aColumn.DisplayFormat.FormatType != FormatType.None)
-            {
-                try
-                {
-                    if (format.Contains("{0")) return String.Format(format, aValue);
-                    if (aValue is IFormattable) return ((IFormattable)aValue).ToString(format, CultureInfo.CurrentCulture);
-                }
-                catch (FormatException) { }
-            }
-            return aValue.ToString();
         }
 
         internal int ListIndex(int aRowHandle)
