@@ -193,6 +193,17 @@ namespace DevExpress.XtraLayout
             return !(max > 0 && SizeConstraintsType == SizeConstraintsType.Custom);
         }
 
+        // The least length the item needs along one axis: its design length unless it can stretch.
+        internal virtual int MinLength(bool aHorizontal)
+        {
+            if (!Flexible(aHorizontal))
+            {
+                return aHorizontal ? fSize.Width : fSize.Height;
+            }
+            int caption = aHorizontal && fTextVisible && fText.Length > 0 ? Math.Max(TextSize.Width, 30) + TextToControlDistance : 0;
+            return Math.Max(aHorizontal ? MinSize.Width : MinSize.Height, caption + 20);
+        }
+
         // Puts the item in the place of aTarget, beside it (or, when aTarget is a tabbed group, into it as a page).
         public void Move(BaseLayoutItem aTarget, InsertType aInsertType)
         {
@@ -417,29 +428,34 @@ namespace DevExpress.XtraLayout
 
         internal override LayoutControl Owner { get { return RootOwner ?? Parent?.Owner; } }
 
-        // Built from the design rectangles the first time it is needed, then kept up to date.
+        // Built from the design rectangles the first time it is needed (once there are items), then kept up to date.
         Node Tree
         {
             get
             {
-                if (!fBuilt)
+                if (!fBuilt && Items.Count > 0)
                 {
-                    fBuilt = true;
-                    fTree = Node.Build(Items.ToList());
-                    Size inner = fTree == null ? Size.Empty : fTree.DesignSize;
-                    int w = Size.Width - inner.Width, h = Size.Height - inner.Height;
-                    if (Size.Width > 0 && w >= 0 && h >= 0)
-                    {
-                        int top = HasBorder && TextVisible ? h - w / 2 : h / 2;
-                        fChrome = new Rectangle(w / 2, top, w, h);
-                    }
-                    else
-                    {
-                        int side = HasBorder ? 4 : 0, top = HasBorder ? 20 : 0;
-                        fChrome = new Rectangle(side + Padding.Left, top + Padding.Top, 2 * side + Padding.Left + Padding.Right, top + side + Padding.Top + Padding.Bottom);
-                    }
+                    Build();
                 }
                 return fTree;
+            }
+        }
+
+        void Build()
+        {
+            fBuilt = true;
+            fTree = Node.Build(Items.ToList());
+            Size inner = fTree == null ? Size.Empty : fTree.DesignSize;
+            int w = Size.Width - inner.Width, h = Size.Height - inner.Height;
+            if (fTree != null && Size.Width > 0 && w >= 0 && h >= 0)
+            {
+                int top = HasBorder && TextVisible ? h - w / 2 : h / 2;
+                fChrome = new Rectangle(w / 2, top, w, h);
+            }
+            else
+            {
+                int side = HasBorder ? 4 : 0, top = HasBorder ? 20 : 0;
+                fChrome = new Rectangle(side + Padding.Left, top + Padding.Top, 2 * side + Padding.Left + Padding.Right, top + side + Padding.Top + Padding.Bottom);
             }
         }
 
@@ -460,7 +476,10 @@ namespace DevExpress.XtraLayout
             {
                 aItem.Parent.Remove(aItem);
             }
-            Node t = Tree;
+            if (!fBuilt)
+            {
+                Build();
+            }
             Items.Add(aItem);
         }
 
@@ -490,7 +509,11 @@ namespace DevExpress.XtraLayout
 
         void Insert(BaseLayoutItem aItem, Func<Node, Node, Node> aPlace)
         {
-            Node t = Tree;
+            if (!fBuilt)
+            {
+                Build();
+            }
+            Node t = fTree;
             fInserting = true;
             try
             {
@@ -514,30 +537,31 @@ namespace DevExpress.XtraLayout
 
         internal void InsertBeside(BaseLayoutItem aItem, BaseLayoutItem aTarget, InsertType aType)
         {
+            // The item keeps its own length along the row (a splitter its thickness) and takes the target's
+            // length across it; the arrangement then shares the room.
             bool horizontal = aType == InsertType.Left || aType == InsertType.Right;
-            int along = horizontal ? aTarget.Size.Width : aTarget.Size.Height;
-            int own = horizontal ? aItem.Size.Width : aItem.Size.Height;
-            int part = own > 0 && own < along ? own : along / 2;
-            aTarget.Size = horizontal ? new Size(along - part, aTarget.Size.Height) : new Size(aTarget.Size.Width, along - part);
-            aItem.Size = horizontal ? new Size(part, aTarget.Size.Height) : new Size(aTarget.Size.Width, part);
-            Insert(aItem, (t, leaf) => t.Beside(aTarget, leaf, horizontal, aType == InsertType.Left || aType == InsertType.Top));
-        }
-
-        // The room the items need, with borders and padding.
-        internal Size DesignExtent
-        {
-            get
+            Size own = aItem.Size;
+            int along = aItem is SplitterItem ? Math.Min(own.Width, own.Height) : horizontal ? own.Width : own.Height;
+            if (along <= 0)
             {
-                Node t = Tree;
-                Size inner = t == null ? Size.Empty : t.DesignSize;
-                return new Size(inner.Width + fChrome.Width, inner.Height + fChrome.Height);
+                along = horizontal ? aTarget.Size.Width : aTarget.Size.Height;
             }
+            aItem.Size = horizontal ? new Size(along, aTarget.Size.Height) : new Size(aTarget.Size.Width, along);
+            Insert(aItem, (t, leaf) => t.Beside(aTarget, leaf, horizontal, aType == InsertType.Left || aType == InsertType.Top));
         }
 
         internal override bool Flexible(bool aHorizontal)
         {
             return base.Flexible(aHorizontal) && (Tree == null || Tree.Flexible(aHorizontal));
         }
+
+        internal override int MinLength(bool aHorizontal)
+        {
+            Node t = Tree;
+            return (t == null ? 0 : t.MinLength(aHorizontal)) + (aHorizontal ? fChrome.Width : fChrome.Height);
+        }
+
+        internal Size MinExtent { get { return new Size(MinLength(true), MinLength(false)); } }
 
         internal override IEnumerable<BaseLayoutItem> AllItems()
         {
@@ -576,7 +600,20 @@ namespace DevExpress.XtraLayout
                 fBox.Visible = false;
             }
             Rectangle r = new Rectangle(aBounds.X + fChrome.X, aBounds.Y + fChrome.Y, Math.Max(0, aBounds.Width - fChrome.Width), Math.Max(0, aBounds.Height - fChrome.Height));
-            t?.Arrange(r, aOwner);
+            if (t != null)
+            {
+                // Parts that cannot stretch keep their design length and stay at the top left.
+                Size design = t.DesignSize;
+                if (!t.Flexible(true) && design.Width < r.Width)
+                {
+                    r.Width = design.Width;
+                }
+                if (!t.Flexible(false) && design.Height < r.Height)
+                {
+                    r.Height = design.Height;
+                }
+                t.Arrange(r, aOwner);
+            }
         }
 
         internal override void Hide(LayoutControl aOwner)
@@ -812,6 +849,16 @@ namespace DevExpress.XtraLayout
 
         // Along a row (or column) any flexible part makes it flexible; across it, empty space
         // beside fixed controls does not.
+        public int MinLength(bool aHorizontal)
+        {
+            if (Item != null)
+            {
+                return Item.MinLength(aHorizontal);
+            }
+            IEnumerable<int> parts = Children.Where(c => c.Shown).Select(c => c.MinLength(aHorizontal));
+            return Horizontal == aHorizontal ? parts.Sum() : parts.DefaultIfEmpty(0).Max();
+        }
+
         public bool Flexible(bool aHorizontal)
         {
             if (Item != null)
@@ -950,9 +997,25 @@ namespace DevExpress.XtraLayout
             int extra = avail - sum;
             if (extra < 0 && sum > 0)
             {
-                for (int i = 0; i < sizes.Length; i++)
+                // Too little room: the flexible parts give way first, then all in proportion.
+                int flexSum = Enumerable.Range(0, sizes.Length).Where(i => flexible[i]).Sum(i => sizes[i]);
+                int fixedSum = sum - flexSum;
+                if (flexSum > 0 && avail >= fixedSum)
                 {
-                    sizes[i] = (int)((long)sizes[i] * avail / sum);
+                    for (int i = 0; i < sizes.Length; i++)
+                    {
+                        if (flexible[i])
+                        {
+                            sizes[i] = (int)((long)sizes[i] * (avail - fixedSum) / flexSum);
+                        }
+                    }
+                }
+                else
+                {
+                    for (int i = 0; i < sizes.Length; i++)
+                    {
+                        sizes[i] = (int)((long)sizes[i] * avail / sum);
+                    }
                 }
             }
             else if (extra > 0)
@@ -1096,7 +1159,7 @@ namespace DevExpress.XtraLayout
             try
             {
                 Background.Clear();
-                Size design = fRoot.DesignExtent;
+                Size design = fRoot.MinExtent;
                 AutoScrollMinSize = design;
                 Rectangle r = new Rectangle(AutoScrollPosition, new Size(Math.Max(ClientSize.Width, design.Width), Math.Max(ClientSize.Height, design.Height)));
                 fRoot.Arrange(r, this);
