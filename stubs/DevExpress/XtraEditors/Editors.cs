@@ -82,6 +82,10 @@ namespace DevExpress.XtraEditors
                 b.Width = eb.Width > 0 ? eb.Width : (Box.Visible ? 22 : Math.Max(22, TextRenderer.MeasureText(b.Text, b.Font).Width + 10));
                 b.Dock = DockStyle.Left;
                 b.Click += (s, e) => OnButton(current);
+                if (b.Text.Length == 0 && b.Image == null)
+                {
+                    b.Paint += (s, e) => DrawArrow(e.Graphics, b.ClientRectangle, b.Enabled);
+                }
                 fButtons.Controls.Add(b);
                 b.BringToFront();
                 width += b.Width;
@@ -91,6 +95,14 @@ namespace DevExpress.XtraEditors
             {
                 fButtons.Dock = DockStyle.Fill;
             }
+        }
+
+        // The drop-down glyph of buttons that have neither caption nor image.
+        static void DrawArrow(Graphics aGraphics, Rectangle aBounds, bool aEnabled)
+        {
+            int cx = aBounds.X + aBounds.Width / 2, cy = aBounds.Y + aBounds.Height / 2;
+            Point[] p = { new Point(cx - 4, cy - 2), new Point(cx + 4, cy - 2), new Point(cx, cy + 2) };
+            aGraphics.FillPolygon(aEnabled ? SystemBrushes.ControlText : SystemBrushes.GrayText, p);
         }
 
         static string ButtonText(EditorButton aButton)
@@ -106,8 +118,10 @@ namespace DevExpress.XtraEditors
                 case ButtonPredefines.Minus: return "-";
                 case ButtonPredefines.Close: case ButtonPredefines.Delete: case ButtonPredefines.Clear: return "x";
                 case ButtonPredefines.OK: return "OK";
-                case ButtonPredefines.Glyph: return "";
-                default: return "v";
+                case ButtonPredefines.Up: case ButtonPredefines.SpinUp: return "^";
+                case ButtonPredefines.Left: case ButtonPredefines.SpinLeft: return "<";
+                case ButtonPredefines.Right: case ButtonPredefines.SpinRight: return ">";
+                default: return "";
             }
         }
     }
@@ -521,7 +535,7 @@ namespace DevExpress.XtraEditors
             fCheck.AutoCheck = !Properties.ReadOnly;
             if (Properties.AutoWidth)
             {
-                Width = fCheck.PreferredSize.Width + 4;
+                Width = Math.Max(fCheck.PreferredSize.Width, TextRenderer.MeasureText(fCheck.Text, fCheck.Font).Width + 24) + 4;
             }
         }
     }
