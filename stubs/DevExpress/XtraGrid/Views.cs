@@ -54,6 +54,7 @@ namespace DevExpress.XtraGrid.Views.Base
         private IList _List;
         private PropertyDescriptorCollection _Properties;
         private List<int> _Rows = new List<int>();
+        private int[] _Handles = new int[0];
         private List<GridColumn> _Shown = new List<GridColumn>();
         private string _Filter = "";
         private DevExpress.Data.Filtering.CriteriaOperator _FilterCriteria;
@@ -229,6 +230,7 @@ namespace DevExpress.XtraGrid.Views.Base
                     dc.Name = c.Name ?? c.FieldName;
                     dc.HeaderText = c.GetCaption();
                     dc.Width = Math.Max(c.Width, 5);
+                    dc.FillWeight = Math.Max(c.Width, 5);
                     dc.Tag = c;
                     dc.Frozen = false;
                     dc.SortMode = DataGridViewColumnSortMode.Programmatic;
@@ -260,19 +262,27 @@ namespace DevExpress.XtraGrid.Views.Base
                 sort.Sort((a, b) => a.SortIndex.CompareTo(b.SortIndex));
                 if (sort.Count > 0)
                 {
-                    List<int> unsorted = new List<int>(rows);
+                    object[][] keys = new object[sort.Count][];
+                    for (int k = 0; k < sort.Count; k++)
+                    {
+                        keys[k] = new object[_List.Count];
+                        foreach (int i in rows) keys[k][i] = GetListValue(i, sort[k]);
+                    }
                     rows.Sort((a, b) =>
                     {
-                        foreach (GridColumn c in sort)
+                        for (int k = 0; k < sort.Count; k++)
                         {
-                            int r = CompareValues(c, a, b);
-                            if (r != 0) return c.SortOrder == ColumnSortOrder.Descending ? -r : r;
+                            int r = CompareValues(sort[k], a, b, keys[k][a], keys[k][b]);
+                            if (r != 0) return sort[k].SortOrder == ColumnSortOrder.Descending ? -r : r;
                         }
-                        return unsorted.IndexOf(a).CompareTo(unsorted.IndexOf(b));
+                        return a.CompareTo(b);
                     });
                 }
             }
             _Rows = rows;
+            _Handles = new int[_List == null ? 0 : _List.Count];
+            for (int i = 0; i < _Handles.Length; i++) _Handles[i] = -1;
+            for (int h = 0; h < rows.Count; h++) _Handles[rows[h]] = h;
             if (Grid == null) return;
             _Filling = true;
             try
@@ -285,7 +295,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 }
                 Grid.RowCount = 0;
                 Grid.RowCount = _Rows.Count;
-                int newFocus = focusedRow == null ? -1 : _Rows.IndexOf(IndexOfRow(focusedRow));
+                int newFocus = focusedRow == null ? -1 : GetRowHandle(IndexOfRow(focusedRow));
                 if (newFocus < 0 && _Rows.Count > 0) newFocus = Math.Min(Math.Max(focused, 0), _Rows.Count - 1);
                 if (newFocus >= 0 && Grid.Columns.Count > 0)
                 {
@@ -311,9 +321,8 @@ namespace DevExpress.XtraGrid.Views.Base
             return -1;
         }
 
-        private int CompareValues(GridColumn aColumn, int aListIndex1, int aListIndex2)
+        private int CompareValues(GridColumn aColumn, int aListIndex1, int aListIndex2, object v1, object v2)
         {
-            object v1 = GetListValue(aListIndex1, aColumn), v2 = GetListValue(aListIndex2, aColumn);
             if (aColumn.SortMode == ColumnSortMode.Custom && CustomColumnSort != null)
             {
                 CustomColumnSortEventArgs e = new CustomColumnSortEventArgs(aColumn, v1, v2, aListIndex1, aListIndex2);
@@ -355,7 +364,7 @@ namespace DevExpress.XtraGrid.Views.Base
             string text = aColumn.DisplayFormat.GetDisplayText(aValue);
             if (CustomColumnDisplayText != null)
             {
-                CustomColumnDisplayTextEventArgs e = new CustomColumnDisplayTextEventArgs(aColumn, aValue, text, aListIndex, _Rows.IndexOf(aListIndex));
+                CustomColumnDisplayTextEventArgs e = new CustomColumnDisplayTextEventArgs(aColumn, aValue, text, aListIndex, GetRowHandle(aListIndex));
                 CustomColumnDisplayText(this, e);
                 text = e.DisplayText;
             }
@@ -375,7 +384,10 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public object GetFocusedRow() { return GetRow(FocusedRowHandle); }
 
-        public int GetRowHandle(int aListSourceRowIndex) { return _Rows.IndexOf(aListSourceRowIndex); }
+        public int GetRowHandle(int aListSourceRowIndex)
+        {
+            return aListSourceRowIndex >= 0 && aListSourceRowIndex < _Handles.Length ? _Handles[aListSourceRowIndex] : GridControl.InvalidRowHandle;
+        }
 
         public object GetRowCellValue(int aRowHandle, GridColumn aColumn) { return GetListValue(ListIndex(aRowHandle), aColumn); }
 
