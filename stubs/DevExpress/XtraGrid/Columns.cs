@@ -52,7 +52,6 @@ namespace DevExpress.XtraGrid.Columns
             OptionsColumn = new OptionsColumn();
             OptionsFilter = new OptionsColumnFilter();
             AppearanceCell = new AppearanceObject();
-            AppearanceHeader = new AppearanceObject();
         }
 
         internal ColumnView View;
@@ -63,13 +62,12 @@ namespace DevExpress.XtraGrid.Columns
         public OptionsColumn OptionsColumn { get; private set; }
         public OptionsColumnFilter OptionsFilter { get; private set; }
         public AppearanceObject AppearanceCell { get; private set; }
-        public AppearanceObject AppearanceHeader { get; private set; }
         public UnboundColumnType UnboundType { get; set; }
         public string UnboundExpression { get; set; }
         public ColumnSortMode SortMode { get; set; }
         public FixedStyle Fixed { get; set; }
         public DevExpress.XtraEditors.Repository.RepositoryItem ColumnEdit { get; set; }
-        public int Index { get { return View == null ? -1 : View.Columns.IndexOf(this); } }
+        internal int Index { get { return View == null ? -1 : View.Columns.IndexOf(this); } }
 
         public string Caption
         {

@@ -111,13 +111,9 @@ namespace DevExpress.XtraGrid.Views.Grid
 
     public class RowCellClickEventArgs : MouseEventArgs
     {
-        public RowCellClickEventArgs(MouseEventArgs e, int aRowHandle, GridColumn aColumn) : base(e.Button, e.Clicks, e.X, e.Y, e.Delta)
+        public RowCellClickEventArgs(MouseEventArgs e) : base(e.Button, e.Clicks, e.X, e.Y, e.Delta)
         {
-            RowHandle = aRowHandle;
-            Column = aColumn;
         }
-        public int RowHandle { get; private set; }
-        public GridColumn Column { get; private set; }
     }
 
     public class GridView : ColumnView, DevExpress.Utils.Serializing.ISupportXtraSerializer
@@ -192,7 +188,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             MouseEventArgs args = new MouseEventArgs(e.Button, aClicks, p.X, p.Y, 0);
             if (RowClick != null) RowClick(this, new RowClickEventArgs(args, aRowHandle));
             if (RowCellClick != null && aColumnIndex >= 0)
-                RowCellClick(this, new RowCellClickEventArgs(args, aRowHandle, (GridColumn)Grid.Columns[aColumnIndex].Tag));
+                RowCellClick(this, new RowCellClickEventArgs(args));
         }
 
         internal override void Grid_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
@@ -217,14 +213,11 @@ namespace DevExpress.XtraGrid.Views.Grid
             GridHitInfo info = new GridHitInfo();
             if (Grid == null) return info;
             DataGridView.HitTestInfo hit = Grid.HitTest(aPoint.X, aPoint.Y);
-            info.RowHandle = hit.RowIndex;
-            info.Column = hit.ColumnIndex >= 0 ? (GridColumn)Grid.Columns[hit.ColumnIndex].Tag : null;
             switch (hit.Type)
             {
                 case DataGridViewHitTestType.ColumnHeader: info.HitTest = GridHitTest.Column; break;
                 case DataGridViewHitTestType.RowHeader: info.HitTest = GridHitTest.RowIndicator; break;
                 case DataGridViewHitTestType.Cell: info.HitTest = GridHitTest.RowCell; break;
-                case DataGridViewHitTestType.TopLeftHeader: info.HitTest = GridHitTest.ColumnPanel; break;
                 default: info.HitTest = GridHitTest.None; break;
             }
             return info;
@@ -252,13 +245,10 @@ namespace DevExpress.XtraGrid.Views.Grid
 
 namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 {
-    public enum GridHitTest { None, Column, ColumnPanel, RowIndicator, RowCell, Row }
+    public enum GridHitTest { None, Column, RowIndicator, RowCell, Row }
 
     public class GridHitInfo
     {
         public GridHitTest HitTest { get; internal set; }
-        public int RowHandle { get; internal set; }
-        public GridColumn Column { get; internal set; }
-        public bool InRow { get { return HitTest == GridHitTest.RowCell || HitTest == GridHitTest.RowIndicator || HitTest == GridHitTest.Row; } }
     }
 }

@@ -164,9 +164,8 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             int handle = FocusedRowHandle;
             if (handle == _LastFocused) return;
-            int previous = _LastFocused;
             _LastFocused = handle;
-            if (FocusedRowChanged != null) FocusedRowChanged(this, new FocusedRowChangedEventArgs(previous, handle));
+            if (FocusedRowChanged != null) FocusedRowChanged(this, new FocusedRowChangedEventArgs(handle));
         }
 
         internal override void OnDataSourceChanged()
@@ -325,7 +324,7 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             if (aColumn.SortMode == ColumnSortMode.Custom && CustomColumnSort != null)
             {
-                CustomColumnSortEventArgs e = new CustomColumnSortEventArgs(aColumn, v1, v2, aListIndex1, aListIndex2);
+                CustomColumnSortEventArgs e = new CustomColumnSortEventArgs(v1, v2);
                 CustomColumnSort(this, e);
                 if (e.Handled) return e.Result;
             }
@@ -352,7 +351,7 @@ namespace DevExpress.XtraGrid.Views.Base
             if (aColumn == null) aColumn = Columns[aFieldName];
             if (aColumn != null && CustomUnboundColumnData != null)
             {
-                CustomColumnDataEventArgs e = new CustomColumnDataEventArgs(aColumn, aListIndex, row, null, true);
+                CustomColumnDataEventArgs e = new CustomColumnDataEventArgs(aColumn, row);
                 CustomUnboundColumnData(this, e);
                 return e.Value;
             }
@@ -506,9 +505,7 @@ namespace DevExpress.XtraGrid.Views.Base
                     value = Convert.ChangeType(value, t, CultureInfo.CurrentCulture);
                 pd.SetValue(row, value);
             }
-            else if (CustomUnboundColumnData != null)
-                CustomUnboundColumnData(this, new CustomColumnDataEventArgs(c, index, row, value, false));
-            if (CellValueChanged != null) CellValueChanged(this, new CellValueChangedEventArgs(e.RowIndex, c, value));
+            if (CellValueChanged != null) CellValueChanged(this, new CellValueChangedEventArgs());
         }
 
         private void Grid_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
@@ -706,62 +703,39 @@ namespace DevExpress.XtraGrid.Views.Base
 
     public class CustomColumnDataEventArgs : EventArgs
     {
-        public CustomColumnDataEventArgs(GridColumn aColumn, int aListSourceRowIndex, object aRow, object aValue, bool aIsGetData)
+        public CustomColumnDataEventArgs(GridColumn aColumn, object aRow)
         {
             Column = aColumn;
-            ListSourceRowIndex = aListSourceRowIndex;
             Row = aRow;
-            Value = aValue;
-            IsGetData = aIsGetData;
         }
         public GridColumn Column { get; private set; }
-        public int ListSourceRowIndex { get; private set; }
         public object Row { get; private set; }
         public object Value { get; set; }
-        public bool IsGetData { get; private set; }
-        public bool IsSetData { get { return !IsGetData; } }
     }
 
     public class CustomColumnSortEventArgs : EventArgs
     {
-        public CustomColumnSortEventArgs(GridColumn aColumn, object aValue1, object aValue2, int aListSourceRowIndex1, int aListSourceRowIndex2)
+        public CustomColumnSortEventArgs(object aValue1, object aValue2)
         {
-            Column = aColumn;
             Value1 = aValue1;
             Value2 = aValue2;
-            ListSourceRowIndex1 = aListSourceRowIndex1;
-            ListSourceRowIndex2 = aListSourceRowIndex2;
         }
-        public GridColumn Column { get; private set; }
         public object Value1 { get; private set; }
         public object Value2 { get; private set; }
-        public int ListSourceRowIndex1 { get; private set; }
-        public int ListSourceRowIndex2 { get; private set; }
         public int Result { get; set; }
         public bool Handled { get; set; }
     }
 
     public class CellValueChangedEventArgs : EventArgs
     {
-        public CellValueChangedEventArgs(int aRowHandle, GridColumn aColumn, object aValue)
-        {
-            RowHandle = aRowHandle;
-            Column = aColumn;
-            Value = aValue;
-        }
-        public int RowHandle { get; private set; }
-        public GridColumn Column { get; private set; }
-        public object Value { get; private set; }
     }
 
     public class FocusedRowChangedEventArgs : EventArgs
     {
-        public FocusedRowChangedEventArgs(int aPrevFocusedRowHandle, int aFocusedRowHandle)
+        public FocusedRowChangedEventArgs(int aFocusedRowHandle)
         {
-            PrevFocusedRowHandle = aPrevFocusedRowHandle;
             FocusedRowHandle = aFocusedRowHandle;
         }
-        public int PrevFocusedRowHandle { get; private set; }
         public int FocusedRowHandle { get; private set; }
     }
 

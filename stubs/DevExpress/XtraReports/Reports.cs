@@ -37,10 +37,8 @@ namespace DevExpress.XtraReports.UI
             FormatString = aFormatString;
         }
 
-        public string PropertyName { get; private set; }
-        public object DataSource { get; private set; }
-        public string DataMember { get; private set; }
-        public string FormatString { get; private set; }
+        internal readonly string PropertyName, DataMember, FormatString;
+        internal readonly object DataSource;
 
         // Reads the member path from the row and sets the bound property of the control.
         internal void Apply(XRControl aControl, object aRow)
@@ -252,7 +250,7 @@ namespace DevExpress.XtraReports.UI
         public int PageWidth { get; set; }
         public PaperKind PaperKind { get; set; }
         public string Version { get; set; }
-        public PrintingSystem PrintingSystem { get; private set; }
+        internal readonly PrintingSystem PrintingSystem;
 
         // Lays the bands out in print order; margins are in tenths of a millimetre.
         public void CreateDocument()
