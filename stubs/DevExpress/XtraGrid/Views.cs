@@ -250,6 +250,9 @@ namespace DevExpress.XtraGrid.Views.Base
             if (_Update > 0) return;
             int focused = Grid != null && Grid.CurrentCell != null ? Grid.CurrentCell.RowIndex : -1;
             object focusedRow = GetRow(focused);
+            List<object> selected = new List<object>();
+            if (Grid != null)
+                foreach (DataGridViewRow r in Grid.SelectedRows) selected.Add(GetRow(r.Index));
             List<int> rows = new List<int>();
             if (_List != null)
             {
@@ -292,15 +295,21 @@ namespace DevExpress.XtraGrid.Views.Base
                     Grid.Columns[i].HeaderCell.SortGlyphDirection = c.SortOrder == ColumnSortOrder.Ascending ? SortOrder.Ascending
                         : c.SortOrder == ColumnSortOrder.Descending ? SortOrder.Descending : SortOrder.None;
                 }
-                Grid.RowCount = 0;
-                Grid.RowCount = _Rows.Count;
+                int top = Grid.FirstDisplayedScrollingRowIndex;
+                if (Grid.RowCount != _Rows.Count) Grid.RowCount = _Rows.Count;
                 int newFocus = focusedRow == null ? -1 : GetRowHandle(IndexOfRow(focusedRow));
                 if (newFocus < 0 && _Rows.Count > 0) newFocus = Math.Min(Math.Max(focused, 0), _Rows.Count - 1);
                 if (newFocus >= 0 && Grid.Columns.Count > 0)
                 {
                     Grid.CurrentCell = Grid.Rows[newFocus].Cells[FirstVisibleCell()];
                     Grid.ClearSelection();
+                    foreach (object row in selected)
+                    {
+                        int handle = row == null ? -1 : GetRowHandle(IndexOfRow(row));
+                        if (handle >= 0) Grid.Rows[handle].Selected = true;
+                    }
                     Grid.Rows[newFocus].Selected = true;
+                    if (top >= 0 && top < _Rows.Count && Grid.Rows[newFocus].Displayed) Grid.FirstDisplayedScrollingRowIndex = top;
                 }
                 Grid.Invalidate();
             }
