@@ -185,6 +185,7 @@ namespace DevExpress.XtraGrid.Views.Base
             if (bl != null) bl.ListChanged += List_ListChanged;
             if (_Properties != null && Columns.Count == 0)
             {
+                _Update++;
                 int i = 0;
                 foreach (PropertyDescriptor pd in _Properties)
                 {
@@ -195,6 +196,8 @@ namespace DevExpress.XtraGrid.Views.Base
                     Columns.Add(c);
                     c.VisibleIndex = i++;
                 }
+                _Update--;
+                ColumnsChanged();
             }
             RefreshData();
         }
@@ -221,6 +224,7 @@ namespace DevExpress.XtraGrid.Views.Base
             _Filling = true;
             try
             {
+                Grid.RowCount = 0;
                 Grid.Columns.Clear();
                 _Shown = VisibleColumns();
                 foreach (GridColumn c in _Shown)
