@@ -43,10 +43,6 @@ namespace DevExpress.XtraEditors
             aControl.Dock = DockStyle.Fill;
             aControl.GotFocus += (s, e) => OnGotFocus(e);
             aControl.LostFocus += (s, e) => OnLostFocus(e);
-            aControl.Enter += (s, e) => OnEnter(e);
-            aControl.Leave += (s, e) => OnLeave(e);
-            aControl.Validating += (s, e) => OnValidating(e);
-            aControl.Validated += (s, e) => OnValidated(e);
             aControl.KeyDown += (s, e) => OnKeyDown(e);
             aControl.KeyPress += (s, e) => OnKeyPress(e);
             aControl.KeyUp += (s, e) => OnKeyUp(e);
@@ -150,19 +146,22 @@ namespace DevExpress.XtraEditors
                 tb.ReadOnly = fProperties.ReadOnly;
             }
             AppearanceObject a = fProperties.ReadOnly && fProperties.AppearanceReadOnly.Options.UseBackColor ? fProperties.AppearanceReadOnly : fProperties.Appearance;
-            a.ApplyTo(Inner);
-            if (!BackColor.IsEmpty && BackColor != DefaultBackColor)
+            a.ApplyTo(ColorTarget);
+            if (BackColor != DefaultBackColor)
             {
-                Inner.BackColor = BackColor;
+                ColorTarget.BackColor = BackColor;
             }
         }
+
+        // The part of the editor that shows its colours.
+        protected virtual Control ColorTarget { get { return Inner; } }
 
         protected override void OnBackColorChanged(EventArgs e)
         {
             base.OnBackColorChanged(e);
             if (Inner != null)
             {
-                Inner.BackColor = BackColor;
+                ColorTarget.BackColor = BackColor;
             }
         }
 
@@ -230,6 +229,8 @@ namespace DevExpress.XtraEditors
         {
             Box?.SelectAll();
         }
+
+        protected override Control ColorTarget { get { return Box ?? Inner; } }
 
         protected override void ShowValue()
         {
