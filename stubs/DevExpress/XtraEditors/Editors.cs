@@ -263,6 +263,13 @@ namespace DevExpress.XtraEditors
             set { EditValue = value; }
         }
 
+        // Numbers are kept as decimal, whatever type they are given in.
+        public override object EditValue
+        {
+            get { return base.EditValue; }
+            set { base.EditValue = value is IConvertible && !(value is string) && !(value is DBNull) ? Convert.ToDecimal(value) : value; }
+        }
+
         public override string Text
         {
             get { return fSpin.Text; }
