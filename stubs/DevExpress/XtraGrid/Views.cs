@@ -237,7 +237,7 @@ namespace DevExpress.XtraGrid.Views.Base
                     dc.Tag = c;
                     dc.Frozen = false;
                     dc.SortMode = DataGridViewColumnSortMode.Programmatic;
-                    dc.ReadOnly = !IsEditable(c);
+                    if (!IsEditable(c)) dc.ReadOnly = true;
                     Grid.Columns.Add(dc);
                 }
                 for (int i = 0; i < _Shown.Count; i++)
