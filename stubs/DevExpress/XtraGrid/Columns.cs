@@ -92,9 +92,9 @@ namespace DevExpress.XtraGrid.Columns
             set
             {
                 if (_Visible == value) return;
-                _Visible = value;
                 if (value && _VisibleIndex < 0)
                     _VisibleIndex = View == null ? 0 : View.VisibleColumnCount();
+                _Visible = value;
                 if (!value) _VisibleIndex = -1;
                 Changed();
             }

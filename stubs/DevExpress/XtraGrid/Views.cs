@@ -231,7 +231,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 {
                     DataGridViewTextBoxColumn dc = new DataGridViewTextBoxColumn();
                     dc.Name = c.Name ?? c.FieldName;
-                    dc.HeaderText = c.GetCaption();
+                    dc.HeaderText = c.OptionsColumn.ShowCaption ? c.GetCaption() : "";
                     dc.Width = Math.Max(c.Width, 5);
                     dc.FillWeight = Math.Max(c.Width, 5);
                     dc.Tag = c;
