@@ -373,7 +373,8 @@ namespace DevExpress.XtraGrid.Views.Base
 
         internal string GetDisplayText(int aListIndex, GridColumn aColumn, object aValue)
         {
-            string text = aColumn.DisplayFormat.GetDisplayText(aValue);
+            string text = aValue == null || aValue is DBNull || aValue is string || aValue is IFormattable ? aColumn.DisplayFormat.GetDisplayText(aValue)
+                : TypeDescriptor.GetConverter(aValue).ConvertToString(null, CultureInfo.CurrentCulture, aValue);
             if (CustomColumnDisplayText != null)
             {
                 CustomColumnDisplayTextEventArgs e = new CustomColumnDisplayTextEventArgs(aColumn, aValue, text, aListIndex, GetRowHandle(aListIndex));
@@ -510,14 +511,18 @@ namespace DevExpress.XtraGrid.Views.Base
             object row = _List[index];
             PropertyDescriptor pd = _Properties == null ? null : _Properties.Find(c.FieldName, false);
             object value = e.Value;
-            if (pd != null)
+            if (pd == null || pd.IsReadOnly) return;
+            Type t = Nullable.GetUnderlyingType(pd.PropertyType) ?? pd.PropertyType;
+            try
             {
-                if (pd.IsReadOnly) return;
-                Type t = Nullable.GetUnderlyingType(pd.PropertyType) ?? pd.PropertyType;
-                if (value != null && !t.IsInstanceOfType(value))
-                    value = Convert.ChangeType(value, t, CultureInfo.CurrentCulture);
-                pd.SetValue(row, value);
+                if (value is string && t != typeof(string))
+                    value = TypeDescriptor.GetConverter(t).ConvertFromString(null, CultureInfo.CurrentCulture, (string)value);
             }
+            catch (Exception)
+            {
+                return; // text that does not read as the column's type leaves the value as it was
+            }
+            pd.SetValue(row, value);
             if (CellValueChanged != null) CellValueChanged(this, new CellValueChangedEventArgs());
         }
 
