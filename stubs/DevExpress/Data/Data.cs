@@ -9,14 +9,6 @@ namespace DevExpress.Data
 
     public class SelectionChangedEventArgs : EventArgs
     {
-        public SelectionChangedEventArgs(CollectionChangeAction aAction, int aControllerRow)
-        {
-            Action = aAction;
-            ControllerRow = aControllerRow;
-        }
-
-        public CollectionChangeAction Action { get; }
-        public int ControllerRow { get; }
     }
 
     public delegate void SelectionChangedEventHandler(object sender, SelectionChangedEventArgs e);
@@ -68,25 +60,25 @@ namespace DevExpress.Data.Filtering
     {
         public BinaryOperator(string aPropertyName, object aValue, BinaryOperatorType aType)
         {
-            PropertyName = aPropertyName;
-            Value = aValue;
-            OperatorType = aType;
+            fPropertyName = aPropertyName;
+            fValue = aValue;
+            fOperatorType = aType;
         }
 
-        public string PropertyName { get; }
-        public object Value { get; }
-        public BinaryOperatorType OperatorType { get; }
+        readonly string fPropertyName;
+        readonly object fValue;
+        readonly BinaryOperatorType fOperatorType;
 
         public override bool Fit(object aRow)
         {
-            PropertyDescriptor p = TypeDescriptor.GetProperties(aRow)[PropertyName];
+            PropertyDescriptor p = TypeDescriptor.GetProperties(aRow)[fPropertyName];
             object v = p?.GetValue(aRow);
-            if (v == null || Value == null)
+            if (v == null || fValue == null)
             {
-                return OperatorType == BinaryOperatorType.Equal ? v == Value : OperatorType == BinaryOperatorType.NotEqual && v != Value;
+                return fOperatorType == BinaryOperatorType.Equal ? v == fValue : fOperatorType == BinaryOperatorType.NotEqual && v != fValue;
             }
-            int c = v is IComparable ? ((IComparable)v).CompareTo(Convert.ChangeType(Value, v.GetType())) : Equals(v, Value) ? 0 : 1;
-            switch (OperatorType)
+            int c = v is IComparable ? ((IComparable)v).CompareTo(Convert.ChangeType(fValue, v.GetType())) : Equals(v, fValue) ? 0 : 1;
+            switch (fOperatorType)
             {
                 case BinaryOperatorType.Equal: return c == 0;
                 case BinaryOperatorType.NotEqual: return c != 0;
@@ -100,7 +92,7 @@ namespace DevExpress.Data.Filtering
         public override string ToString()
         {
             string[] ops = { "=", "<>", ">", "<", "<=", ">=" };
-            return "[" + PropertyName + "] " + ops[(int)OperatorType] + " " + (Value is DateTime ? "#" + ((DateTime)Value).ToString("o") + "#" : "'" + Value + "'");
+            return "[" + fPropertyName + "] " + ops[(int)fOperatorType] + " " + (fValue is DateTime ? "#" + ((DateTime)fValue).ToString("o") + "#" : "'" + fValue + "'");
         }
     }
 }

@@ -42,8 +42,6 @@ namespace DevExpress.Utils
         public bool UseForeColor { get; set; }
         public bool UseBackColor { get; set; }
         public bool UseTextOptions { get; set; }
-        public bool UseBorderColor { get; set; }
-        public bool UseImage { get; set; }
     }
 
     public class TextOptions
@@ -62,12 +60,8 @@ namespace DevExpress.Utils
         public AppearanceOptions Options { get; } = new AppearanceOptions();
         public TextOptions TextOptions { get; } = new TextOptions();
         public Color BackColor { get { return fBackColor; } set { fBackColor = value; Options.UseBackColor = true; OnChanged(); } }
-        public Color BackColor2 { get; set; }
-        public Color BorderColor { get; set; }
         public Color ForeColor { get { return fForeColor; } set { fForeColor = value; Options.UseForeColor = true; OnChanged(); } }
         public Font Font { get { return fFont ?? Control.DefaultFont; } set { fFont = value; Options.UseFont = true; OnChanged(); } }
-        public Image Image { get; set; }
-
         void OnChanged()
         {
             Changed?.Invoke(this, EventArgs.Empty);
@@ -92,7 +86,7 @@ namespace DevExpress.Utils
         }
 
         // Pushes the set colours and font onto a Windows Forms control.
-        public void ApplyTo(Control aControl)
+        internal void ApplyTo(Control aControl)
         {
             if (Options.UseBackColor && !fBackColor.IsEmpty) aControl.BackColor = fBackColor;
             if (Options.UseForeColor && !fForeColor.IsEmpty) aControl.ForeColor = fForeColor;
@@ -134,7 +128,6 @@ namespace DevExpress.Utils
         }
 
         public List<Image> Images { get; } = new List<Image>();
-        public Size ImageSize { get; set; } = new Size(16, 16);
 
         public ImageCollectionStreamer ImageStream
         {

@@ -111,7 +111,7 @@ namespace DevExpress.XtraEditors
             {
                 return;
             }
-            ChangingEventArgs e = new ChangingEventArgs(fEditValue, aValue);
+            ChangingEventArgs e = new ChangingEventArgs(aValue);
             EditValueChanging?.Invoke(this, e);
             if (e.Cancel)
             {

@@ -116,9 +116,7 @@ namespace DevExpress.XtraEditors.Controls
             Width = aWidth;
             Enabled = aEnabled;
             Visible = aVisible;
-            IsLeft = aIsLeft;
             Image = aImage;
-            ToolTip = aToolTip;
             Tag = aTag;
         }
 
@@ -127,9 +125,7 @@ namespace DevExpress.XtraEditors.Controls
         public int Width { get; set; } = -1;
         public bool Enabled { get; set; } = true;
         public bool Visible { get; set; } = true;
-        public bool IsLeft { get; set; }
         public Image Image { get; set; }
-        public string ToolTip { get; set; }
         public object Tag { get; set; }
     }
 
@@ -173,13 +169,11 @@ namespace DevExpress.XtraEditors.Controls
 
     public class ChangingEventArgs : CancelEventArgs
     {
-        public ChangingEventArgs(object aOldValue, object aNewValue)
+        public ChangingEventArgs(object aNewValue)
         {
-            OldValue = aOldValue;
             NewValue = aNewValue;
         }
 
-        public object OldValue { get; }
         public object NewValue { get; set; }
     }
 

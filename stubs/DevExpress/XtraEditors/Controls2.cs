@@ -422,7 +422,7 @@ namespace DevExpress.XtraEditors.Popup
             Deactivate += (s, e) => Close();
         }
 
-        public object ResultValue { get; protected set; }
+        internal object ResultValue { get; set; }
 
         protected override void OnKeyDown(KeyEventArgs e)
         {
@@ -509,13 +509,9 @@ namespace DevExpress.XtraEditors.Registrator
         public EditorClassInfo(string aName, Type aEditorType, Type aPropertiesType, Type aViewInfoType, BaseEditPainter aPainter, bool aDesignTimeVisible, Image aImage)
         {
             Name = aName;
-            EditorType = aEditorType;
-            PropertiesType = aPropertiesType;
         }
 
         public string Name { get; }
-        public Type EditorType { get; }
-        public Type PropertiesType { get; }
     }
 
     public class EditorRegistrationInfo
@@ -532,9 +528,6 @@ namespace DevExpress.XtraEditors
     {
         public UserRepositoryItemAttribute(string aRegistrationMethodName)
         {
-            RegistrationMethodName = aRegistrationMethodName;
         }
-
-        public string RegistrationMethodName { get; }
     }
 }

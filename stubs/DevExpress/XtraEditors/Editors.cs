@@ -781,11 +781,6 @@ namespace DevExpress.XtraEditors
             fDrop.Show(this, new Point(0, Height));
         }
 
-        public void ClosePopup()
-        {
-            fDrop?.Close();
-        }
-
         void RefreshText()
         {
             RefreshValue();

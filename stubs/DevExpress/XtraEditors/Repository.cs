@@ -16,7 +16,6 @@ namespace DevExpress.XtraEditors.Mask
     {
         public MaskType MaskType { get; set; }
         public string EditMask { get; set; } = "";
-        public bool UseMaskAsDisplayFormat { get; set; }
     }
 }
 
@@ -41,8 +40,6 @@ namespace DevExpress.XtraEditors.Repository
         public virtual string EditorTypeName { get { return GetType().Name.Replace("RepositoryItem", ""); } }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public AppearanceObject AppearanceReadOnly { get; } = new AppearanceObject();
-        public AppearanceObject AppearanceFocused { get; } = new AppearanceObject();
-        public AppearanceObject AppearanceDisabled { get; } = new AppearanceObject();
         public FormatInfo DisplayFormat { get; } = new FormatInfo();
         public FormatInfo EditFormat { get; } = new FormatInfo();
         public ExportMode ExportMode { get; set; }
@@ -194,8 +191,6 @@ namespace DevExpress.XtraEditors.Repository
     public class RepositoryItemColorEdit : RepositoryItemButtonEdit
     {
         public bool ShowSystemColors { get; set; } = true;
-        public bool ShowWebColors { get; set; } = true;
-        public bool ShowCustomColors { get; set; } = true;
 
         public override string GetDisplayText(object aEditValue)
         {

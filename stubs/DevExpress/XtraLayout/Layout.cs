@@ -415,10 +415,28 @@ namespace DevExpress.XtraLayout
         public Utils.Padding CaptionImagePadding { get; set; }
         public bool AllowDrawBackground { get; set; } = true;
         public bool AllowCustomizeChildren { get; set; } = true;
-        public bool Enabled { get; set; } = true;
         public GroupElementLocation ExpandButtonLocation { get; set; }
         public OptionsItemText OptionsItemText { get; } = new OptionsItemText();
         public OptionsCustomization OptionsCustomization { get; } = new OptionsCustomization();
+
+        bool fEnabled = true;
+
+        // Enables or disables the controls of all items in the group.
+        public bool Enabled
+        {
+            get { return fEnabled; }
+            set
+            {
+                fEnabled = value;
+                foreach (LayoutControlItem i in AllItems().OfType<LayoutControlItem>())
+                {
+                    if (i.Control != null)
+                    {
+                        i.Control.Enabled = value;
+                    }
+                }
+            }
+        }
 
         public bool GroupBordersVisible
         {
@@ -669,7 +687,7 @@ namespace DevExpress.XtraLayout
             set { SelectedTabPageIndex = TabPages.IndexOf(value); }
         }
 
-        public void AddTabPage(LayoutGroup aGroup)
+        internal void AddTabPage(LayoutGroup aGroup)
         {
             TabPages.Add(aGroup);
         }

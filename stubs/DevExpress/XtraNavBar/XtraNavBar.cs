@@ -18,18 +18,12 @@ namespace DevExpress.XtraNavBar
         // Called by whatever shows the item when the user clicks it.
         public void PerformClick()
         {
-            LinkClicked?.Invoke(this, new NavBarLinkEventArgs(this));
+            LinkClicked?.Invoke(this, new NavBarLinkEventArgs());
         }
     }
 
     public class NavBarLinkEventArgs : EventArgs
     {
-        public NavBarLinkEventArgs(NavBarItem aItem)
-        {
-            Item = aItem;
-        }
-
-        public NavBarItem Item { get; }
     }
 
     public delegate void NavBarLinkEventHandler(object sender, NavBarLinkEventArgs e);

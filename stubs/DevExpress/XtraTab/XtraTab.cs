@@ -10,8 +10,6 @@ namespace DevExpress.XtraTab
 
     public class XtraTabControl : TabControl
     {
-        XtraTabPage fPrevious;
-
         public event TabPageChangedEventHandler SelectedPageChanged;
 
         public XtraTabPage SelectedTabPage
@@ -29,22 +27,12 @@ namespace DevExpress.XtraTab
         protected override void OnSelectedIndexChanged(EventArgs e)
         {
             base.OnSelectedIndexChanged(e);
-            XtraTabPage page = SelectedTabPage;
-            SelectedPageChanged?.Invoke(this, new TabPageChangedEventArgs(fPrevious, page));
-            fPrevious = page;
+            SelectedPageChanged?.Invoke(this, new TabPageChangedEventArgs());
         }
     }
 
     public class TabPageChangedEventArgs : EventArgs
     {
-        public TabPageChangedEventArgs(XtraTabPage aPrevPage, XtraTabPage aPage)
-        {
-            PrevPage = aPrevPage;
-            Page = aPage;
-        }
-
-        public XtraTabPage PrevPage { get; }
-        public XtraTabPage Page { get; }
     }
 
     public delegate void TabPageChangedEventHandler(object sender, TabPageChangedEventArgs e);
