@@ -129,6 +129,8 @@ namespace DevExpress.XtraEditors
     public class ComboBoxEdit : ButtonEdit
     {
         protected ComboBox Combo;
+        int fLastIndex = -1;
+        bool fRebuilding;
 
         protected override Control CreateInner()
         {
@@ -136,7 +138,7 @@ namespace DevExpress.XtraEditors
             Combo.SelectedIndexChanged += (s, e) =>
             {
                 ValueFromUser(Combo.SelectedItem);
-                SelectedIndexChanged?.Invoke(this, EventArgs.Empty);
+                IndexChanged();
             };
             Combo.TextChanged += (s, e) =>
             {
@@ -156,6 +158,16 @@ namespace DevExpress.XtraEditors
 
         public new RepositoryItemComboBox Properties { get { return (RepositoryItemComboBox)base.Properties; } }
         public event EventHandler SelectedIndexChanged;
+
+        // Raised once per real change, not while the list is being refilled.
+        void IndexChanged()
+        {
+            if (!fRebuilding && Combo.SelectedIndex != fLastIndex)
+            {
+                fLastIndex = Combo.SelectedIndex;
+                SelectedIndexChanged?.Invoke(this, EventArgs.Empty);
+            }
+        }
 
         public override string Text
         {
@@ -198,6 +210,7 @@ namespace DevExpress.XtraEditors
             Combo.MaxDropDownItems = Math.Max(1, p.DropDownRows);
             Combo.DrawMode = p.HasDrawItem ? DrawMode.OwnerDrawFixed : DrawMode.Normal;
             Updating = true;
+            fRebuilding = true;
             try
             {
                 Combo.BeginUpdate();
@@ -212,7 +225,9 @@ namespace DevExpress.XtraEditors
             finally
             {
                 Updating = false;
+                fRebuilding = false;
             }
+            IndexChanged();
         }
 
         void DrawComboItem(DrawItemEventArgs e)
