@@ -146,7 +146,7 @@ namespace DevExpress.XtraGrid.Views.Base
             Grid.ColumnWidthChanged += (s, e) => { if (!_Filling && e.Column.Tag is GridColumn) ((GridColumn)e.Column.Tag).Width = e.Column.Width; };
             Grid.ColumnDisplayIndexChanged += Grid_ColumnDisplayIndexChanged;
             Grid.CurrentCellChanged += (s, e) => { if (!_Filling && Grid.CurrentCell != null) OnFocusedRowChanged(); };
-            Grid.SelectionChanged += (s, e) => { if (!_Filling && SelectionChanged != null) SelectionChanged(this, new SelectionChangedEventArgs(CollectionChangeAction.Refresh, -1)); };
+            Grid.SelectionChanged += (s, e) => { if (!_Filling && SelectionChanged != null) SelectionChanged(this, new SelectionChangedEventArgs()); };
             Grid.MouseUp += (s, e) => { if (MouseUp != null) MouseUp(this, e); };
             Grid.KeyDown += (s, e) => { if (KeyDown != null) KeyDown(this, e); };
             Grid.KeyUp += (s, e) => { if (KeyUp != null) KeyUp(this, e); };
