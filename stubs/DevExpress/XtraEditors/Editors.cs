@@ -129,6 +129,8 @@ namespace DevExpress.XtraEditors
     public class ComboBoxEdit : ButtonEdit
     {
         protected ComboBox Combo;
+        int fLastIndex = -1;
+        bool fRebuilding;
 
         protected override Control CreateInner()
         {
@@ -136,7 +138,7 @@ namespace DevExpress.XtraEditors
             Combo.SelectedIndexChanged += (s, e) =>
             {
                 ValueFromUser(Combo.SelectedItem);
-                SelectedIndexChanged?.Invoke(this, EventArgs.Empty);
+                IndexChanged();
             };
             Combo.TextChanged += (s, e) =>
             {
@@ -156,6 +158,16 @@ namespace DevExpress.XtraEditors
 
         public new RepositoryItemComboBox Properties { get { return (RepositoryItemComboBox)base.Properties; } }
         public event EventHandler SelectedIndexChanged;
+
+        // Raised once per real change, not while the list is being refilled.
+        void IndexChanged()
+        {
+            if (!fRebuilding && Combo.SelectedIndex != fLastIndex)
+            {
+                fLastIndex = Combo.SelectedIndex;
+                SelectedIndexChanged?.Invoke(this, EventArgs.Empty);
+            }
+        }
 
         public override string Text
         {
@@ -198,6 +210,7 @@ namespace DevExpress.XtraEditors
             Combo.MaxDropDownItems = Math.Max(1, p.DropDownRows);
             Combo.DrawMode = p.HasDrawItem ? DrawMode.OwnerDrawFixed : DrawMode.Normal;
             Updating = true;
+            fRebuilding = true;
             try
             {
                 Combo.BeginUpdate();
@@ -212,7 +225,9 @@ namespace DevExpress.XtraEditors
             finally
             {
                 Updating = false;
+                fRebuilding = false;
             }
+            IndexChanged();
         }
 
         void DrawComboItem(DrawItemEventArgs e)
@@ -261,6 +276,13 @@ namespace DevExpress.XtraEditors
         {
             get { return EditValue == null || EditValue is DBNull ? 0m : Convert.ToDecimal(EditValue); }
             set { EditValue = value; }
+        }
+
+        // Numbers are kept as decimal, whatever type they are given in.
+        public override object EditValue
+        {
+            get { return base.EditValue; }
+            set { base.EditValue = value is IConvertible && !(value is string) && !(value is DBNull) ? Convert.ToDecimal(value) : value; }
         }
 
         public override string Text
@@ -772,11 +794,6 @@ namespace DevExpress.XtraEditors
             };
             fDrop.Closed += (s, e) => RefreshValue();
             fDrop.Show(this, new Point(0, Height));
-        }
-
-        public void ClosePopup()
-        {
-            fDrop?.Close();
         }
 
         void RefreshText()

@@ -54,6 +54,7 @@ namespace DevExpress.XtraGrid.Views.Base
         private IList _List;
         private PropertyDescriptorCollection _Properties;
         private List<int> _Rows = new List<int>();
+        private int[] _Handles = new int[0];
         private List<GridColumn> _Shown = new List<GridColumn>();
         private string _Filter = "";
         private DevExpress.Data.Filtering.CriteriaOperator _FilterCriteria;
@@ -145,7 +146,7 @@ namespace DevExpress.XtraGrid.Views.Base
             Grid.ColumnWidthChanged += (s, e) => { if (!_Filling && e.Column.Tag is GridColumn) ((GridColumn)e.Column.Tag).Width = e.Column.Width; };
             Grid.ColumnDisplayIndexChanged += Grid_ColumnDisplayIndexChanged;
             Grid.CurrentCellChanged += (s, e) => { if (!_Filling && Grid.CurrentCell != null) OnFocusedRowChanged(); };
-            Grid.SelectionChanged += (s, e) => { if (!_Filling && SelectionChanged != null) SelectionChanged(this, new SelectionChangedEventArgs(CollectionChangeAction.Refresh, -1)); };
+            Grid.SelectionChanged += (s, e) => { if (!_Filling && SelectionChanged != null) SelectionChanged(this, new SelectionChangedEventArgs()); };
             Grid.MouseUp += (s, e) => { if (MouseUp != null) MouseUp(this, e); };
             Grid.KeyDown += (s, e) => { if (KeyDown != null) KeyDown(this, e); };
             Grid.KeyUp += (s, e) => { if (KeyUp != null) KeyUp(this, e); };
@@ -163,9 +164,8 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             int handle = FocusedRowHandle;
             if (handle == _LastFocused) return;
-            int previous = _LastFocused;
             _LastFocused = handle;
-            if (FocusedRowChanged != null) FocusedRowChanged(this, new FocusedRowChangedEventArgs(previous, handle));
+            if (FocusedRowChanged != null) FocusedRowChanged(this, new FocusedRowChangedEventArgs(handle));
         }
 
         internal override void OnDataSourceChanged()
@@ -185,6 +185,7 @@ namespace DevExpress.XtraGrid.Views.Base
             if (bl != null) bl.ListChanged += List_ListChanged;
             if (_Properties != null && Columns.Count == 0)
             {
+                _Update++;
                 int i = 0;
                 foreach (PropertyDescriptor pd in _Properties)
                 {
@@ -195,6 +196,8 @@ namespace DevExpress.XtraGrid.Views.Base
                     Columns.Add(c);
                     c.VisibleIndex = i++;
                 }
+                _Update--;
+                ColumnsChanged();
             }
             RefreshData();
         }
@@ -221,18 +224,20 @@ namespace DevExpress.XtraGrid.Views.Base
             _Filling = true;
             try
             {
+                Grid.RowCount = 0;
                 Grid.Columns.Clear();
                 _Shown = VisibleColumns();
                 foreach (GridColumn c in _Shown)
                 {
                     DataGridViewTextBoxColumn dc = new DataGridViewTextBoxColumn();
                     dc.Name = c.Name ?? c.FieldName;
-                    dc.HeaderText = c.GetCaption();
+                    dc.HeaderText = c.OptionsColumn.ShowCaption ? c.GetCaption() : "";
                     dc.Width = Math.Max(c.Width, 5);
+                    dc.FillWeight = Math.Max(c.Width, 5);
                     dc.Tag = c;
                     dc.Frozen = false;
                     dc.SortMode = DataGridViewColumnSortMode.Programmatic;
-                    dc.ReadOnly = !IsEditable(c);
+                    if (!IsEditable(c)) dc.ReadOnly = true;
                     Grid.Columns.Add(dc);
                 }
                 for (int i = 0; i < _Shown.Count; i++)
@@ -249,6 +254,9 @@ namespace DevExpress.XtraGrid.Views.Base
             if (_Update > 0) return;
             int focused = Grid != null && Grid.CurrentCell != null ? Grid.CurrentCell.RowIndex : -1;
             object focusedRow = GetRow(focused);
+            List<object> selected = new List<object>();
+            if (Grid != null)
+                foreach (DataGridViewRow r in Grid.SelectedRows) selected.Add(GetRow(r.Index));
             List<int> rows = new List<int>();
             if (_List != null)
             {
@@ -260,19 +268,27 @@ namespace DevExpress.XtraGrid.Views.Base
                 sort.Sort((a, b) => a.SortIndex.CompareTo(b.SortIndex));
                 if (sort.Count > 0)
                 {
-                    List<int> unsorted = new List<int>(rows);
+                    object[][] keys = new object[sort.Count][];
+                    for (int k = 0; k < sort.Count; k++)
+                    {
+                        keys[k] = new object[_List.Count];
+                        foreach (int i in rows) keys[k][i] = GetListValue(i, sort[k]);
+                    }
                     rows.Sort((a, b) =>
                     {
-                        foreach (GridColumn c in sort)
+                        for (int k = 0; k < sort.Count; k++)
                         {
-                            int r = CompareValues(c, a, b);
-                            if (r != 0) return c.SortOrder == ColumnSortOrder.Descending ? -r : r;
+                            int r = CompareValues(sort[k], a, b, keys[k][a], keys[k][b]);
+                            if (r != 0) return sort[k].SortOrder == ColumnSortOrder.Descending ? -r : r;
                         }
-                        return unsorted.IndexOf(a).CompareTo(unsorted.IndexOf(b));
+                        return a.CompareTo(b);
                     });
                 }
             }
             _Rows = rows;
+            _Handles = new int[_List == null ? 0 : _List.Count];
+            for (int i = 0; i < _Handles.Length; i++) _Handles[i] = -1;
+            for (int h = 0; h < rows.Count; h++) _Handles[rows[h]] = h;
             if (Grid == null) return;
             _Filling = true;
             try
@@ -283,15 +299,21 @@ namespace DevExpress.XtraGrid.Views.Base
                     Grid.Columns[i].HeaderCell.SortGlyphDirection = c.SortOrder == ColumnSortOrder.Ascending ? SortOrder.Ascending
                         : c.SortOrder == ColumnSortOrder.Descending ? SortOrder.Descending : SortOrder.None;
                 }
-                Grid.RowCount = 0;
-                Grid.RowCount = _Rows.Count;
-                int newFocus = focusedRow == null ? -1 : _Rows.IndexOf(IndexOfRow(focusedRow));
+                int top = Grid.FirstDisplayedScrollingRowIndex;
+                if (Grid.RowCount != _Rows.Count) Grid.RowCount = _Rows.Count;
+                int newFocus = focusedRow == null ? -1 : GetRowHandle(IndexOfRow(focusedRow));
                 if (newFocus < 0 && _Rows.Count > 0) newFocus = Math.Min(Math.Max(focused, 0), _Rows.Count - 1);
                 if (newFocus >= 0 && Grid.Columns.Count > 0)
                 {
                     Grid.CurrentCell = Grid.Rows[newFocus].Cells[FirstVisibleCell()];
                     Grid.ClearSelection();
+                    foreach (object row in selected)
+                    {
+                        int handle = row == null ? -1 : GetRowHandle(IndexOfRow(row));
+                        if (handle >= 0) Grid.Rows[handle].Selected = true;
+                    }
                     Grid.Rows[newFocus].Selected = true;
+                    if (top >= 0 && top < _Rows.Count && Grid.Rows[newFocus].Displayed) Grid.FirstDisplayedScrollingRowIndex = top;
                 }
                 Grid.Invalidate();
             }
@@ -311,12 +333,11 @@ namespace DevExpress.XtraGrid.Views.Base
             return -1;
         }
 
-        private int CompareValues(GridColumn aColumn, int aListIndex1, int aListIndex2)
+        private int CompareValues(GridColumn aColumn, int aListIndex1, int aListIndex2, object v1, object v2)
         {
-            object v1 = GetListValue(aListIndex1, aColumn), v2 = GetListValue(aListIndex2, aColumn);
             if (aColumn.SortMode == ColumnSortMode.Custom && CustomColumnSort != null)
             {
-                CustomColumnSortEventArgs e = new CustomColumnSortEventArgs(aColumn, v1, v2, aListIndex1, aListIndex2);
+                CustomColumnSortEventArgs e = new CustomColumnSortEventArgs(v1, v2);
                 CustomColumnSort(this, e);
                 if (e.Handled) return e.Result;
             }
@@ -343,7 +364,7 @@ namespace DevExpress.XtraGrid.Views.Base
             if (aColumn == null) aColumn = Columns[aFieldName];
             if (aColumn != null && CustomUnboundColumnData != null)
             {
-                CustomColumnDataEventArgs e = new CustomColumnDataEventArgs(aColumn, aListIndex, row, null, true);
+                CustomColumnDataEventArgs e = new CustomColumnDataEventArgs(aColumn, row);
                 CustomUnboundColumnData(this, e);
                 return e.Value;
             }
@@ -352,10 +373,11 @@ namespace DevExpress.XtraGrid.Views.Base
 
         internal string GetDisplayText(int aListIndex, GridColumn aColumn, object aValue)
         {
-            string text = aColumn.DisplayFormat.GetDisplayText(aValue);
+            string text = aValue == null || aValue is DBNull || aValue is string || aValue is IFormattable ? aColumn.DisplayFormat.GetDisplayText(aValue)
+                : TypeDescriptor.GetConverter(aValue).ConvertToString(null, CultureInfo.CurrentCulture, aValue);
             if (CustomColumnDisplayText != null)
             {
-                CustomColumnDisplayTextEventArgs e = new CustomColumnDisplayTextEventArgs(aColumn, aValue, text, aListIndex, _Rows.IndexOf(aListIndex));
+                CustomColumnDisplayTextEventArgs e = new CustomColumnDisplayTextEventArgs(aColumn, aValue, text, aListIndex, GetRowHandle(aListIndex));
                 CustomColumnDisplayText(this, e);
                 text = e.DisplayText;
             }
@@ -375,7 +397,10 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public object GetFocusedRow() { return GetRow(FocusedRowHandle); }
 
-        public int GetRowHandle(int aListSourceRowIndex) { return _Rows.IndexOf(aListSourceRowIndex); }
+        public int GetRowHandle(int aListSourceRowIndex)
+        {
+            return aListSourceRowIndex >= 0 && aListSourceRowIndex < _Handles.Length ? _Handles[aListSourceRowIndex] : GridControl.InvalidRowHandle;
+        }
 
         public object GetRowCellValue(int aRowHandle, GridColumn aColumn) { return GetListValue(ListIndex(aRowHandle), aColumn); }
 
@@ -486,17 +511,19 @@ namespace DevExpress.XtraGrid.Views.Base
             object row = _List[index];
             PropertyDescriptor pd = _Properties == null ? null : _Properties.Find(c.FieldName, false);
             object value = e.Value;
-            if (pd != null)
+            if (pd == null || pd.IsReadOnly) return;
+            Type t = Nullable.GetUnderlyingType(pd.PropertyType) ?? pd.PropertyType;
+            try
             {
-                if (pd.IsReadOnly) return;
-                Type t = Nullable.GetUnderlyingType(pd.PropertyType) ?? pd.PropertyType;
-                if (value != null && !t.IsInstanceOfType(value))
-                    value = Convert.ChangeType(value, t, CultureInfo.CurrentCulture);
-                pd.SetValue(row, value);
+                if (value is string && t != typeof(string))
+                    value = TypeDescriptor.GetConverter(t).ConvertFromString(null, CultureInfo.CurrentCulture, (string)value);
             }
-            else if (CustomUnboundColumnData != null)
-                CustomUnboundColumnData(this, new CustomColumnDataEventArgs(c, index, row, value, false));
-            if (CellValueChanged != null) CellValueChanged(this, new CellValueChangedEventArgs(e.RowIndex, c, value));
+            catch (Exception)
+            {
+                return; // text that does not read as the column's type leaves the value as it was
+            }
+            pd.SetValue(row, value);
+            if (CellValueChanged != null) CellValueChanged(this, new CellValueChangedEventArgs());
         }
 
         private void Grid_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
@@ -694,62 +721,39 @@ namespace DevExpress.XtraGrid.Views.Base
 
     public class CustomColumnDataEventArgs : EventArgs
     {
-        public CustomColumnDataEventArgs(GridColumn aColumn, int aListSourceRowIndex, object aRow, object aValue, bool aIsGetData)
+        public CustomColumnDataEventArgs(GridColumn aColumn, object aRow)
         {
             Column = aColumn;
-            ListSourceRowIndex = aListSourceRowIndex;
             Row = aRow;
-            Value = aValue;
-            IsGetData = aIsGetData;
         }
         public GridColumn Column { get; private set; }
-        public int ListSourceRowIndex { get; private set; }
         public object Row { get; private set; }
         public object Value { get; set; }
-        public bool IsGetData { get; private set; }
-        public bool IsSetData { get { return !IsGetData; } }
     }
 
     public class CustomColumnSortEventArgs : EventArgs
     {
-        public CustomColumnSortEventArgs(GridColumn aColumn, object aValue1, object aValue2, int aListSourceRowIndex1, int aListSourceRowIndex2)
+        public CustomColumnSortEventArgs(object aValue1, object aValue2)
         {
-            Column = aColumn;
             Value1 = aValue1;
             Value2 = aValue2;
-            ListSourceRowIndex1 = aListSourceRowIndex1;
-            ListSourceRowIndex2 = aListSourceRowIndex2;
         }
-        public GridColumn Column { get; private set; }
         public object Value1 { get; private set; }
         public object Value2 { get; private set; }
-        public int ListSourceRowIndex1 { get; private set; }
-        public int ListSourceRowIndex2 { get; private set; }
         public int Result { get; set; }
         public bool Handled { get; set; }
     }
 
     public class CellValueChangedEventArgs : EventArgs
     {
-        public CellValueChangedEventArgs(int aRowHandle, GridColumn aColumn, object aValue)
-        {
-            RowHandle = aRowHandle;
-            Column = aColumn;
-            Value = aValue;
-        }
-        public int RowHandle { get; private set; }
-        public GridColumn Column { get; private set; }
-        public object Value { get; private set; }
     }
 
     public class FocusedRowChangedEventArgs : EventArgs
     {
-        public FocusedRowChangedEventArgs(int aPrevFocusedRowHandle, int aFocusedRowHandle)
+        public FocusedRowChangedEventArgs(int aFocusedRowHandle)
         {
-            PrevFocusedRowHandle = aPrevFocusedRowHandle;
             FocusedRowHandle = aFocusedRowHandle;
         }
-        public int PrevFocusedRowHandle { get; private set; }
         public int FocusedRowHandle { get; private set; }
     }
 
