@@ -60,7 +60,7 @@ namespace BriteNo.Tests
                     if (ctor.DeclaringType == typeof(System.ComponentModel.ComponentResourceManager))
                         return true;
                 }
-                catch (System.ArgumentException) { }
+                catch (System.Exception) { }
             }
             return false;
         }
