@@ -186,6 +186,17 @@ namespace DevExpress.XtraLayout
             Owner?.Relayout();
         }
 
+        // The size of an item the code gave none: that of its control (or of a text line), with padding.
+        internal virtual Size FallbackSize
+        {
+            get
+            {
+                Control c = (this as LayoutControlItem)?.Control;
+                int caption = fTextVisible && fText.Length > 0 ? TextRenderer.MeasureText(fText, Control.DefaultFont).Width + TextToControlDistance : 0;
+                return c == null ? new Size(20, 20) : new Size(c.Width + caption + 4, Math.Max(c.Height, 20) + 4);
+            }
+        }
+
         // Whether the item takes spare room along one axis.
         internal virtual bool Flexible(bool aHorizontal)
         {
@@ -198,10 +209,11 @@ namespace DevExpress.XtraLayout
         {
             if (!Flexible(aHorizontal))
             {
-                return aHorizontal ? fSize.Width : fSize.Height;
+                Size d = fSize.IsEmpty ? FallbackSize : fSize;
+                return aHorizontal ? d.Width : d.Height;
             }
             int caption = aHorizontal && fTextVisible && fText.Length > 0 ? Math.Max(TextSize.Width, 30) + TextToControlDistance : 0;
-            return Math.Max(aHorizontal ? MinSize.Width : MinSize.Height, caption + 20);
+            return Math.Max(aHorizontal ? MinSize.Width : MinSize.Height, this is EmptySpaceItem ? 0 : caption + 20);
         }
 
         // Puts the item in the place of aTarget, beside it (or, when aTarget is a tabbed group, into it as a page).
@@ -573,6 +585,15 @@ namespace DevExpress.XtraLayout
             return base.Flexible(aHorizontal) && (Tree == null || Tree.Flexible(aHorizontal));
         }
 
+        internal override Size FallbackSize
+        {
+            get
+            {
+                Node t = Tree;
+                return t == null ? base.FallbackSize : new Size(t.DesignSize.Width + fChrome.Width, t.DesignSize.Height + fChrome.Height);
+            }
+        }
+
         internal override int MinLength(bool aHorizontal)
         {
             Node t = Tree;
@@ -852,7 +873,7 @@ namespace DevExpress.XtraLayout
             {
                 if (Item != null)
                 {
-                    return Item.Size;
+                    return Item.Size.IsEmpty ? Item.FallbackSize : Item.Size;
                 }
                 int along = 0, across = 0;
                 foreach (Node c in Children)
@@ -958,6 +979,10 @@ namespace DevExpress.XtraLayout
             if (aItems.Count == 1)
             {
                 return new Node(aItems[0]);
+            }
+            if (aItems.All(i => i.Size.IsEmpty))
+            {
+                return new Node(false, aItems.Select(i => new Node(i)).ToList());
             }
             foreach (bool horizontal in new[] { true, false })
             {
@@ -1160,11 +1185,11 @@ namespace DevExpress.XtraLayout
 
         protected override void OnLayout(LayoutEventArgs e)
         {
-            base.OnLayout(e);
             if (fUpdates == 0)
             {
                 Arrange();
             }
+            base.OnLayout(e);
         }
 
         void Arrange()
