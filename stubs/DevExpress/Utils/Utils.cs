@@ -114,7 +114,7 @@ namespace DevExpress.Utils
         public List<Image> Images { get; } = new List<Image>();
     }
 
-    public class ImageCollection : Component
+    public class ImageCollection : Component, ISupportInitialize
     {
         ImageCollectionStreamer fStream;
 
@@ -128,6 +128,14 @@ namespace DevExpress.Utils
         }
 
         public List<Image> Images { get; } = new List<Image>();
+
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
+        }
 
         public ImageCollectionStreamer ImageStream
         {

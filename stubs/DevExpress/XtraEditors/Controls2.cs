@@ -1,6 +1,7 @@
 // Stand-in for DevExpress (XtraEditors plain controls, message box, colour editor, registry): written from this program's calls; hands on to Windows Forms.
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.Utils;
@@ -231,7 +232,7 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    public class PanelControl : Panel
+    public class PanelControl : Panel, ISupportInitialize
     {
         BorderStyles fBorderStyle;
 
@@ -251,6 +252,14 @@ namespace DevExpress.XtraEditors
                 fBorderStyle = value;
                 base.BorderStyle = value == BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : value == BorderStyles.Style3D ? System.Windows.Forms.BorderStyle.Fixed3D : System.Windows.Forms.BorderStyle.FixedSingle;
             }
+        }
+
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
         }
     }
 
@@ -284,7 +293,7 @@ namespace DevExpress.XtraEditors
     public delegate void ListBoxDrawItemEventHandler(object sender, ListBoxDrawItemEventArgs e);
 
     // A list box; a DrawItem handler may change the appearance of a row or draw it itself.
-    public class ListBoxControl : ListBox
+    public class ListBoxControl : ListBox, ISupportInitialize
     {
         public ListBoxControl()
         {
@@ -293,6 +302,14 @@ namespace DevExpress.XtraEditors
         }
 
         public event ListBoxDrawItemEventHandler DrawItem;
+
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
+        }
 
         protected override void OnDrawItem(DrawItemEventArgs e)
         {

@@ -743,9 +743,17 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    public class PopupContainerControl : Panel
+    public class PopupContainerControl : Panel, ISupportInitialize
     {
         internal PopupContainerEdit OwnerEdit { get; set; }
+
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
+        }
     }
 
     public class PopupContainerEdit : ButtonEdit

@@ -1,5 +1,6 @@
 // Stand-in for DevExpress (XtraTab): written from this program's calls; hands on to the Windows Forms TabControl.
 using System;
+using System.ComponentModel;
 using System.Windows.Forms;
 
 namespace DevExpress.XtraTab
@@ -8,8 +9,16 @@ namespace DevExpress.XtraTab
     {
     }
 
-    public class XtraTabControl : TabControl
+    public class XtraTabControl : TabControl, ISupportInitialize
     {
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
+        }
+
         public event TabPageChangedEventHandler SelectedPageChanged;
 
         public XtraTabPage SelectedTabPage
