@@ -137,7 +137,7 @@ namespace DevExpress.XtraEditors
             Combo = new ComboBox();
             Combo.SelectedIndexChanged += (s, e) =>
             {
-                ValueFromUser(Combo.SelectedItem);
+                ValueFromUser(SelectedItem);
                 IndexChanged();
             };
             Combo.TextChanged += (s, e) =>
@@ -183,8 +183,8 @@ namespace DevExpress.XtraEditors
 
         public object SelectedItem
         {
-            get { return Combo.SelectedItem; }
-            set { Combo.SelectedItem = value; }
+            get { return Combo.SelectedIndex >= 0 && Combo.SelectedIndex < Properties.Items.Count ? Properties.Items[Combo.SelectedIndex] : null; }
+            set { Combo.SelectedIndex = Properties.Items.IndexOf(value); }
         }
 
         protected override void ShowValue()
@@ -217,7 +217,7 @@ namespace DevExpress.XtraEditors
                 Combo.Items.Clear();
                 foreach (object o in p.Items)
                 {
-                    Combo.Items.Add(o);
+                    Combo.Items.Add(o ?? string.Empty);
                 }
                 Combo.EndUpdate();
                 ShowValue();
@@ -743,8 +743,14 @@ namespace DevExpress.XtraEditors
         }
     }
 
+    // Shown only while its editor drops it down.
     public class PopupContainerControl : Panel, ISupportInitialize
     {
+        public PopupContainerControl()
+        {
+            Visible = false;
+        }
+
         internal PopupContainerEdit OwnerEdit { get; set; }
 
         public void BeginInit()
