@@ -643,7 +643,7 @@ namespace DevExpress.XtraEditors
             {
                 RadioGroupItem item = Properties.Items[i];
                 RadioButton rb = new RadioButton();
-                rb.Text = item.Description;
+                rb.Text = item.Description ?? "";
                 rb.AutoSize = columns <= 0;
                 if (columns > 0)
                 {

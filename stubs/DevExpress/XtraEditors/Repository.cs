@@ -68,7 +68,7 @@ namespace DevExpress.XtraEditors.Repository
             }
             if (aEditValue == null || aEditValue is DBNull)
             {
-                return NullText;
+                return NullText ?? "";
             }
             return DisplayFormat.GetDisplayText(aEditValue);
         }
@@ -161,7 +161,7 @@ namespace DevExpress.XtraEditors.Repository
     public class RepositoryItemCheckEdit : RepositoryItem
     {
         string fCaption = "";
-        public string Caption { get { return fCaption; } set { fCaption = value; OnChanged(); } }
+        public string Caption { get { return fCaption; } set { fCaption = value ?? ""; OnChanged(); } }
         public CheckStyles CheckStyle { get; set; }
         public int RadioGroupIndex { get; set; } = -1;
         bool fAutoWidth;
