@@ -201,7 +201,8 @@ namespace DevExpress.XtraEditors
             Control c = CreateInner();
             if (Box != null)
             {
-                Box.TextChanged += (s, e) => ValueFromUser(Box.Text);
+                Box.TextChanged += (s, e) => ValueFromUser(ParseText(Box.Text));
+                Box.KeyPress += (s, e) => e.Handled |= !NumericKey(e.KeyChar);
             }
             SetInner(c);
         }
@@ -210,6 +211,23 @@ namespace DevExpress.XtraEditors
         {
             Box = new TextBox();
             return Box;
+        }
+
+        protected virtual object ParseText(string aText)
+        {
+            return aText;
+        }
+
+        // With a numeric mask only digits, signs and separators may be typed.
+        bool NumericKey(char aKey)
+        {
+            if (Properties.Mask.MaskType != Mask.MaskType.Numeric || char.IsControl(aKey) || char.IsDigit(aKey))
+            {
+                return true;
+            }
+            System.Globalization.NumberFormatInfo n = System.Globalization.NumberFormatInfo.CurrentInfo;
+            string k = aKey.ToString();
+            return k == n.NegativeSign || k == n.NumberDecimalSeparator || k == n.NumberGroupSeparator;
         }
 
         protected override RepositoryItem CreateProperties()

@@ -388,6 +388,21 @@ namespace DevExpress.XtraEditors
             }
         }
 
+        // A one-letter standard format ("d", "G", "T" ...) as the current culture writes it out.
+        protected static string Pattern(string aMask)
+        {
+            if (string.IsNullOrEmpty(aMask))
+            {
+                return "";
+            }
+            if (aMask.Length == 1 && "dDfFgGmMtTyYsu".IndexOf(aMask[0]) >= 0)
+            {
+                string[] all = System.Globalization.DateTimeFormatInfo.CurrentInfo.GetAllDateTimePatterns(aMask[0]);
+                return all.Length > 0 ? all[0] : "";
+            }
+            return aMask;
+        }
+
         protected internal override void ApplyProperties()
         {
             base.ApplyProperties();
@@ -396,8 +411,8 @@ namespace DevExpress.XtraEditors
                 return;
             }
             RepositoryItemDateEdit p = Properties;
-            string mask = p.Mask.EditMask;
-            if (!string.IsNullOrEmpty(mask) && mask.Length > 1)
+            string mask = Pattern(p.Mask.EditMask);
+            if (mask.Length > 0)
             {
                 Picker.Format = DateTimePickerFormat.Custom;
                 Picker.CustomFormat = mask;
@@ -411,14 +426,13 @@ namespace DevExpress.XtraEditors
         }
     }
 
+    // A time typed in a text box in the format of the edit mask (fractions of a second included).
     public class TimeEdit : DateEdit
     {
         protected override Control CreateInner()
         {
-            Control c = base.CreateInner();
-            Picker.Format = DateTimePickerFormat.Time;
-            Picker.ShowUpDown = true;
-            return c;
+            Box = new TextBox();
+            return Box;
         }
 
         public DateTime Time
@@ -427,16 +441,32 @@ namespace DevExpress.XtraEditors
             set { DateTime = value; }
         }
 
+        public override string Text
+        {
+            get { return Box.Text; }
+            set { base.Text = value; }
+        }
+
+        string Format { get { string m = Pattern(Properties.Mask.EditMask); return m.Length > 0 ? m : System.Globalization.DateTimeFormatInfo.CurrentInfo.LongTimePattern; } }
+
+        protected override object ParseText(string aText)
+        {
+            DateTime t;
+            return DateTime.TryParseExact(aText, Format, null, System.Globalization.DateTimeStyles.None, out t) ? (object)t : EditValue;
+        }
+
+        protected override void ShowValue()
+        {
+            Box.Text = EditValue is DateTime ? ((DateTime)EditValue).ToString(Format) : "";
+        }
+
         protected internal override void ApplyProperties()
         {
             base.ApplyProperties();
-            if (Picker == null)
+            if (Box != null)
             {
-                return;
+                RefreshValue();
             }
-            string mask = Properties.Mask.EditMask;
-            Picker.Format = string.IsNullOrEmpty(mask) ? DateTimePickerFormat.Time : DateTimePickerFormat.Custom;
-            Picker.CustomFormat = mask;
         }
     }
 

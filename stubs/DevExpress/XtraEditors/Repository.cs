@@ -14,8 +14,11 @@ namespace DevExpress.XtraEditors.Mask
 
     public class MaskProperties
     {
-        public MaskType MaskType { get; set; }
-        public string EditMask { get; set; } = "";
+        MaskType fMaskType;
+        string fEditMask = "";
+        internal Action Changed;
+        public MaskType MaskType { get { return fMaskType; } set { fMaskType = value; Changed?.Invoke(); } }
+        public string EditMask { get { return fEditMask; } set { fEditMask = value ?? ""; Changed?.Invoke(); } }
     }
 }
 
@@ -96,6 +99,11 @@ namespace DevExpress.XtraEditors.Repository
 
     public class RepositoryItemTextEdit : RepositoryItem
     {
+        public RepositoryItemTextEdit()
+        {
+            Mask.Changed = OnChanged;
+        }
+
         int fMaxLength;
         char fPasswordChar;
         CharacterCasing fCasing;
