@@ -7,10 +7,7 @@ namespace DevExpress.LookAndFeel
     {
         public UserLookAndFeel(object aOwner)
         {
-            Owner = aOwner;
         }
-
-        public object Owner { get; }
         public string SkinName { get; set; } = "";
     }
 
@@ -33,7 +30,7 @@ namespace DevExpress.Skins
 {
     public static class SkinManager
     {
-        public static bool FormSkinsEnabled { get; private set; }
+        internal static bool FormSkinsEnabled { get; private set; }
 
         public static void EnableFormSkins()
         {
@@ -46,7 +43,7 @@ namespace DevExpress.UserSkins
 {
     public static class BonusSkins
     {
-        public static bool Registered { get; private set; }
+        internal static bool Registered { get; private set; }
 
         public static void Register()
         {

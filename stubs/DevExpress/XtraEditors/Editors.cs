@@ -730,8 +730,7 @@ namespace DevExpress.XtraEditors
             {
                 return;
             }
-            fBar.Minimum = Properties.Minimum;
-            fBar.Maximum = Math.Max(Properties.Minimum, Properties.Maximum);
+            fBar.Maximum = Math.Max(0, Properties.Maximum);
             ShowValue();
         }
     }

@@ -178,8 +178,7 @@ namespace DevExpress.XtraEditors.Repository
 
     public class RepositoryItemProgressBar : RepositoryItem
     {
-        int fMin, fMax = 100;
-        public int Minimum { get { return fMin; } set { fMin = value; OnChanged(); } }
+        int fMax = 100;
         public int Maximum { get { return fMax; } set { fMax = value; OnChanged(); } }
         public bool ShowTitle { get; set; }
     }
