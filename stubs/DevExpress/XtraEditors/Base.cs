@@ -172,6 +172,15 @@ namespace DevExpress.XtraEditors
 
         protected virtual int PreferredInnerHeight { get { return Inner.PreferredSize.Height; } }
 
+        protected override void OnTabStopChanged(EventArgs e)
+        {
+            base.OnTabStopChanged(e);
+            if (Inner != null)
+            {
+                Inner.TabStop = TabStop;
+            }
+        }
+
         protected override void OnGotFocus(EventArgs e)
         {
             base.OnGotFocus(e);
