@@ -66,7 +66,10 @@ namespace DevExpress.XtraEditors
             RepositoryItemButtonEdit p = Properties;
             Box.Visible = p.TextEditStyle != TextEditStyles.HideTextEditor;
             Box.ReadOnly = p.ReadOnly || p.TextEditStyle == TextEditStyles.DisableTextEditor;
-            fButtons.Controls.Clear();
+            while (fButtons.Controls.Count > 0)
+            {
+                fButtons.Controls[0].Dispose();
+            }
             int width = 0;
             foreach (EditorButton eb in p.Buttons)
             {
@@ -91,10 +94,7 @@ namespace DevExpress.XtraEditors
                 width += b.Width;
             }
             fButtons.Width = width;
-            if (!Box.Visible)
-            {
-                fButtons.Dock = DockStyle.Fill;
-            }
+            fButtons.Dock = Box.Visible ? DockStyle.Right : DockStyle.Fill;
         }
 
         // The drop-down glyph of buttons that have neither caption nor image.
