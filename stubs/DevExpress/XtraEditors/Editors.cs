@@ -252,7 +252,15 @@ namespace DevExpress.XtraEditors
         protected override Control CreateInner()
         {
             fSpin = new NumericUpDown();
-            fSpin.ValueChanged += (s, e) => ValueFromUser(fSpin.Value);
+            fSpin.ValueChanged += (s, e) =>
+            {
+                if (Properties.ReadOnly)
+                {
+                    RefreshValue();
+                    return;
+                }
+                ValueFromUser(fSpin.Value);
+            };
             fSpin.TextChanged += (s, e) =>
             {
                 decimal d;

@@ -158,7 +158,7 @@ namespace DevExpress.XtraEditors.Repository
 
     public class RepositoryItemSpinEdit : RepositoryItemButtonEdit
     {
-        decimal fMin, fMax = 100, fIncrement = 1;
+        decimal fMin, fMax, fIncrement = 1;
         bool fIsFloat;
         public decimal MinValue { get { return fMin; } set { fMin = value; OnChanged(); } }
         public decimal MaxValue { get { return fMax; } set { fMax = value; OnChanged(); } }
