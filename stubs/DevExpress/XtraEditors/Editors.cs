@@ -313,6 +313,8 @@ namespace DevExpress.XtraEditors
         protected override void ShowValue()
         {
             decimal d = Value;
+            RepositoryItemSpinEdit p = Properties;
+            fSpin.DecimalPlaces = !p.IsFloatValue ? 0 : Decimals(p.DisplayFormat.FormatString, p.Mask.EditMask, d);
             fSpin.Value = Math.Min(fSpin.Maximum, Math.Max(fSpin.Minimum, d));
         }
 
@@ -328,20 +330,19 @@ namespace DevExpress.XtraEditors
             fSpin.Minimum = limits ? p.MinValue : decimal.MinValue;
             fSpin.Maximum = limits ? p.MaxValue : decimal.MaxValue;
             fSpin.Increment = p.Increment;
-            fSpin.DecimalPlaces = p.IsFloatValue ? Decimals(p.DisplayFormat.FormatString, p.Mask.EditMask) : 0;
             fSpin.ReadOnly = p.ReadOnly;
             fSpin.InterceptArrowKeys = !p.ReadOnly;
             fSpin.TextAlign = HorizontalAlignment.Right;
             RefreshValue();
         }
 
-        // Decimal places named by a format such as "n2", "f1" or "0.00"; 2 when none is given.
-        static int Decimals(string aFormat, string aMask)
+        // Decimal places named by a format such as "n2", "f1" or "0.00"; without one, those of the value (at least 2).
+        static int Decimals(string aFormat, string aMask, decimal aValue)
         {
             string f = string.IsNullOrEmpty(aFormat) ? aMask : aFormat;
             if (string.IsNullOrEmpty(f))
             {
-                return 2;
+                return Math.Max(2, Math.Min(6, (decimal.GetBits(aValue)[3] >> 16) & 0xFF));
             }
             int dot = f.IndexOf('.');
             if (dot >= 0)

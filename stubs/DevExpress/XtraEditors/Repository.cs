@@ -159,7 +159,7 @@ namespace DevExpress.XtraEditors.Repository
     public class RepositoryItemSpinEdit : RepositoryItemButtonEdit
     {
         decimal fMin, fMax, fIncrement = 1;
-        bool fIsFloat;
+        bool fIsFloat = true;
         public decimal MinValue { get { return fMin; } set { fMin = value; OnChanged(); } }
         public decimal MaxValue { get { return fMax; } set { fMax = value; OnChanged(); } }
         public decimal Increment { get { return fIncrement; } set { fIncrement = value; OnChanged(); } }
