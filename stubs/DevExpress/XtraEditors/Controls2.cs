@@ -170,20 +170,26 @@ namespace DevExpress.XtraEditors
         public bool LineVisible { get; set; }
         public LineLocation LineLocation { get; set; }
 
+        // Colours, font and text alignment from Appearance; a wrapping label keeps the size it is given.
         void ApplyAppearance()
         {
             Appearance.ApplyTo(this);
-            Invalidate();
-        }
-
-        protected override void OnPaint(PaintEventArgs e)
-        {
             TextOptions o = Appearance.TextOptions;
-            if (o.WordWrap == WordWrap.Wrap && AutoSize)
+            if (o.WordWrap == WordWrap.Wrap)
             {
                 AutoSize = false;
             }
             TextAlign = (ContentAlignment)((o.VAlignment == VertAlignment.Center ? 16 : o.VAlignment == VertAlignment.Bottom ? 256 : 1) * (o.HAlignment == HorzAlignment.Center ? 2 : o.HAlignment == HorzAlignment.Far ? 4 : 1));
+        }
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            ApplyAppearance();
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
             base.OnPaint(e);
             if (LineVisible || LineLocation != LineLocation.Default)
             {
