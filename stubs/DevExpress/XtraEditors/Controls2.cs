@@ -1,6 +1,7 @@
 // Stand-in for DevExpress (XtraEditors plain controls, message box, colour editor, registry): written from this program's calls; hands on to Windows Forms.
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.Utils;
@@ -164,25 +165,31 @@ namespace DevExpress.XtraEditors
             Appearance.Changed += (s, e) => ApplyAppearance();
         }
 
-        public new AppearanceObject Appearance { get; } = new AppearanceObject();
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
         public IStyleController StyleController { get; set; }
         public bool LineVisible { get; set; }
         public LineLocation LineLocation { get; set; }
 
+        // Colours, font and text alignment from Appearance; a wrapping label keeps the size it is given.
         void ApplyAppearance()
         {
             Appearance.ApplyTo(this);
-            Invalidate();
-        }
-
-        protected override void OnPaint(PaintEventArgs e)
-        {
             TextOptions o = Appearance.TextOptions;
-            if (o.WordWrap == WordWrap.Wrap && AutoSize)
+            if (o.WordWrap == WordWrap.Wrap)
             {
                 AutoSize = false;
             }
             TextAlign = (ContentAlignment)((o.VAlignment == VertAlignment.Center ? 16 : o.VAlignment == VertAlignment.Bottom ? 256 : 1) * (o.HAlignment == HorzAlignment.Center ? 2 : o.HAlignment == HorzAlignment.Far ? 4 : 1));
+        }
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            ApplyAppearance();
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
             base.OnPaint(e);
             if (LineVisible || LineLocation != LineLocation.Default)
             {
@@ -201,7 +208,7 @@ namespace DevExpress.XtraEditors
             Appearance.Changed += (s, e) => Appearance.ApplyTo(this);
         }
 
-        public new AppearanceObject Appearance { get; } = new AppearanceObject();
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
         public IStyleController StyleController { get; set; }
 
         public bool AllowFocus
@@ -231,7 +238,7 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    public class PanelControl : Panel
+    public class PanelControl : Panel, ISupportInitialize
     {
         BorderStyles fBorderStyle;
 
@@ -251,6 +258,14 @@ namespace DevExpress.XtraEditors
                 fBorderStyle = value;
                 base.BorderStyle = value == BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : value == BorderStyles.Style3D ? System.Windows.Forms.BorderStyle.Fixed3D : System.Windows.Forms.BorderStyle.FixedSingle;
             }
+        }
+
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
         }
     }
 
@@ -284,7 +299,7 @@ namespace DevExpress.XtraEditors
     public delegate void ListBoxDrawItemEventHandler(object sender, ListBoxDrawItemEventArgs e);
 
     // A list box; a DrawItem handler may change the appearance of a row or draw it itself.
-    public class ListBoxControl : ListBox
+    public class ListBoxControl : ListBox, ISupportInitialize
     {
         public ListBoxControl()
         {
@@ -293,6 +308,14 @@ namespace DevExpress.XtraEditors
         }
 
         public event ListBoxDrawItemEventHandler DrawItem;
+
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
+        }
 
         protected override void OnDrawItem(DrawItemEventArgs e)
         {

@@ -66,7 +66,10 @@ namespace DevExpress.XtraEditors
             RepositoryItemButtonEdit p = Properties;
             Box.Visible = p.TextEditStyle != TextEditStyles.HideTextEditor;
             Box.ReadOnly = p.ReadOnly || p.TextEditStyle == TextEditStyles.DisableTextEditor;
-            fButtons.Controls.Clear();
+            while (fButtons.Controls.Count > 0)
+            {
+                fButtons.Controls[0].Dispose();
+            }
             int width = 0;
             foreach (EditorButton eb in p.Buttons)
             {
@@ -91,10 +94,7 @@ namespace DevExpress.XtraEditors
                 width += b.Width;
             }
             fButtons.Width = width;
-            if (!Box.Visible)
-            {
-                fButtons.Dock = DockStyle.Fill;
-            }
+            fButtons.Dock = Box.Visible ? DockStyle.Right : DockStyle.Fill;
         }
 
         // The drop-down glyph of buttons that have neither caption nor image.
@@ -137,7 +137,7 @@ namespace DevExpress.XtraEditors
             Combo = new ComboBox();
             Combo.SelectedIndexChanged += (s, e) =>
             {
-                ValueFromUser(Combo.SelectedItem);
+                ValueFromUser(SelectedItem);
                 IndexChanged();
             };
             Combo.TextChanged += (s, e) =>
@@ -183,8 +183,8 @@ namespace DevExpress.XtraEditors
 
         public object SelectedItem
         {
-            get { return Combo.SelectedItem; }
-            set { Combo.SelectedItem = value; }
+            get { return Combo.SelectedIndex >= 0 && Combo.SelectedIndex < Properties.Items.Count ? Properties.Items[Combo.SelectedIndex] : null; }
+            set { Combo.SelectedIndex = Properties.Items.IndexOf(value); }
         }
 
         protected override void ShowValue()
@@ -217,7 +217,7 @@ namespace DevExpress.XtraEditors
                 Combo.Items.Clear();
                 foreach (object o in p.Items)
                 {
-                    Combo.Items.Add(o);
+                    Combo.Items.Add(o ?? string.Empty);
                 }
                 Combo.EndUpdate();
                 ShowValue();
@@ -252,7 +252,15 @@ namespace DevExpress.XtraEditors
         protected override Control CreateInner()
         {
             fSpin = new NumericUpDown();
-            fSpin.ValueChanged += (s, e) => ValueFromUser(fSpin.Value);
+            fSpin.ValueChanged += (s, e) =>
+            {
+                if (Properties.ReadOnly)
+                {
+                    RefreshValue();
+                    return;
+                }
+                ValueFromUser(fSpin.Value);
+            };
             fSpin.TextChanged += (s, e) =>
             {
                 decimal d;
@@ -305,6 +313,8 @@ namespace DevExpress.XtraEditors
         protected override void ShowValue()
         {
             decimal d = Value;
+            RepositoryItemSpinEdit p = Properties;
+            fSpin.DecimalPlaces = !p.IsFloatValue ? 0 : Decimals(p.DisplayFormat.FormatString, p.Mask.EditMask, d);
             fSpin.Value = Math.Min(fSpin.Maximum, Math.Max(fSpin.Minimum, d));
         }
 
@@ -320,20 +330,19 @@ namespace DevExpress.XtraEditors
             fSpin.Minimum = limits ? p.MinValue : decimal.MinValue;
             fSpin.Maximum = limits ? p.MaxValue : decimal.MaxValue;
             fSpin.Increment = p.Increment;
-            fSpin.DecimalPlaces = p.IsFloatValue ? Decimals(p.DisplayFormat.FormatString, p.Mask.EditMask) : 0;
             fSpin.ReadOnly = p.ReadOnly;
             fSpin.InterceptArrowKeys = !p.ReadOnly;
             fSpin.TextAlign = HorizontalAlignment.Right;
             RefreshValue();
         }
 
-        // Decimal places named by a format such as "n2", "f1" or "0.00"; 2 when none is given.
-        static int Decimals(string aFormat, string aMask)
+        // Decimal places named by a format such as "n2", "f1" or "0.00"; without one, those of the value (at least 2).
+        static int Decimals(string aFormat, string aMask, decimal aValue)
         {
             string f = string.IsNullOrEmpty(aFormat) ? aMask : aFormat;
             if (string.IsNullOrEmpty(f))
             {
-                return 2;
+                return Math.Max(2, Math.Min(6, (decimal.GetBits(aValue)[3] >> 16) & 0xFF));
             }
             int dot = f.IndexOf('.');
             if (dot >= 0)
@@ -388,6 +397,21 @@ namespace DevExpress.XtraEditors
             }
         }
 
+        // A one-letter standard format ("d", "G", "T" ...) as the current culture writes it out.
+        protected static string Pattern(string aMask)
+        {
+            if (string.IsNullOrEmpty(aMask))
+            {
+                return "";
+            }
+            if (aMask.Length == 1 && "dDfFgGmMtTyYsu".IndexOf(aMask[0]) >= 0)
+            {
+                string[] all = System.Globalization.DateTimeFormatInfo.CurrentInfo.GetAllDateTimePatterns(aMask[0]);
+                return all.Length > 0 ? all[0] : "";
+            }
+            return aMask;
+        }
+
         protected internal override void ApplyProperties()
         {
             base.ApplyProperties();
@@ -396,8 +420,8 @@ namespace DevExpress.XtraEditors
                 return;
             }
             RepositoryItemDateEdit p = Properties;
-            string mask = p.Mask.EditMask;
-            if (!string.IsNullOrEmpty(mask) && mask.Length > 1)
+            string mask = Pattern(p.Mask.EditMask);
+            if (mask.Length > 0)
             {
                 Picker.Format = DateTimePickerFormat.Custom;
                 Picker.CustomFormat = mask;
@@ -411,14 +435,13 @@ namespace DevExpress.XtraEditors
         }
     }
 
+    // A time typed in a text box in the format of the edit mask (fractions of a second included).
     public class TimeEdit : DateEdit
     {
         protected override Control CreateInner()
         {
-            Control c = base.CreateInner();
-            Picker.Format = DateTimePickerFormat.Time;
-            Picker.ShowUpDown = true;
-            return c;
+            Box = new TextBox();
+            return Box;
         }
 
         public DateTime Time
@@ -427,16 +450,32 @@ namespace DevExpress.XtraEditors
             set { DateTime = value; }
         }
 
+        public override string Text
+        {
+            get { return Box.Text; }
+            set { base.Text = value; }
+        }
+
+        string Format { get { string m = Pattern(Properties.Mask.EditMask); return m.Length > 0 ? m : System.Globalization.DateTimeFormatInfo.CurrentInfo.LongTimePattern; } }
+
+        protected override object ParseText(string aText)
+        {
+            DateTime t;
+            return DateTime.TryParseExact(aText, Format, null, System.Globalization.DateTimeStyles.None, out t) ? (object)t : EditValue;
+        }
+
+        protected override void ShowValue()
+        {
+            Box.Text = EditValue is DateTime ? ((DateTime)EditValue).ToString(Format) : "";
+        }
+
         protected internal override void ApplyProperties()
         {
             base.ApplyProperties();
-            if (Picker == null)
+            if (Box != null)
             {
-                return;
+                RefreshValue();
             }
-            string mask = Properties.Mask.EditMask;
-            Picker.Format = string.IsNullOrEmpty(mask) ? DateTimePickerFormat.Time : DateTimePickerFormat.Custom;
-            Picker.CustomFormat = mask;
         }
     }
 
@@ -643,7 +682,7 @@ namespace DevExpress.XtraEditors
             {
                 RadioGroupItem item = Properties.Items[i];
                 RadioButton rb = new RadioButton();
-                rb.Text = item.Description;
+                rb.Text = item.Description ?? "";
                 rb.AutoSize = columns <= 0;
                 if (columns > 0)
                 {
@@ -700,8 +739,7 @@ namespace DevExpress.XtraEditors
             {
                 return;
             }
-            fBar.Minimum = Properties.Minimum;
-            fBar.Maximum = Math.Max(Properties.Minimum, Properties.Maximum);
+            fBar.Maximum = Math.Max(0, Properties.Maximum);
             ShowValue();
         }
     }
@@ -743,9 +781,23 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    public class PopupContainerControl : Panel
+    // Shown only while its editor drops it down.
+    public class PopupContainerControl : Panel, ISupportInitialize
     {
+        public PopupContainerControl()
+        {
+            Visible = false;
+        }
+
         internal PopupContainerEdit OwnerEdit { get; set; }
+
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
+        }
     }
 
     public class PopupContainerEdit : ButtonEdit

@@ -14,8 +14,11 @@ namespace DevExpress.XtraEditors.Mask
 
     public class MaskProperties
     {
-        public MaskType MaskType { get; set; }
-        public string EditMask { get; set; } = "";
+        MaskType fMaskType;
+        string fEditMask = "";
+        internal Action Changed;
+        public MaskType MaskType { get { return fMaskType; } set { fMaskType = value; Changed?.Invoke(); } }
+        public string EditMask { get { return fEditMask; } set { fEditMask = value ?? ""; Changed?.Invoke(); } }
     }
 }
 
@@ -68,7 +71,7 @@ namespace DevExpress.XtraEditors.Repository
             }
             if (aEditValue == null || aEditValue is DBNull)
             {
-                return NullText;
+                return NullText ?? "";
             }
             return DisplayFormat.GetDisplayText(aEditValue);
         }
@@ -96,6 +99,11 @@ namespace DevExpress.XtraEditors.Repository
 
     public class RepositoryItemTextEdit : RepositoryItem
     {
+        public RepositoryItemTextEdit()
+        {
+            Mask.Changed = OnChanged;
+        }
+
         int fMaxLength;
         char fPasswordChar;
         CharacterCasing fCasing;
@@ -150,8 +158,8 @@ namespace DevExpress.XtraEditors.Repository
 
     public class RepositoryItemSpinEdit : RepositoryItemButtonEdit
     {
-        decimal fMin, fMax = 100, fIncrement = 1;
-        bool fIsFloat;
+        decimal fMin, fMax, fIncrement = 1;
+        bool fIsFloat = true;
         public decimal MinValue { get { return fMin; } set { fMin = value; OnChanged(); } }
         public decimal MaxValue { get { return fMax; } set { fMax = value; OnChanged(); } }
         public decimal Increment { get { return fIncrement; } set { fIncrement = value; OnChanged(); } }
@@ -161,7 +169,7 @@ namespace DevExpress.XtraEditors.Repository
     public class RepositoryItemCheckEdit : RepositoryItem
     {
         string fCaption = "";
-        public string Caption { get { return fCaption; } set { fCaption = value; OnChanged(); } }
+        public string Caption { get { return fCaption; } set { fCaption = value ?? ""; OnChanged(); } }
         public CheckStyles CheckStyle { get; set; }
         public int RadioGroupIndex { get; set; } = -1;
         bool fAutoWidth;
@@ -170,8 +178,7 @@ namespace DevExpress.XtraEditors.Repository
 
     public class RepositoryItemProgressBar : RepositoryItem
     {
-        int fMin, fMax = 100;
-        public int Minimum { get { return fMin; } set { fMin = value; OnChanged(); } }
+        int fMax = 100;
         public int Maximum { get { return fMax; } set { fMax = value; OnChanged(); } }
         public bool ShowTitle { get; set; }
     }
