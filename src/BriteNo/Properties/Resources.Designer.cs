@@ -107,6 +107,7 @@ namespace BriteNo.Properties {
         internal static string AlarmSettingUpdate { get { return ResourceManager.GetString("AlarmSettingUpdate", resourceCulture); } }
         internal static string AlarmsNotSupported { get { return ResourceManager.GetString("AlarmsNotSupported", resourceCulture); } }
         internal static string AllChannelsDisabled { get { return ResourceManager.GetString("AllChannelsDisabled", resourceCulture); } }
+        internal static string Activate2ndAxis { get { return ResourceManager.GetString("Activate2ndAxis", resourceCulture); } }
         internal static string AnyFile { get { return ResourceManager.GetString("AnyFile", resourceCulture); } }
         internal static string ApplicationDisrupted { get { return ResourceManager.GetString("ApplicationDisrupted", resourceCulture); } }
         internal static string ApplyLoggerChanges { get { return ResourceManager.GetString("ApplyLoggerChanges", resourceCulture); } }
@@ -203,6 +204,7 @@ namespace BriteNo.Properties {
         internal static string DayPeriodEnd { get { return ResourceManager.GetString("DayPeriodEnd", resourceCulture); } }
         internal static string DayPeriodStart { get { return ResourceManager.GetString("DayPeriodStart", resourceCulture); } }
         internal static string Days { get { return ResourceManager.GetString("Days", resourceCulture); } }
+        internal static string Deactivate2ndAxis { get { return ResourceManager.GetString("Deactivate2ndAxis", resourceCulture); } }
         internal static string DefaultDataDirectorySet { get { return ResourceManager.GetString("DefaultDataDirectorySet", resourceCulture); } }
         internal static string DeleteAreaToo { get { return ResourceManager.GetString("DeleteAreaToo", resourceCulture); } }
         internal static string DeleteSiteToo { get { return ResourceManager.GetString("DeleteSiteToo", resourceCulture); } }

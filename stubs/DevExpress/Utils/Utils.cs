@@ -152,8 +152,23 @@ namespace DevExpress.Utils
         }
     }
 
+    // The lines of a tool tip: a title and plain items.
     public class SuperToolTip
     {
+        public readonly ToolTipItemCollection Items = new ToolTipItemCollection();
+
+        public override string ToString()
+        {
+            return string.Join("\r\n", Items);
+        }
+    }
+
+    public class ToolTipItemCollection : System.Collections.Generic.List<string>
+    {
+        public void AddTitle(string aTitle)
+        {
+            Add(aTitle);
+        }
     }
 }
 

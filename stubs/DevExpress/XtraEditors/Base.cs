@@ -257,6 +257,11 @@ namespace DevExpress.XtraEditors
             Box?.SelectAll();
         }
 
+        public void Select(int aStart, int aLength)
+        {
+            Box?.Select(aStart, aLength);
+        }
+
         protected override Control ColorTarget { get { return Box ?? Inner; } }
 
         protected override void ShowValue()

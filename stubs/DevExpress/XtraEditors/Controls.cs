@@ -23,7 +23,7 @@ namespace DevExpress.XtraEditors.Controls
     {
         public event EventHandler Changed;
 
-        public void AddRange(object[] aItems)
+        public void AddRange(System.Collections.ICollection aItems)
         {
             foreach (object o in aItems)
             {
