@@ -19,35 +19,6 @@ namespace BriteNo.EvaluationNew
 	/// </summary>
 	public partial class FormChart : DevExpress.XtraBars.Ribbon.RibbonForm
 	{
-		#region Inner Types
-
-
-		/// <summary>
-		/// Members of this structure are used to define axis scale.
-		/// </summary>
-		private struct VerticalAxisBounds
-		{
-			public double axismin;
-			public double axismax;
-			public double axisstep;
-		}
-
-		/// <summary>
-		/// Members of this class are used to define horizontal axis scale.
-		/// </summary>	
-		private class ScaleSettings
-		{
-			public string format;
-			public ContentAlignment alignment;
-			public NDateTimeSpan step;
-			public bool visible;
-
-			public ScaleSettings()
-			{
-				this.visible = true;
-			}
-		}
-		#endregion Inner Types
 
 		#region Methods
 

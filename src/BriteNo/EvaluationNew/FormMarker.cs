@@ -16,7 +16,7 @@ namespace BriteNo.EvaluationNew {
     /// </summary>
     public class FormMarker : XtraForm {
         public enum FormDisplayReason {
-            NewMarker, Move, Legend
+            NewMarker, Move, Legend, Configuration
         }  
 
         /// <summary>
