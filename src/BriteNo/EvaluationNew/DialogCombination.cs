@@ -29,17 +29,18 @@ namespace BriteNo.EvaluationNew
             panelBottom.Height = 80;
             buttonOK = new SimpleButton();
             buttonOK.Text = "OK";
-            buttonOK.Anchor = AnchorStyles.Right | AnchorStyles.Bottom;
             buttonOK.Click += new EventHandler(buttonOK_Click);
             SimpleButton buttonCancel = new SimpleButton();
             buttonCancel.Text = "Cancel";
-            buttonCancel.Anchor = AnchorStyles.Right | AnchorStyles.Bottom;
             buttonCancel.DialogResult = DialogResult.Cancel;
+            FlowLayoutPanel panelButtons = new FlowLayoutPanel();
+            panelButtons.FlowDirection = FlowDirection.RightToLeft;
+            panelButtons.Dock = DockStyle.Bottom;
+            panelButtons.Height = 35;
+            panelButtons.Controls.Add(buttonCancel);
+            panelButtons.Controls.Add(buttonOK);
+            panelBottom.Controls.Add(panelButtons);
             ClientSize = new Size(700, 520);
-            buttonOK.SetBounds(ClientSize.Width - 168, panelBottom.Height - 35, 75, 25);
-            buttonCancel.SetBounds(ClientSize.Width - 87, panelBottom.Height - 35, 75, 25);
-            panelBottom.Controls.Add(buttonOK);
-            panelBottom.Controls.Add(buttonCancel);
             Controls.Add(panelFrames);
             Controls.Add(panelBottom);
             AcceptButton = buttonOK;
@@ -47,7 +48,7 @@ namespace BriteNo.EvaluationNew
             MinimizeBox = false;
             ShowInTaskbar = false;
             StartPosition = FormStartPosition.CenterParent;
-            Text = Resources.EvaluatingCombination;
+            Text = Resources.CombinationFileName;
         }
 
         protected void AddFrame(UserControl aFrame)
@@ -59,7 +60,7 @@ namespace BriteNo.EvaluationNew
 
         protected static string CurveCaption(int aIndex)
         {
-            return Resources.Curve + " " + (aIndex + 1).ToString();
+            return (aIndex + 1).ToString();
         }
 
         protected virtual bool ValidateAll()
@@ -89,9 +90,8 @@ namespace BriteNo.EvaluationNew
             frameTimeSelection.Location = new Point(8, 4);
             labelIntervals = new LabelControl();
             labelIntervals.AutoSize = false;
-            labelIntervals.SetBounds(8, panelBottom.Height - 31, 500, 20);
-            panelBottom.Height = Math.Max(panelBottom.Height, frameTimeSelection.Height + 45);
-            labelIntervals.Top = panelBottom.Height - 31;
+            labelIntervals.SetBounds(8, frameTimeSelection.Bottom + 4, 600, 20);
+            panelBottom.Height = labelIntervals.Bottom + 40;
             panelBottom.Controls.Add(frameTimeSelection);
             panelBottom.Controls.Add(labelIntervals);
         }
@@ -209,8 +209,6 @@ namespace BriteNo.EvaluationNew
             label.Text = aCaption;
             label.SetBounds(8 + 200 * aColumn, 8, 120, 20);
             SpinEdit spin = new SpinEdit();
-            spin.Properties.MinValue = 1;
-            spin.Properties.MaxValue = 100000;
             spin.SetBounds(130 + 200 * aColumn, 5, 70, 20);
             panelBottom.Controls.Add(label);
             panelBottom.Controls.Add(spin);
@@ -270,6 +268,15 @@ namespace BriteNo.EvaluationNew
             {
                 XtraMessageBox.Show(this, Resources.ErrorNoChannelsSelected, Resources.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
+            }
+            foreach (SpinEdit spin in new SpinEdit[] { spinEditDownloadInterval, spinEditTimeScale, spinEditDisplayTicks })
+            {
+                if (spin.Value < 1)
+                {
+                    XtraMessageBox.Show(this, Resources.IntervalIsEmpty, Resources.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    spin.Focus();
+                    return false;
+                }
             }
             return true;
         }

@@ -33,7 +33,7 @@ namespace BriteNo.EvaluationNew
 
         public DialogVOFLabels()
         {
-            string[] captions = { "Title", "Subtitle", "X axis label", "Label left", "Label right", Properties.Resources.YAxisLabel, "Comment" };
+            string[] captions = { "Title", "Subtitle", "X axis label", "Label left", "Label right", "Y axis label", "Comment" };
             for (int i = 0; i < count; i++)
             {
                 LabelControl label = new LabelControl();
@@ -65,7 +65,7 @@ namespace BriteNo.EvaluationNew
             MinimizeBox = false;
             ShowInTaskbar = false;
             StartPosition = FormStartPosition.CenterParent;
-            Text = Properties.Resources.ModifyLabelsComment;
+            Text = "Labels";
         }
 
         public static bool Execute(Values aValues)

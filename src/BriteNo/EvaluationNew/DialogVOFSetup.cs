@@ -1,5 +1,6 @@
 // Stand-in for the missing DialogVOFSetup: written from this program's calls (FormChart, FormVOFChart); built on the DevExpress stand-in.
 using System;
+using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.Utils;
@@ -30,23 +31,21 @@ namespace BriteNo.EvaluationNew
             comboBoxUnit = addEdit(new ComboBoxEdit(), Resources.Consumption + " - " + Resources.DisplayUnit);
             comboBoxUnit.Properties.TextEditStyle = TextEditStyles.DisableTextEditor;
             dateEditFrom = addEdit(new DateEdit(), Resources.MeasureStart);
-            dateEditFrom.Properties.VistaEditTime = DefaultBoolean.True;
             dateEditTo = addEdit(new DateEdit(), Resources.MeasureEnd);
-            dateEditTo.Properties.VistaEditTime = DefaultBoolean.True;
+            foreach (DateEdit edit in new DateEdit[] { dateEditFrom, dateEditTo })
+            {
+                ((ISupportInitialize)edit.Properties).BeginInit();
+                edit.Properties.VistaEditTime = DefaultBoolean.True;
+                ((ISupportInitialize)edit.Properties).EndInit();
+            }
             checkEditAutomatic = addEdit(new CheckEdit(), "");
-            checkEditAutomatic.Properties.Caption = Resources.Histogram + " - " + Resources.MeanIntervalAutomatic;
+            checkEditAutomatic.Properties.Caption = "Automatic classes";
             checkEditAutomatic.CheckedChanged += new EventHandler(checkEditAutomatic_CheckedChanged);
             spinEditLower = addEdit(new SpinEdit(), Resources.LowerBound);
             spinEditUpper = addEdit(new SpinEdit(), Resources.UpperBound);
-            spinEditCount = addEdit(new SpinEdit(), Resources.IntervalCount);
+            spinEditCount = addEdit(new SpinEdit(), "Number of classes");
             spinEditLower.Properties.IsFloatValue = true;
-            spinEditLower.Properties.MinValue = decimal.MinValue;
-            spinEditLower.Properties.MaxValue = decimal.MaxValue;
             spinEditUpper.Properties.IsFloatValue = true;
-            spinEditUpper.Properties.MinValue = decimal.MinValue;
-            spinEditUpper.Properties.MaxValue = decimal.MaxValue;
-            spinEditCount.Properties.MinValue = 1;
-            spinEditCount.Properties.MaxValue = 1000;
 
             SimpleButton buttonOK = new SimpleButton();
             buttonOK.Text = "OK";
@@ -186,7 +185,7 @@ namespace BriteNo.EvaluationNew
                 dateEditFrom.Focus();
                 return;
             }
-            if (!checkEditAutomatic.Checked && spinEditLower.Value >= spinEditUpper.Value)
+            if (!checkEditAutomatic.Checked && (spinEditLower.Value >= spinEditUpper.Value || spinEditCount.Value < 1))
             {
                 XtraMessageBox.Show(this, Resources.ErrorYBoundsInvalid, Resources.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 spinEditLower.Focus();

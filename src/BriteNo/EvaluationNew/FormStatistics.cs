@@ -34,7 +34,7 @@ namespace BriteNo.EvaluationNew
             addColumn("ConsumptionUnit", Resources.Consumption + " - " + Resources.DisplayUnit);
             gridControl.Dock = DockStyle.Fill;
             Controls.Add(gridControl);
-            ClientSize = new Size(640, 160);
+            ClientSize = new Size(820, 160);
             FormBorderStyle = FormBorderStyle.SizableToolWindow;
             ShowInTaskbar = false;
             Text = "Statistics";
