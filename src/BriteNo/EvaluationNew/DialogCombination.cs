@@ -58,11 +58,6 @@ namespace BriteNo.EvaluationNew
             panelFrames.Controls.Add(aFrame);
         }
 
-        protected static string CurveCaption(int aIndex)
-        {
-            return (aIndex + 1).ToString();
-        }
-
         protected virtual bool ValidateAll()
         {
             return true;
@@ -134,7 +129,7 @@ namespace BriteNo.EvaluationNew
             for (int i = 0; i < count; i++)
             {
                 FrameCombinationOffline frame = new FrameCombinationOffline();
-                frame.Caption = CurveCaption(i);
+                frame.Caption = (i + 1).ToString();
                 frame.ShowColumnCaptions = i == 0;
                 AddFrame(frame);
                 frames.Add(frame);
@@ -244,7 +239,7 @@ namespace BriteNo.EvaluationNew
             for (int i = 0; i < count; i++)
             {
                 FrameCombinationOnline frame = new FrameCombinationOnline();
-                frame.Caption = CurveCaption(i);
+                frame.Caption = (i + 1).ToString();
                 frame.ShowColumnCaptions = i == 0;
                 AddFrame(frame);
                 if (i < evaluations.Length)
