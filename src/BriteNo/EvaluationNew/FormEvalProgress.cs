@@ -58,7 +58,6 @@ namespace BriteNo.EvaluationNew
         {
             cancel = aCancel;
             labelMessage.Text = "";
-            progressBar.Properties.Minimum = 0;
             progressBar.Properties.Maximum = Math.Max(1, aSteps);
             progressBar.Position = 0;
             buttonCancel.Enabled = aCancel != null;
