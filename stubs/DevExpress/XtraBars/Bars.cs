@@ -265,8 +265,9 @@ namespace DevExpress.XtraBars
             if (menuItem != null)
                 menuItem.Checked = Down;
             ToolStripDropDownItem dropDown = aView as ToolStripDropDownItem;
+            // Mono refuses a null drop-down: a disabled one gets an empty menu.
             if (dropDown != null && IsDropDown)
-                dropDown.DropDown = DropDownEnabled ? DropDownControl.Menu : null;
+                dropDown.DropDown = DropDownEnabled ? DropDownControl.Menu : new ContextMenuStrip();
         }
 
         internal override void OnViewClick(BarItemLink aLink)
