@@ -528,6 +528,7 @@ namespace DevExpress.XtraEditors
 
         public CheckEdit()
         {
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
             fCheck = new CheckBox();
             fCheck.CheckedChanged += (s, e) =>
             {
