@@ -81,7 +81,7 @@ namespace DevExpress.XtraEditors
                 Button b = new Button();
                 b.Text = ButtonText(eb);
                 b.Image = eb.Image;
-                b.Enabled = eb.Enabled && !p.ReadOnly;
+                b.Enabled = eb.Enabled;
                 b.Width = eb.Width > 0 ? eb.Width : (Box.Visible ? 22 : Math.Max(22, TextRenderer.MeasureText(b.Text, b.Font).Width + 10));
                 b.Dock = DockStyle.Left;
                 b.Click += (s, e) => OnButton(current);
