@@ -879,6 +879,8 @@ namespace DevExpress.XtraEditors
         protected override Control CreateInner()
         {
             Combo = new ComboBox();
+            // Its own binding context: editors sharing one data source keep their own values.
+            Combo.BindingContext = new BindingContext();
             Combo.DropDownStyle = ComboBoxStyle.DropDownList;
             Combo.SelectedIndexChanged += (s, e) => ValueFromUser(Combo.SelectedIndex < 0 ? null : Combo.SelectedValue);
             return Combo;
