@@ -119,15 +119,33 @@ namespace BriteNo.Tests
                     Application.DoEvents();
                     Thread.Sleep(50);
                 }
-                manager.Stop();
-
                 Assert.NotNull(active.LastAutoDownloadSuccess);
                 Assert.Equal(active.LastAutoDownloadRun, active.LastAutoDownloadSuccess);
                 Assert.True(active.NextAutoDownloadRun > DateTime.Now.AddMinutes(40));
+
+                // With its data there, a curve of the logger is exported on the next run, which
+                // Schedule now makes due at once.
+                DateTime? first = active.LastAutoDownloadSuccess;
+                active.AutoDownloadSettings.ExportData = true;
+                active.AutoDownloadSettings.Destination = new StoredExportSettings();
+                active.AutoDownloadSettings.Destination.FileName = Path.Combine(_DataPath, "export.txt");
+                active.AutoDownloadSettings.Curves = new BriteNo.EvaluationNew.EvaluationContainerOffline(_DataPath);
+                active.AutoDownloadSettings.Curves.AddBasicEvaluationOffline("AREA1", "SITE1", ID, "PULSE1", ApplicationOptions.QuickEvaluation.BasicType);
+                FormAutoDownload.ScheduleNow(active);
+                limit = DateTime.Now.AddSeconds(15);
+                while (active.LastAutoDownloadSuccess == first && DateTime.Now < limit)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(50);
+                }
+                manager.Stop();
+                Assert.NotEqual(first, active.LastAutoDownloadSuccess);
                 string directory = LoggerDataStore.GetLoggerDirecrory("AREA1", "SITE1", ID);
                 Assert.NotNull(LoggerDataStore.GetLastDetailedFileName("AREA1", "SITE1", ID));
                 Assert.NotEmpty(Directory.GetFiles(directory, "*.HRS"));
                 Assert.NotEmpty(Directory.GetFiles(directory, "*.DYS"));
+                string[] export = File.ReadAllLines(Path.Combine(_DataPath, "export.txt"));
+                Assert.Contains(export, l => l.Split('\t').Length > 1 && l.Split('\t')[1] != "" && char.IsDigit(l[0]));
                 string log = File.ReadAllText(ApplicationDefs.AutoDownloadLogFileName);
                 Assert.Contains(string.Format(Properties.Resources.BeginAutoDownload, "AREA1/SITE1/" + ID), log);
                 Assert.Contains(string.Format(Properties.Resources.AutoDownloadSuccess, "AREA1/SITE1/" + ID), log);
