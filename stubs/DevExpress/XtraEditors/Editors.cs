@@ -362,6 +362,8 @@ namespace DevExpress.XtraEditors
         {
             Picker = new DateTimePicker();
             Picker.ValueChanged += (s, e) => ValueFromUser(Picker.Value);
+            // Opening the calendar of an empty editor takes the calendar's date as its value.
+            Picker.DropDown += (s, e) => ValueFromUser(Picker.Value);
             return Picker;
         }
 
@@ -395,6 +397,16 @@ namespace DevExpress.XtraEditors
                 DateTime d = (DateTime)EditValue;
                 Picker.Value = d < Picker.MinDate ? Picker.MinDate : d > Picker.MaxDate ? Picker.MaxDate : d;
             }
+            ApplyFormat();
+        }
+
+        protected override void OnEditValueChanged()
+        {
+            if (Picker != null)
+            {
+                ApplyFormat();
+            }
+            base.OnEditValueChanged();
         }
 
         // A one-letter standard format ("d", "G", "T" ...) as the current culture writes it out.
@@ -419,9 +431,21 @@ namespace DevExpress.XtraEditors
             {
                 return;
             }
+            ApplyFormat();
+            Picker.Enabled = !Properties.ReadOnly;
+        }
+
+        // No value shows an empty editor.
+        void ApplyFormat()
+        {
             RepositoryItemDateEdit p = Properties;
             string mask = Pattern(p.Mask.EditMask);
-            if (mask.Length > 0)
+            if (!(EditValue is DateTime))
+            {
+                Picker.Format = DateTimePickerFormat.Custom;
+                Picker.CustomFormat = " ";
+            }
+            else if (mask.Length > 0)
             {
                 Picker.Format = DateTimePickerFormat.Custom;
                 Picker.CustomFormat = mask;
@@ -431,7 +455,6 @@ namespace DevExpress.XtraEditors
                 Picker.Format = p.VistaEditTime == DefaultBoolean.True ? DateTimePickerFormat.Custom : DateTimePickerFormat.Short;
                 Picker.CustomFormat = System.Globalization.DateTimeFormatInfo.CurrentInfo.ShortDatePattern + " HH:mm:ss";
             }
-            Picker.Enabled = !p.ReadOnly;
         }
     }
 
