@@ -332,7 +332,6 @@ namespace DevExpress.XtraEditors
             fSpin.Increment = p.Increment;
             fSpin.ReadOnly = p.ReadOnly;
             fSpin.InterceptArrowKeys = !p.ReadOnly;
-            fSpin.TextAlign = HorizontalAlignment.Right;
             RefreshValue();
         }
 
