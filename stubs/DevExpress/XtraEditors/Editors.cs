@@ -169,9 +169,10 @@ namespace DevExpress.XtraEditors
             }
         }
 
+        // A value that is not in the list stays the value (a drop-down list cannot show it).
         public override string Text
         {
-            get { return Combo.Text; }
+            get { return Combo.SelectedIndex < 0 && Combo.DropDownStyle == ComboBoxStyle.DropDownList ? Properties.GetDisplayText(EditValue) : Combo.Text; }
             set { EditValue = value; }
         }
 
