@@ -333,7 +333,8 @@ namespace DevExpress.XtraEditors
             fSpin.Increment = p.Increment;
             fSpin.ReadOnly = p.ReadOnly;
             fSpin.InterceptArrowKeys = !p.ReadOnly;
-            fSpin.TextAlign = HorizontalAlignment.Right;
+            // Left: Mono's NumericUpDown draws right-aligned text under its own buttons.
+            fSpin.TextAlign = HorizontalAlignment.Left;
             RefreshValue();
         }
 
