@@ -153,7 +153,8 @@ namespace BriteNo
                     bool isLORMETOWin3Installed = false;
                     // The parent of the system directory is the Windows folder, for example
                     // C:\Windows\System32 gives C:\Windows.
-                    string s = Path.GetDirectoryName(Environment.SystemDirectory);
+                    // Mono has no system directory (""); the fixed c:\Windows folder is then the one tried.
+                    string s = Environment.SystemDirectory != "" ? Path.GetDirectoryName(Environment.SystemDirectory) : coWINDOWS_DIR;
                     string s2;
 
                     s2 = Path.Combine(s, coDLWIN_INI);

@@ -28,6 +28,7 @@ namespace BriteNo
 
             FlowLayoutPanel buttons = new FlowLayoutPanel();
             buttons.AutoSize = true;
+            buttons.WrapContents = false;
             buttons.Padding = new Padding(0, 10, 0, 0);
             AddButton(buttons, "Overwrite", CopyMode.Overwrite);
             AddButton(buttons, "Overwrite all", CopyMode.OverwriteAll);
@@ -38,6 +39,7 @@ namespace BriteNo
             FlowLayoutPanel root = new FlowLayoutPanel();
             root.AutoSize = true;
             root.FlowDirection = FlowDirection.TopDown;
+            root.WrapContents = false;
             root.Controls.Add(label);
             root.Controls.Add(buttons);
             Controls.Add(root);

@@ -119,7 +119,9 @@ namespace BriteNo
             SimpleButton defaults = new SimpleButton();
             defaults.Text = aCaption + ": default";
             defaults.AutoSize = true;
-            defaults.Click += delegate { aLoadDefault(); list.ResetBindings(); };
+            // Rebinding, not ResetBindings: Mono's grid moves its current cell before it has
+            // the new rows and throws.
+            defaults.Click += delegate { aLoadDefault(); grid.DataSource = null; grid.DataSource = list; };
             aTable.Controls.Add(defaults);
             aTable.Controls.Add(grid);
             grid.Dock = DockStyle.Fill;

@@ -95,7 +95,7 @@ namespace BriteNo
                 _ErrorLines.Clear();
                 barItemProgress.Width = this.ClientSize.Width - 40;
                 barItemProgress.EditValue = 0;
-                rtbData.Lines = null;
+                rtbData.Lines = new string[0]; // Mono's Lines setter does not take null as .NET does
                 this.Update();
                 pbProgress.Maximum = 100;
                 DataFileStatistical DataFile = new DataFileStatistical(fileName);
@@ -126,7 +126,7 @@ namespace BriteNo
                 _ErrorLines.Clear();
                 barItemProgress.Width = this.ClientSize.Width - 40;
                 barItemProgress.EditValue = 0;
-                rtbData.Lines = null;
+                rtbData.Lines = new string[0]; // Mono's Lines setter does not take null as .NET does
                 this.Update();
                 Text = fileName;
                 rtbData.Clear();

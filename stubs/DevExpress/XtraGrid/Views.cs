@@ -392,7 +392,8 @@ namespace DevExpress.XtraGrid.Views.Base
         public object GetRow(int aRowHandle)
         {
             int index = ListIndex(aRowHandle);
-            return index < 0 ? null : _List[index];
+            // Rows of a data source just replaced (or set to null) no longer index the list.
+            return index < 0 || _List == null || index >= _List.Count ? null : _List[index];
         }
 
         public object GetFocusedRow() { return GetRow(FocusedRowHandle); }
