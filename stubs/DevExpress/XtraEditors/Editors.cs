@@ -81,7 +81,7 @@ namespace DevExpress.XtraEditors
                 Button b = new Button();
                 b.Text = ButtonText(eb);
                 b.Image = eb.Image;
-                b.Enabled = eb.Enabled && !p.ReadOnly;
+                b.Enabled = eb.Enabled;
                 b.Width = eb.Width > 0 ? eb.Width : (Box.Visible ? 22 : Math.Max(22, TextRenderer.MeasureText(b.Text, b.Font).Width + 10));
                 b.Dock = DockStyle.Left;
                 b.Click += (s, e) => OnButton(current);
@@ -530,6 +530,7 @@ namespace DevExpress.XtraEditors
 
         public CheckEdit()
         {
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
             fCheck = new CheckBox();
             fCheck.CheckedChanged += (s, e) =>
             {
@@ -880,6 +881,8 @@ namespace DevExpress.XtraEditors
         protected override Control CreateInner()
         {
             Combo = new ComboBox();
+            // Its own binding context: editors sharing one data source keep their own values.
+            Combo.BindingContext = new BindingContext();
             Combo.DropDownStyle = ComboBoxStyle.DropDownList;
             Combo.SelectedIndexChanged += (s, e) => ValueFromUser(Combo.SelectedIndex < 0 ? null : Combo.SelectedValue);
             return Combo;
