@@ -330,6 +330,7 @@ namespace DevExpress.XtraLayout
                 if (fControl is Label)
                 {
                     ((Label)fControl).AutoSize = false;
+                    c = TallEnough(c, fControl.Font);
                 }
                 else if (!FillControlToClientArea)
                 {
@@ -353,9 +354,9 @@ namespace DevExpress.XtraLayout
             {
                 int top = fControl != null && !Flexible(false) ? c.Y : r.Y;
                 int height = fControl != null && !Flexible(false) ? c.Height : Math.Min(r.Height, Math.Max(ts.Height, 20));
-                Caption.Bounds = TextLocation == Locations.Top ? new Rectangle(r.X, r.Y, r.Width, ts.Height)
+                Caption.Bounds = TallEnough(TextLocation == Locations.Top ? new Rectangle(r.X, r.Y, r.Width, ts.Height)
                     : TextLocation == Locations.Right ? new Rectangle(c.Right + TextToControlDistance, top, ts.Width, height)
-                    : new Rectangle(r.X, top, ts.Width, height);
+                    : new Rectangle(r.X, top, ts.Width, height), Caption.Font);
                 Caption.Enabled = fControl == null || fControl.Enabled;
                 Caption.Visible = true;
             }
@@ -365,6 +366,13 @@ namespace DevExpress.XtraLayout
             }
         }
 
+
+        // A label lower than its text line draws nothing under Mono: such a label grows about its middle.
+        static Rectangle TallEnough(Rectangle aBounds, Font aFont)
+        {
+            int h = TextRenderer.MeasureText("Ag", aFont).Height + 2;
+            return aBounds.Height >= h ? aBounds : new Rectangle(aBounds.X, aBounds.Y - (h - aBounds.Height) / 2, aBounds.Width, h);
+        }
 
         static Rectangle Align(Rectangle aArea, Size aSize, ContentAlignment aAlign)
         {
