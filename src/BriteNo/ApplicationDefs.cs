@@ -151,9 +151,9 @@ namespace BriteNo
                     _OriginalAppPath = "";
 
                     bool isLORMETOWin3Installed = false;
-                    // The parent of the system directory is the Windows folder, for example
-                    // C:\Windows\System32 gives C:\Windows.
-                    string s = Path.GetDirectoryName(Environment.SystemDirectory);
+                    // The Windows folder, for example C:\Windows (empty under Mono, which has no
+                    // system directory whose parent could be taken).
+                    string s = Environment.GetFolderPath(Environment.SpecialFolder.Windows);
                     string s2;
 
                     s2 = Path.Combine(s, coDLWIN_INI);

@@ -486,6 +486,8 @@ namespace DevExpress.XtraEditors
             Control c = base.CreateInner();
             Box.Multiline = true;
             Box.AcceptsReturn = true;
+            // Mono gives the box back its first height when it is shown: dock it again then.
+            Box.VisibleChanged += (s, e) => PerformLayout();
             return c;
         }
 
