@@ -76,5 +76,42 @@ namespace BriteNo.Tests
                 .Where(n => !names.Contains(n + ".resources")).ToList();
             Assert.Empty(missing);
         }
+
+        // The names a designer reads one by one and unboxes (sizes, points, enums, flags): a
+        // missing one gives null, and unboxing null throws.
+        private static System.Collections.Generic.IEnumerable<string> NamesRead(MethodInfo aMethod)
+        {
+            byte[] il = aMethod.GetMethodBody().GetILAsByteArray();
+            for (int i = 0; i + 11 < il.Length; i++)
+            {
+                if (il[i] != 0x72 || il[i + 5] != 0x6F || il[i + 10] != 0xA5) // ldstr, callvirt, unbox.any
+                    continue;
+                string name = null;
+                MethodBase called = null;
+                try
+                {
+                    name = aMethod.Module.ResolveString(System.BitConverter.ToInt32(il, i + 1));
+                    called = aMethod.Module.ResolveMethod(System.BitConverter.ToInt32(il, i + 6));
+                }
+                catch (System.Exception) { }
+                if (called != null && typeof(ResourceManager).IsAssignableFrom(called.DeclaringType)
+                    && called.Name == "GetObject")
+                    yield return name;
+            }
+        }
+
+        [Fact]
+        public void EveryValueADesignerUnboxesIsInItsResources()
+        {
+            var missing = Program.GetTypes()
+                .Select(t => t.GetMethod("InitializeComponent", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                .Where(m => m != null && CreatesResourceManager(m))
+                .SelectMany(m =>
+                {
+                    var set = new ResourceManager(m.DeclaringType).GetResourceSet(CultureInfo.InvariantCulture, true, false);
+                    return NamesRead(m).Where(n => set.GetObject(n) == null).Select(n => m.DeclaringType.Name + ": " + n);
+                }).ToList();
+            Assert.True(missing.Count == 0, string.Join("\n", missing));
+        }
     }
 }
