@@ -113,5 +113,20 @@ namespace BriteNo.Tests
                 }).ToList();
             Assert.True(missing.Count == 0, string.Join("\n", missing));
         }
+
+        // A table laid out by the designer takes its row and column styles from the resources
+        // (LayoutSettings); the frames set the row heights by index.
+        [Theory]
+        [InlineData(typeof(BriteNo.EvaluationNew.FrameCombinationOffline))]
+        [InlineData(typeof(BriteNo.EvaluationNew.FrameCombinationOnline))]
+        public void TablesGetAStyleForEachRowAndColumn(System.Type aFrame)
+        {
+            using (var frame = (System.Windows.Forms.Control)System.Activator.CreateInstance(aFrame))
+            {
+                var table = (System.Windows.Forms.TableLayoutPanel)aFrame.GetField("tableLayoutPanel1", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(frame);
+                Assert.Equal(table.RowCount, table.RowStyles.Count);
+                Assert.Equal(table.ColumnCount, table.ColumnStyles.Count);
+            }
+        }
     }
 }
