@@ -40,7 +40,7 @@ namespace BriteNo.EvaluationNew
             panelButtons.Controls.Add(buttonCancel);
             panelButtons.Controls.Add(buttonOK);
             panelBottom.Controls.Add(panelButtons);
-            ClientSize = new Size(700, 520);
+            ClientSize = new Size(980, 520);
             Controls.Add(panelFrames);
             Controls.Add(panelBottom);
             AcceptButton = buttonOK;
@@ -53,8 +53,24 @@ namespace BriteNo.EvaluationNew
 
         protected void AddFrame(UserControl aFrame)
         {
-            aFrame.AutoSize = true;
-            aFrame.AutoSizeMode = AutoSizeMode.GrowAndShrink;
+            // Mono does not size a frame to its docked table, so the frame takes the height of the
+            // table's rows whenever the frame lays them out anew.
+            foreach (Control c in aFrame.Controls)
+            {
+                TableLayoutPanel table = c as TableLayoutPanel;
+                if (table != null)
+                {
+                    table.Layout += (s, e) =>
+                    {
+                        int height = aFrame.Margin.Top + aFrame.Margin.Bottom;
+                        foreach (RowStyle row in table.RowStyles)
+                        {
+                            height += (int)row.Height;
+                        }
+                        aFrame.Height = height;
+                    };
+                }
+            }
             panelFrames.Controls.Add(aFrame);
         }
 
