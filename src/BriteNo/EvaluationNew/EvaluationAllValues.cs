@@ -16,6 +16,11 @@ namespace BriteNo.EvaluationNew
         {
         }
 
+        public EvaluationAllValues(ChannelData[] channels, string[] operations, string operationForConstant, double? constant)
+            : base(channels, operations, operationForConstant, constant)
+        {
+        }
+
         /// <summary>
         /// On cancellation the loop stops early, but the boundary points are still added and the
         /// partial result is returned.

@@ -1,0 +1,163 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using BriteNo;
+using BriteNo.EvaluationNew;
+using Xunit;
+
+namespace BriteNo.Tests
+{
+    // Data downloaded by the program's own protocol from the logger stand-in, evaluated as FormChart does.
+    public class EvaluationTests : IDisposable
+    {
+        private const string ID = "LOGGER01";
+        private readonly string _OldDataPath;
+        private readonly string _DataPath;
+
+        public EvaluationTests()
+        {
+            _OldDataPath = ApplicationOptions.DataPath;
+            _DataPath = Path.Combine(Path.GetTempPath(), "BriteNoEval" + Guid.NewGuid().ToString("N"));
+            ApplicationOptions.DataPath = _DataPath;
+            Directory.CreateDirectory(_DataPath);
+            // The evaluations report to the program's log.
+            Program.LogFile = new LogFile(Path.Combine(_DataPath, "Log.txt"));
+            LoggerStandIn.Logger device = new LoggerStandIn.Logger(ID, 3);
+            device.Start(0);
+            CDLProtocol protocol = new CDLProtocol();
+            try
+            {
+                protocol.Communicator = protocol.CreateCommunicator(new LoggerAddressTCPIP("127.0.0.1", device.Port));
+                LoggerRecord logger = protocol.ReadLogger(ID);
+                protocol.DowloadDetailedDataManual(logger);
+                protocol.DowloadStatisticalData(logger);
+            }
+            finally
+            {
+                try { protocol.Close(); } catch (Exception) { }
+                device.Stop();
+            }
+        }
+
+        public void Dispose()
+        {
+            ApplicationOptions.DataPath = _OldDataPath;
+            Program.LogFile.Close();
+            Program.LogFile = null;
+            if (Directory.Exists(_DataPath))
+                Directory.Delete(_DataPath, true);
+        }
+
+        // As FormChart.EvaluateOffline: display interval, mean interval, then the evaluator's synchronous run.
+        private ValueAtTime[][] Evaluate(EvaluationContainerOffline aContainer)
+        {
+            aContainer.InitDisplayInterval(DateTime.Now);
+            aContainer.UpdateMeanInterval();
+            aContainer.InitZoomHistory();
+            // AsyncEvaluator.work without the main window's log: each active evaluation over the evaluate interval.
+            return aContainer.GetEvaluations(true).Select(e => e.Evaluate(aContainer.EvaluateInterval, null)).ToArray();
+        }
+
+        private EvaluationContainerOffline Container(string aChannel, params Type[] aTypes)
+        {
+            EvaluationContainerOffline container = new EvaluationContainerOffline(_DataPath);
+            foreach (Type type in aTypes)
+                container.AddBasicEvaluationOffline("AREA1", "SITE1", ID, aChannel, type);
+            return container;
+        }
+
+        // The values stored in [aFrom, aTo) and the one still in force at aFrom.
+        private static double?[] InBucket(ValueAtTime[] aAll, DateTime aFrom, DateTime aTo)
+        {
+            List<double?> inside = aAll.Where(v => v.TimeStamp >= aFrom && v.TimeStamp < aTo && v.Value.HasValue).Select(v => v.Value).ToList();
+            double?[] before = aAll.Where(v => v.TimeStamp < aFrom && v.Value.HasValue).Select(v => v.Value).ToArray();
+            if (inside.Count > 0 && before.Length > 0)
+                inside.Add(before[before.Length - 1]);
+            return inside.ToArray();
+        }
+
+        // J26: minimum, maximum and average of each mean interval agree with the channel's stored values in it.
+        [Fact]
+        public void MinimumMaximumAndAverageOfEachIntervalComeFromItsValues()
+        {
+            EvaluationContainerOffline container = Container("ANALOG3", typeof(EvaluationAllValues), typeof(EvaluationMin), typeof(EvaluationMax), typeof(EvaluationAverage));
+            ValueAtTime[][] values = Evaluate(container);
+            ValueAtTime[] all = values[0];
+            Assert.True(all.Count(v => v.Value.HasValue) > 100);
+            int filled = 0;
+            for (int i = 0; i < values[1].Length; i++)
+            {
+                DateTime from = values[1][i].TimeStamp;
+                DateTime to = container.MeanInterval.GetNextTimeStamp(from);
+                double?[] inside = InBucket(all, from, to);
+                if (inside.Length == 0)
+                    continue;
+                filled++;
+                Assert.Equal(inside.Min().Value, values[1][i].Value.Value, 6);
+                Assert.Equal(inside.Max().Value, values[2][i].Value.Value, 6);
+                Assert.InRange(values[3][i].Value.Value, inside.Min().Value - 1e-6, inside.Max().Value + 1e-6);
+            }
+            Assert.True(filled > 50);
+        }
+
+        // The pulse channel's consumption: never negative in a mean interval, and counted for the intervals with data.
+        [Fact]
+        public void ConsumptionIsCountedOnlyWhereThePulseChannelHasData()
+        {
+            ValueAtTime[][] values = Evaluate(Container("PULSE1", typeof(EvaluationAllValues), typeof(EvaluationConsumption)));
+            DateTime first = values[0].Where(v => v.Value.HasValue).Min(v => v.TimeStamp);
+            Assert.All(values[1], v => Assert.True((v.Value ?? 0) >= 0));
+            Assert.True(values[1].Sum(v => v.Value ?? 0) > 0);
+            Assert.All(values[1].Where(v => v.TimeStamp < first.AddMinutes(-2)), v => Assert.Equal(0, v.Value ?? 0));
+        }
+
+        // J28: an evaluation saved as .cdle loads back with its curves and comment and gives the same values.
+        [Fact]
+        public void SavedEvaluationLoadsBackAndEvaluatesAlike()
+        {
+            EvaluationContainerOffline saved = Container("PULSE1", typeof(EvaluationConsumption), typeof(EvaluationMax));
+            saved.Comment = "Boiler room";
+            ValueAtTime[][] before = Evaluate(saved);
+            string file = Path.Combine(_DataPath, "Combination1.cdle");
+            saved.Save(file);
+
+            EvaluationContainerOffline loaded = new EvaluationContainerOffline(_DataPath);
+            loaded.Load(file);
+            Assert.Equal("Boiler room", loaded.Comment);
+            Assert.Equal(new[] { typeof(EvaluationConsumption), typeof(EvaluationMax) }, loaded.GetEvaluations(true).Select(e => e.GetType()));
+            Assert.All(loaded.GetEvaluations(true), e => Assert.Equal("PULSE1", e.DefaultChannel.ChannelName));
+            ValueAtTime[][] after = Evaluate(loaded);
+            for (int i = 0; i < before.Length; i++)
+                Assert.Equal(before[i].Select(v => v.Value), after[i].Select(v => v.Value));
+        }
+
+        // A file that is no evaluation throws and leaves the open evaluation as it was.
+        [Fact]
+        public void CorruptEvaluationFileLeavesTheContainerUnchanged()
+        {
+            EvaluationContainerOffline container = Container("PULSE1", typeof(EvaluationConsumption));
+            string file = Path.Combine(_DataPath, "Broken.cdle");
+            File.WriteAllText(file, "<EvaluationContainerOffline><Evaluations>");
+            Assert.ThrowsAny<Exception>(() => container.Load(file));
+            Assert.Single(container.GetEvaluations(true));
+        }
+
+        // J32: a sample value falls into the histogram interval whose lower bound it reaches; below the
+        // first bound and from the last bound on it is counted apart.
+        [Theory]
+        [InlineData(-1.0, 0)]
+        [InlineData(0.0, 1)]
+        [InlineData(4.99, 1)]
+        [InlineData(5.0, 2)]
+        [InlineData(10.0, 3)]
+        public void HistogramCountsEachSampleInItsInterval(double aX, int aSlot)
+        {
+            Histogram histogram = new Histogram(new HistogramSettings(0, 10, 2));
+            histogram.BuildHistogramFromSample(new List<HistogramSampleItem> { new HistogramSampleItem(aX, 2.5), new HistogramSampleItem(7, 1) });
+            Assert.Equal(3.5, histogram.Sum);
+            Assert.Equal(aSlot == 2 ? 3.5 : 2.5, histogram.IntervalSums[aSlot]);
+            Assert.Equal(1.0, histogram.IntervalSums[2] - (aSlot == 2 ? 2.5 : 0));
+        }
+    }
+}
