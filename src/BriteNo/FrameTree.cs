@@ -281,7 +281,11 @@ namespace BriteNo
                         }
                     }
                 }
+                // Mono's TreeView raises AfterSelect for each selected node that Clear removes (the
+                // framework's raises none), which would load frames for a half-cleared tree.
+                this._InFindBranch = true;
                 this.tvData.Nodes.Clear();
+                this._InFindBranch = false;
                 TreeNode node = new TreeNode(BriteNo.Properties.Resources.TreeHome, 0, 0);
                 // Tag is set before Add so the node sorter can place Home, Data and Configuration
                 // at positions 0, 1 and 2. DoFindBranch and DoUpdateBranch index them by those
