@@ -123,9 +123,6 @@ namespace BriteNo.EvaluationNew
             // tableLayoutPanel1
             // 
             resources.ApplyResources(this.tableLayoutPanel1, "tableLayoutPanel1");
-            this.tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 16F));
-            this.tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 28F));
-            this.tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 28F));
             this.tableLayoutPanel1.Controls.Add(this.spinEditConstant1, 7, 1);
             this.tableLayoutPanel1.Controls.Add(this.labelConstant1, 7, 0);
             this.tableLayoutPanel1.Controls.Add(this.labelOper3, 6, 0);
