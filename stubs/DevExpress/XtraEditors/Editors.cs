@@ -169,9 +169,10 @@ namespace DevExpress.XtraEditors
             }
         }
 
+        // A value that is not in the list stays the value (a drop-down list cannot show it).
         public override string Text
         {
-            get { return Combo.Text; }
+            get { return Combo.SelectedIndex < 0 && Combo.DropDownStyle == ComboBoxStyle.DropDownList ? Properties.GetDisplayText(EditValue) : Combo.Text; }
             set { EditValue = value; }
         }
 
@@ -332,6 +333,8 @@ namespace DevExpress.XtraEditors
             fSpin.Increment = p.Increment;
             fSpin.ReadOnly = p.ReadOnly;
             fSpin.InterceptArrowKeys = !p.ReadOnly;
+            // Left: Mono's NumericUpDown draws right-aligned text under its own buttons.
+            fSpin.TextAlign = HorizontalAlignment.Left;
             RefreshValue();
         }
 
@@ -508,6 +511,8 @@ namespace DevExpress.XtraEditors
             Control c = base.CreateInner();
             Box.Multiline = true;
             Box.AcceptsReturn = true;
+            // Mono gives the box back its first height when it is shown: dock it again then.
+            Box.VisibleChanged += (s, e) => PerformLayout();
             return c;
         }
 
