@@ -85,7 +85,7 @@ namespace BriteNo.Tests
         }
             // J36: with the manager enabled, the due logger is downloaded by its schedule and leaves
         // its data files, the log lines and its run times in StoredLoggers.xml; a logger whose
-        // download is not active is not run although it is due too.
+        // download is not active is not run although it is due too, nor any once disabled.
         [Fact]
         public void ScheduledDownloadLeavesDataFilesLogLinesAndRunTimes()
         {
@@ -140,6 +140,17 @@ namespace BriteNo.Tests
                 }
                 manager.Stop();
                 Assert.NotEqual(first, active.LastAutoDownloadSuccess);
+
+                // Disabled, the manager leaves a due logger alone.
+                DateTime? last = active.LastAutoDownloadRun;
+                FormAutoDownload.ScheduleNow(active);
+                limit = DateTime.Now.AddSeconds(2.5);
+                while (DateTime.Now < limit)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(50);
+                }
+                Assert.Equal(last, active.LastAutoDownloadRun);
                 string directory = LoggerDataStore.GetLoggerDirecrory("AREA1", "SITE1", ID);
                 Assert.NotNull(LoggerDataStore.GetLastDetailedFileName("AREA1", "SITE1", ID));
                 Assert.NotEmpty(Directory.GetFiles(directory, "*.HRS"));
