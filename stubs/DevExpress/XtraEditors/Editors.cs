@@ -332,7 +332,7 @@ namespace DevExpress.XtraEditors
             fSpin.Increment = p.Increment;
             fSpin.ReadOnly = p.ReadOnly;
             fSpin.InterceptArrowKeys = !p.ReadOnly;
-            fSpin.TextAlign = HorizontalAlignment.Right;
+            // Left aligned: Mono hides right-aligned text once the box is widened after it was filled.
             RefreshValue();
         }
 
@@ -878,6 +878,8 @@ namespace DevExpress.XtraEditors
         protected override Control CreateInner()
         {
             Combo = new ComboBox();
+            // Its own binding context: look-ups that share one list must not share its position.
+            Combo.BindingContext = new BindingContext();
             Combo.DropDownStyle = ComboBoxStyle.DropDownList;
             Combo.SelectedIndexChanged += (s, e) => ValueFromUser(Combo.SelectedIndex < 0 ? null : Combo.SelectedValue);
             return Combo;
@@ -950,7 +952,8 @@ namespace DevExpress.XtraEditors.Repository
     public class RepositoryItemDateEdit : RepositoryItemButtonEdit
     {
         public RepositoryItemTimeEdit VistaTimeProperties { get; } = new RepositoryItemTimeEdit();
-        public DefaultBoolean VistaEditTime { get; set; }
+        DefaultBoolean fVistaEditTime;
+        public DefaultBoolean VistaEditTime { get { return fVistaEditTime; } set { fVistaEditTime = value; OnChanged(); } }
     }
 
     public class RepositoryItemTimeEdit : RepositoryItemButtonEdit
