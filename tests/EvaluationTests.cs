@@ -8,21 +8,21 @@ using Xunit;
 
 namespace BriteNo.Tests
 {
-    // Data downloaded by the program's own protocol from the logger stand-in, evaluated as FormChart does.
-    public class EvaluationTests : IDisposable
+    // One download from the logger stand-in into a temporary data folder for all the tests of the class.
+    public class DownloadedData : IDisposable
     {
-        private const string ID = "LOGGER01";
+        public const string ID = "LOGGER01";
         private readonly string _OldDataPath;
-        private readonly string _DataPath;
+        public readonly string DataPath;
 
-        public EvaluationTests()
+        public DownloadedData()
         {
             _OldDataPath = ApplicationOptions.DataPath;
-            _DataPath = Path.Combine(Path.GetTempPath(), "BriteNoEval" + Guid.NewGuid().ToString("N"));
-            ApplicationOptions.DataPath = _DataPath;
-            Directory.CreateDirectory(_DataPath);
+            DataPath = Path.Combine(Path.GetTempPath(), "BriteNoEval" + Guid.NewGuid().ToString("N"));
+            ApplicationOptions.DataPath = DataPath;
+            Directory.CreateDirectory(DataPath);
             // The evaluations report to the program's log.
-            Program.LogFile = new LogFile(Path.Combine(_DataPath, "Log.txt"));
+            Program.LogFile = new LogFile(Path.Combine(DataPath, "Log.txt"));
             LoggerStandIn.Logger device = new LoggerStandIn.Logger(ID, 3);
             device.Start(0);
             CDLProtocol protocol = new CDLProtocol();
@@ -45,8 +45,21 @@ namespace BriteNo.Tests
             ApplicationOptions.DataPath = _OldDataPath;
             Program.LogFile.Close();
             Program.LogFile = null;
-            if (Directory.Exists(_DataPath))
-                Directory.Delete(_DataPath, true);
+            if (Directory.Exists(DataPath))
+                Directory.Delete(DataPath, true);
+        }
+    }
+
+    // Data downloaded by the program's own protocol from the logger stand-in, evaluated as FormChart does.
+    [Collection("ApplicationOptions")]
+    public class EvaluationTests : IClassFixture<DownloadedData>
+    {
+        private const string ID = DownloadedData.ID;
+        private readonly string _DataPath;
+
+        public EvaluationTests(DownloadedData aData)
+        {
+            _DataPath = aData.DataPath;
         }
 
         // As FormChart.EvaluateOffline: display interval, mean interval, then the evaluator's synchronous run.
