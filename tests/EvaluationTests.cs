@@ -33,6 +33,11 @@ namespace BriteNo.Tests
                 protocol.DowloadDetailedDataManual(logger);
                 protocol.DowloadStatisticalData(logger);
             }
+            catch (Exception)
+            {
+                Dispose();
+                throw;
+            }
             finally
             {
                 try { protocol.Close(); } catch (Exception) { }
@@ -114,15 +119,28 @@ namespace BriteNo.Tests
             Assert.True(filled > 50);
         }
 
-        // The pulse channel's consumption: never negative in a mean interval, and counted for the intervals with data.
+        // The consumption of a coarse interval is the sum of the fine intervals in it; an interval that begins
+        // before the channel's first stored value counts none.
         [Fact]
-        public void ConsumptionIsCountedOnlyWhereThePulseChannelHasData()
+        public void CoarseConsumptionIsTheSumOfTheFineIntervalsInIt()
         {
-            ValueAtTime[][] values = Evaluate(Container("PULSE1", typeof(EvaluationAllValues), typeof(EvaluationConsumption)));
+            EvaluationContainerOffline container = Container("PULSE1", typeof(EvaluationAllValues), typeof(EvaluationConsumption));
+            ValueAtTime[][] values = Evaluate(container);
             DateTime first = values[0].Where(v => v.Value.HasValue).Min(v => v.TimeStamp);
-            Assert.All(values[1], v => Assert.True((v.Value ?? 0) >= 0));
-            Assert.True(values[1].Sum(v => v.Value ?? 0) > 0);
-            Assert.All(values[1].Where(v => v.TimeStamp < first.AddMinutes(-2)), v => Assert.Equal(0, v.Value ?? 0));
+            ValueAtTime[] fine = values[1];
+            container.AutomaticMeanInterval = false;
+            container.MeanInterval = new MeanInterval(30, MeanInterval.UnitType.Minute);
+            ValueAtTime[] coarse = container.GetEvaluations(true)[1].Evaluate(container.EvaluateInterval, null);
+
+            Assert.Contains(coarse, v => v.Value > 0);
+            foreach (ValueAtTime interval in coarse)
+            {
+                DateTime to = container.MeanInterval.GetNextTimeStamp(interval.TimeStamp);
+                if (interval.TimeStamp <= first && first < to)
+                    Assert.Equal(0, interval.Value ?? 0);
+                else
+                    Assert.Equal(fine.Where(v => v.TimeStamp >= interval.TimeStamp && v.TimeStamp < to).Sum(v => v.Value ?? 0), interval.Value ?? 0, 6);
+            }
         }
 
         // J28: an evaluation saved as .cdle loads back with its curves and comment and gives the same values.
