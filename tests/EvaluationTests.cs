@@ -56,7 +56,6 @@ namespace BriteNo.Tests
     }
 
     // Data downloaded by the program's own protocol from the logger stand-in, evaluated as FormChart does.
-    [Collection("ApplicationOptions")]
     public class EvaluationTests : IClassFixture<DownloadedData>
     {
         private const string ID = DownloadedData.ID;

@@ -81,7 +81,7 @@ namespace DevExpress.XtraEditors
                 Button b = new Button();
                 b.Text = ButtonText(eb);
                 b.Image = eb.Image;
-                b.Enabled = eb.Enabled && !p.ReadOnly;
+                b.Enabled = eb.Enabled;
                 b.Width = eb.Width > 0 ? eb.Width : (Box.Visible ? 22 : Math.Max(22, TextRenderer.MeasureText(b.Text, b.Font).Width + 10));
                 b.Dock = DockStyle.Left;
                 b.Click += (s, e) => OnButton(current);
@@ -169,9 +169,10 @@ namespace DevExpress.XtraEditors
             }
         }
 
+        // A value that is not in the list stays the value (a drop-down list cannot show it).
         public override string Text
         {
-            get { return Combo.Text; }
+            get { return Combo.SelectedIndex < 0 && Combo.DropDownStyle == ComboBoxStyle.DropDownList ? Properties.GetDisplayText(EditValue) : Combo.Text; }
             set { EditValue = value; }
         }
 
@@ -332,7 +333,8 @@ namespace DevExpress.XtraEditors
             fSpin.Increment = p.Increment;
             fSpin.ReadOnly = p.ReadOnly;
             fSpin.InterceptArrowKeys = !p.ReadOnly;
-            // Left aligned: Mono hides right-aligned text once the box is widened after it was filled.
+            // Left: Mono's NumericUpDown draws right-aligned text under its own buttons.
+            fSpin.TextAlign = HorizontalAlignment.Left;
             RefreshValue();
         }
 
@@ -486,6 +488,8 @@ namespace DevExpress.XtraEditors
             Control c = base.CreateInner();
             Box.Multiline = true;
             Box.AcceptsReturn = true;
+            // Mono gives the box back its first height when it is shown: dock it again then.
+            Box.VisibleChanged += (s, e) => PerformLayout();
             return c;
         }
 
@@ -528,6 +532,7 @@ namespace DevExpress.XtraEditors
 
         public CheckEdit()
         {
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
             fCheck = new CheckBox();
             fCheck.CheckedChanged += (s, e) =>
             {
@@ -878,7 +883,7 @@ namespace DevExpress.XtraEditors
         protected override Control CreateInner()
         {
             Combo = new ComboBox();
-            // Its own binding context: look-ups that share one list must not share its position.
+            // Its own binding context: editors sharing one data source keep their own values.
             Combo.BindingContext = new BindingContext();
             Combo.DropDownStyle = ComboBoxStyle.DropDownList;
             Combo.SelectedIndexChanged += (s, e) => ValueFromUser(Combo.SelectedIndex < 0 ? null : Combo.SelectedValue);
