@@ -8,21 +8,21 @@ using Xunit;
 
 namespace BriteNo.Tests
 {
-    // Data downloaded by the program's own protocol from the logger stand-in, evaluated as FormChart does.
-    public class EvaluationTests : IDisposable
+    // One download from the logger stand-in into a temporary data folder for all the tests of the class.
+    public class DownloadedData : IDisposable
     {
-        private const string ID = "LOGGER01";
+        public const string ID = "LOGGER01";
         private readonly string _OldDataPath;
-        private readonly string _DataPath;
+        public readonly string DataPath;
 
-        public EvaluationTests()
+        public DownloadedData()
         {
             _OldDataPath = ApplicationOptions.DataPath;
-            _DataPath = Path.Combine(Path.GetTempPath(), "BriteNoEval" + Guid.NewGuid().ToString("N"));
-            ApplicationOptions.DataPath = _DataPath;
-            Directory.CreateDirectory(_DataPath);
+            DataPath = Path.Combine(Path.GetTempPath(), "BriteNoEval" + Guid.NewGuid().ToString("N"));
+            ApplicationOptions.DataPath = DataPath;
+            Directory.CreateDirectory(DataPath);
             // The evaluations report to the program's log.
-            Program.LogFile = new LogFile(Path.Combine(_DataPath, "Log.txt"));
+            Program.LogFile = new LogFile(Path.Combine(DataPath, "Log.txt"));
             LoggerStandIn.Logger device = new LoggerStandIn.Logger(ID, 3);
             device.Start(0);
             CDLProtocol protocol = new CDLProtocol();
@@ -32,6 +32,11 @@ namespace BriteNo.Tests
                 LoggerRecord logger = protocol.ReadLogger(ID);
                 protocol.DowloadDetailedDataManual(logger);
                 protocol.DowloadStatisticalData(logger);
+            }
+            catch (Exception)
+            {
+                Dispose();
+                throw;
             }
             finally
             {
@@ -45,8 +50,20 @@ namespace BriteNo.Tests
             ApplicationOptions.DataPath = _OldDataPath;
             Program.LogFile.Close();
             Program.LogFile = null;
-            if (Directory.Exists(_DataPath))
-                Directory.Delete(_DataPath, true);
+            if (Directory.Exists(DataPath))
+                Directory.Delete(DataPath, true);
+        }
+    }
+
+    // Data downloaded by the program's own protocol from the logger stand-in, evaluated as FormChart does.
+    public class EvaluationTests : IClassFixture<DownloadedData>
+    {
+        private const string ID = DownloadedData.ID;
+        private readonly string _DataPath;
+
+        public EvaluationTests(DownloadedData aData)
+        {
+            _DataPath = aData.DataPath;
         }
 
         // As FormChart.EvaluateOffline: display interval, mean interval, then the evaluator's synchronous run.
@@ -101,15 +118,28 @@ namespace BriteNo.Tests
             Assert.True(filled > 50);
         }
 
-        // The pulse channel's consumption: never negative in a mean interval, and counted for the intervals with data.
+        // The consumption of a coarse interval is the sum of the fine intervals in it; an interval that begins
+        // before the channel's first stored value counts none.
         [Fact]
-        public void ConsumptionIsCountedOnlyWhereThePulseChannelHasData()
+        public void CoarseConsumptionIsTheSumOfTheFineIntervalsInIt()
         {
-            ValueAtTime[][] values = Evaluate(Container("PULSE1", typeof(EvaluationAllValues), typeof(EvaluationConsumption)));
+            EvaluationContainerOffline container = Container("PULSE1", typeof(EvaluationAllValues), typeof(EvaluationConsumption));
+            ValueAtTime[][] values = Evaluate(container);
             DateTime first = values[0].Where(v => v.Value.HasValue).Min(v => v.TimeStamp);
-            Assert.All(values[1], v => Assert.True((v.Value ?? 0) >= 0));
-            Assert.True(values[1].Sum(v => v.Value ?? 0) > 0);
-            Assert.All(values[1].Where(v => v.TimeStamp < first.AddMinutes(-2)), v => Assert.Equal(0, v.Value ?? 0));
+            ValueAtTime[] fine = values[1];
+            container.AutomaticMeanInterval = false;
+            container.MeanInterval = new MeanInterval(30, MeanInterval.UnitType.Minute);
+            ValueAtTime[] coarse = container.GetEvaluations(true)[1].Evaluate(container.EvaluateInterval, null);
+
+            Assert.Contains(coarse, v => v.Value > 0);
+            foreach (ValueAtTime interval in coarse)
+            {
+                DateTime to = container.MeanInterval.GetNextTimeStamp(interval.TimeStamp);
+                if (interval.TimeStamp <= first && first < to)
+                    Assert.Equal(0, interval.Value ?? 0);
+                else
+                    Assert.Equal(fine.Where(v => v.TimeStamp >= interval.TimeStamp && v.TimeStamp < to).Sum(v => v.Value ?? 0), interval.Value ?? 0, 6);
+            }
         }
 
         // J28: an evaluation saved as .cdle loads back with its curves and comment and gives the same values.

@@ -980,7 +980,8 @@ namespace DevExpress.XtraEditors.Repository
     public class RepositoryItemDateEdit : RepositoryItemButtonEdit
     {
         public RepositoryItemTimeEdit VistaTimeProperties { get; } = new RepositoryItemTimeEdit();
-        public DefaultBoolean VistaEditTime { get; set; }
+        DefaultBoolean fVistaEditTime;
+        public DefaultBoolean VistaEditTime { get { return fVistaEditTime; } set { fVistaEditTime = value; OnChanged(); } }
     }
 
     public class RepositoryItemTimeEdit : RepositoryItemButtonEdit
