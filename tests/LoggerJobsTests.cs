@@ -13,7 +13,6 @@ namespace BriteNo.Tests
 {
     // The logger jobs J11-J14 and the protocol's timeout and checksum paths, through CDLProtocol as
     // FrameLogger and its dialogs call it, against the logger stand-in on 127.0.0.1.
-    [Collection("Logger device")]
     public class LoggerJobsTests : IDisposable
     {
         private const string ID = "LOGGER01";
