@@ -77,9 +77,10 @@ namespace BriteNo
             }
             else
             {
-                // A missing file gives an empty dictionary. Its getter then supplies default texts
-                // for all indices.
-                return new LoggerLCDDictionary();
+                // A missing file gives a dictionary of default texts for all indices, held by the
+                // dictionary itself, so edits made to them are stored.
+                theLCDDictionary = new LoggerLCDDictionary();
+                theLCDDictionary.LCDText = null;
             }
 
             return theLCDDictionary;
