@@ -135,11 +135,11 @@ namespace BriteNo
             if (aRootPath == null)
                 throw new Exception(Properties.Resources.InvalidDataDirectory);
 
-            // Both paths are normalized without a trailing backslash so the comparisons and the
+            // Both paths are normalized without a trailing separator so the comparisons and the
             // prefix removal below match.
-            aDataPath = Path.GetFullPath(aDataPath).TrimEnd('\\');
-            aRootPath = Path.GetFullPath(aRootPath).TrimEnd('\\');
-            string m_DataStore = Path.GetFullPath(ApplicationOptions.DataPath).TrimEnd('\\');
+            aDataPath = Path.GetFullPath(aDataPath).TrimEnd(Path.DirectorySeparatorChar);
+            aRootPath = Path.GetFullPath(aRootPath).TrimEnd(Path.DirectorySeparatorChar);
+            string m_DataStore = Path.GetFullPath(ApplicationOptions.DataPath).TrimEnd(Path.DirectorySeparatorChar);
 
             // Importing from the application's own data store would copy files onto themselves.
             if (string.Compare(aRootPath, m_DataStore, true) == 0)
@@ -161,8 +161,8 @@ namespace BriteNo
             // The part of the chosen folder below the root becomes a filter per level. For root
             // C:\Data and chosen C:\Data\A\B the filter is A, B, and only those folders are walked
             // at levels 0 and 1.
-            string path = aDataPath.Replace(aRootPath, "").TrimStart('\\');
-            string[] filter = path.Split(new char[] { '\\' }, StringSplitOptions.RemoveEmptyEntries);
+            string path = aDataPath.Replace(aRootPath, "").TrimStart(Path.DirectorySeparatorChar);
+            string[] filter = path.Split(new char[] { Path.DirectorySeparatorChar }, StringSplitOptions.RemoveEmptyEntries);
 
             // Deeper than three levels means the choice lies inside the file level, which the walk
             // cannot match.
