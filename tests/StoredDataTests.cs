@@ -1,0 +1,398 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using BriteNo;
+using Xunit;
+
+namespace BriteNo.Tests
+{
+    // A detailed file and its statistics as the program's own download writes them from the
+    // logger stand-in (once for the class), in a temporary data folder.
+    public class DownloadedDataFixture : IDisposable
+    {
+        public const string ID = "LOGGER01";
+        public readonly string DataPath;
+        public readonly LoggerRecord Logger;
+        public readonly string DetailedFile;
+        private readonly string _OldDataPath;
+
+        public DownloadedDataFixture()
+        {
+            _OldDataPath = ApplicationOptions.DataPath;
+            DataPath = Path.Combine(Path.GetTempPath(), "BriteNoData" + Guid.NewGuid().ToString("N"));
+            ApplicationOptions.DataPath = DataPath;
+            LoggerStandIn.Logger device = new LoggerStandIn.Logger(ID, 3);
+            device.Start(0);
+            CDLProtocol protocol = new CDLProtocol();
+            try
+            {
+                protocol.Communicator = protocol.CreateCommunicator(new LoggerAddressTCPIP("127.0.0.1", device.Port));
+                Logger = protocol.ReadLogger(ID);
+                protocol.DowloadDetailedDataManual(Logger);
+                protocol.DowloadStatisticalData(Logger);
+            }
+            finally
+            {
+                try { protocol.Close(); } catch (Exception) { }
+                device.Stop();
+            }
+            DetailedFile = LoggerDataStore.GetLastDetailedFileName(Logger.Area, Logger.Site, Logger.LoggerID);
+        }
+
+        public string LoggerDirectory
+        {
+            get { return Path.GetDirectoryName(DetailedFile); }
+        }
+
+        public void Dispose()
+        {
+            ApplicationOptions.DataPath = _OldDataPath;
+            if (Directory.Exists(DataPath))
+                Directory.Delete(DataPath, true);
+        }
+    }
+
+    // The tests that set the process-wide data or configuration folder run one after another.
+    [CollectionDefinition("Data folder")]
+    public class DataFolderCollection : ICollectionFixture<DownloadedDataFixture>
+    {
+    }
+
+    [Collection("Data folder")]
+    public class StoredDataTests
+    {
+        private readonly DownloadedDataFixture _Data;
+
+        public StoredDataTests(DownloadedDataFixture aData)
+        {
+            _Data = aData;
+            ApplicationOptions.DataPath = aData.DataPath;
+        }
+
+        [Fact]
+        public void DetailedFileHeadersNameTheLoggerAndItsChannels()
+        {
+            DataFileDetailed file = new DataFileDetailed(_Data.DetailedFile);
+            Assert.Equal(_Data.Logger.Area, file.LoggerHeader.Area.Trim());
+            Assert.Equal(_Data.Logger.Site, file.LoggerHeader.Site.Trim());
+            Assert.Equal(DownloadedDataFixture.ID, file.LoggerHeader.Logger.Trim());
+            Assert.True(file.LoggerHeader.FirstValue < file.LoggerHeader.LastValue);
+
+            List<DataFileDetailedChannelHeader> headers = file.ChannelHeader.ToList();
+            Assert.Equal(4, headers.Count);
+            for (int i = 0; i < 4; i++)
+            {
+                ChannelRecord channel = _Data.Logger.ChannelRecords[i];
+                Assert.Equal(channel.Name, headers[i].ChannelName.Trim());
+                Assert.Equal(channel.Mode == 'D' ? DataFileDetailedChannelMode.Pulse : DataFileDetailedChannelMode.Analog, headers[i].ChannelMode);
+                Assert.Equal(i, file.ChannelHeader.IndexOf(channel.Name));
+            }
+        }
+
+        [Fact]
+        public void DataItemsOfDetailedFileAreEventsOfItsChannelsInTimeOrder()
+        {
+            DataFileDetailed file = new DataFileDetailed(_Data.DetailedFile);
+            List<DataFileDetailedItem> items = file.DataEvents.ToList();
+            List<DataFileDetailedDataEventValue> events = items.Where(i => i.Kind == DataFileDetailedItemKind.DataEvent)
+                .Select(i => (DataFileDetailedDataEventValue)i.Value).ToList();
+
+            Assert.DoesNotContain(items, i => i.Kind == DataFileDetailedItemKind.Unknown);
+            Assert.True(events.Count > 100);
+            // The stand-in measures on D1, D2 (pulses) and A3, A4 (a sine).
+            Assert.Equal(new[] { DataFileDetailedDataEventChannel.D1, DataFileDetailedDataEventChannel.D2, DataFileDetailedDataEventChannel.A3, DataFileDetailedDataEventChannel.A4 },
+                events.Select(e => e.Channel).Distinct().OrderBy(c => c).ToArray());
+            DateTime first = file.LoggerHeader.FirstValue.AddMinutes(-1), last = file.LoggerHeader.LastValue.AddMinutes(1);
+            DateTime previous = DateTime.MinValue;
+            foreach (DataFileDetailedDataEventValue e in events)
+            {
+                Assert.InRange(e.TimeStamp, first, last);
+                Assert.True(e.TimeStamp >= previous, "events go back in time at " + e);
+                previous = e.TimeStamp;
+            }
+        }
+
+        [Fact]
+        public void CorrectedSettingsAreWrittenIntoACopyOfTheDetailedFile()
+        {
+            // J18: FormLogger (Open style) saves a correction through LoggerRecord.
+            string copy = Path.Combine(Path.GetTempPath(), "BriteNoCopy" + Guid.NewGuid().ToString("N") + ".000");
+            try
+            {
+                LoggerRecord record = new LoggerRecord();
+                record.LoadFromFile(_Data.DetailedFile, true);
+                record._Comment = "Corrected";
+                record.SaveToDataFileDetailed(_Data.DetailedFile, copy);
+
+                DataFileDetailed original = new DataFileDetailed(_Data.DetailedFile), corrected = new DataFileDetailed(copy);
+                Assert.Equal("Corrected", (corrected.LoggerHeader.LoggerComment01 + corrected.LoggerHeader.LoggerComment02).Trim());
+                Assert.Equal(original.Size, corrected.Size);
+                Assert.Equal(original.DataEvents.Count(i => i.Kind == DataFileDetailedItemKind.DataEvent),
+                    corrected.DataEvents.Count(i => i.Kind == DataFileDetailedItemKind.DataEvent));
+            }
+            finally
+            {
+                File.Delete(copy);
+            }
+        }
+
+        [Theory]
+        [InlineData("AREA1", "SITE1", LoggerDirectoryConcord.OK)]
+        [InlineData("AREA1", "OTHER", LoggerDirectoryConcord.SiteDisent)]
+        [InlineData("area1", "site1", LoggerDirectoryConcord.OK)]
+        public void FolderNamesAreCheckedAgainstTheFileHeader(string aArea, string aSite, LoggerDirectoryConcord aExpected)
+        {
+            // J18: a mismatch leads FrameLoggerListMain.Open to DialogAssureDirectoryConsent.
+            DataFileDetailed file = new DataFileDetailed(_Data.DetailedFile);
+            Assert.Equal(aExpected, LoggerDataStore.CheckDirectoryCorrespondence(file, aArea, aSite, DownloadedDataFixture.ID));
+        }
+
+        [Fact]
+        public void StatisticsRebuiltFromDetailedFileHaveOneOrderedRecordPerHour()
+        {
+            // J25: DialogDysHrs -> DataFileStatisticalCreator for the selected logger.
+            string hrs = Path.Combine(_Data.LoggerDirectory, _Data.Logger.ChannelRecords[0].Name + ".HRS");
+            string rebuilt = RebuildInCopy(DataFileStatisticaOptions.HRS | DataFileStatisticaOptions.OverwriteExisting, hrs);
+            try
+            {
+                DataFileStatistical downloaded = new DataFileStatistical(hrs), result = new DataFileStatistical(rebuilt);
+                downloaded.LoadData();
+                result.LoadData();
+                Assert.Equal(3600, result.TimeSlice);
+                Assert.Equal(downloaded.ValueCount, result.ValueCount);
+                // The first and last measured hours are partial: their average spreads over the
+                // whole hour. An hour after the last value has no record.
+                int hours = result[DataFileStatistical.ValueType.Average].Count(v => v.HasValue);
+                Assert.True(hours >= 3);
+                for (int i = 1; i < hours - 1; i++)
+                {
+                    double? min = result[DataFileStatistical.ValueType.Min][i], avg = result[DataFileStatistical.ValueType.Average][i],
+                        max = result[DataFileStatistical.ValueType.Max][i];
+                    Assert.True(min <= avg && avg <= max, "hour " + i + ": " + min + " " + avg + " " + max);
+                }
+            }
+            finally
+            {
+                Directory.Delete(Path.GetDirectoryName(Path.GetDirectoryName(Path.GetDirectoryName(Path.GetDirectoryName(rebuilt)))), true);
+            }
+        }
+
+        [Theory]
+        [InlineData(DataFileStatisticaOptions.DYS, false, false)]
+        [InlineData(DataFileStatisticaOptions.DYS | DataFileStatisticaOptions.OverwriteExisting, true, false)]
+        [InlineData(DataFileStatisticaOptions.DYS | DataFileStatisticaOptions.OverwriteExisting | DataFileStatisticaOptions.BackupExisting, true, true)]
+        public void ExistingStatisticsAreKeptReplacedOrBackedUp(DataFileStatisticaOptions aOptions, bool aReplaced, bool aBackedUp)
+        {
+            string dys = Path.Combine(_Data.LoggerDirectory, _Data.Logger.ChannelRecords[2].Name + ".DYS");
+            string rebuilt = RebuildInCopy(aOptions, dys, "old");
+            string folder = Path.GetDirectoryName(rebuilt);
+            try
+            {
+                Assert.Equal(!aReplaced, File.ReadAllText(rebuilt) == "old");
+                string[] backups = Directory.GetFiles(folder, Path.GetFileNameWithoutExtension(rebuilt) + "_*.DYS");
+                Assert.Equal(aBackedUp ? 1 : 0, backups.Length);
+                if (aBackedUp)
+                    Assert.Equal("old", File.ReadAllText(backups[0]));
+            }
+            finally
+            {
+                Directory.Delete(Path.GetDirectoryName(Path.GetDirectoryName(Path.GetDirectoryName(folder))), true);
+            }
+        }
+
+        // Copies the downloaded logger folder into a new data folder, replaces the statistical
+        // file named like aFile (removed, or with the given content), rebuilds and returns its path.
+        private string RebuildInCopy(DataFileStatisticaOptions aOptions, string aFile, string aExisting = null)
+        {
+            string dataPath = Path.Combine(Path.GetTempPath(), "BriteNoData" + Guid.NewGuid().ToString("N"));
+            string folder = Path.Combine(dataPath, _Data.Logger.Area, _Data.Logger.Site, _Data.Logger.LoggerID);
+            Directory.CreateDirectory(folder);
+            File.Copy(_Data.DetailedFile, Path.Combine(folder, Path.GetFileName(_Data.DetailedFile)));
+            string target = Path.Combine(folder, Path.GetFileName(aFile));
+            if (aExisting != null)
+                File.WriteAllText(target, aExisting);
+            ApplicationOptions.DataPath = dataPath;
+            try
+            {
+                new DataFileStatisticalCreator().CreateStatistics(_Data.Logger.Area, _Data.Logger.Site, _Data.Logger.LoggerID, null, aOptions);
+            }
+            finally
+            {
+                ApplicationOptions.DataPath = _Data.DataPath;
+            }
+            Assert.True(File.Exists(target));
+            return target;
+        }
+    }
+
+    // Saving, copying back, importing and deleting a logger folder (J19-J22), each in its own
+    // temporary data folder filled from the downloaded one.
+    [Collection("Data folder")]
+    public class DataFolderTests : IDisposable
+    {
+        private readonly DownloadedDataFixture _Data;
+        private readonly string _Root = Path.Combine(Path.GetTempPath(), "BriteNoFolders" + Guid.NewGuid().ToString("N"));
+        private readonly LogFile _OldLog = Program.LogFile;
+
+        public DataFolderTests(DownloadedDataFixture aData)
+        {
+            _Data = aData;
+            Directory.CreateDirectory(_Root);
+            Program.LogFile = new LogFile(Path.Combine(_Root, "log.txt"));
+        }
+
+        public void Dispose()
+        {
+            Program.LogFile.Close();
+            Program.LogFile = _OldLog;
+            ApplicationOptions.DataPath = _Data.DataPath;
+            Directory.Delete(_Root, true);
+        }
+
+        private string[] LoggerFiles(string aDataPath)
+        {
+            string folder = Path.Combine(aDataPath, _Data.Logger.Area, _Data.Logger.Site, _Data.Logger.LoggerID);
+            return Directory.Exists(folder) ? Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(n => n).ToArray() : new string[0];
+        }
+
+        [Fact]
+        public void LoggerDataSavedToAFolderIsCopiedBackAfterDeletion()
+        {
+            string[] downloaded = LoggerFiles(_Data.DataPath);
+            string dataPath = Path.Combine(_Root, "data"), saved = Path.Combine(_Root, "saved");
+            LoggerDataStore.SaveTo(saved, null, null, null); // from the downloaded data folder
+            Assert.Equal(downloaded, LoggerFiles(saved));
+
+            ApplicationOptions.DataPath = dataPath;
+            LoggerDataStore.CopyFrom(saved);
+            Assert.Equal(downloaded, LoggerFiles(dataPath));
+
+            LoggerDataStore.DeleteLoggerDirectory(Path.Combine(dataPath, _Data.Logger.Area, _Data.Logger.Site, _Data.Logger.LoggerID));
+            Assert.Empty(Directory.GetDirectories(dataPath)); // the emptied site and area go too
+        }
+
+        [Theory]
+        [InlineData(0)]
+        [InlineData(3)]
+        public void DataFolderIsImportedFromItsRootOrALoggerFolderInIt(int aLevels)
+        {
+            string source = Path.Combine(_Root, "source"), dataPath = Path.Combine(_Root, "data");
+            LoggerDataStore.SaveTo(source, null, null, null);
+            Directory.CreateDirectory(dataPath);
+            ApplicationOptions.DataPath = dataPath;
+            string chosen = source;
+            foreach (string part in new[] { _Data.Logger.Area, _Data.Logger.Site, _Data.Logger.LoggerID }.Take(aLevels))
+                chosen = Path.Combine(chosen, part);
+
+            DataImport.FromDirectory(chosen, false);
+            Assert.Equal(LoggerFiles(_Data.DataPath), LoggerFiles(dataPath));
+        }
+
+        [Fact]
+        public void NoOldVersionIsFoundWithoutAWindowsFolder()
+        {
+            // J22: the old version's folder is looked up in CDLWIN.INI of the Windows folder.
+            typeof(ApplicationDefs).GetField("_OriginalAppPath", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            typeof(ApplicationDefs).GetField("_OriginalDataPath", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            Assert.Equal("", ApplicationDefs.OriginalDataPath);
+        }
+    }
+
+    // The settings files (units, modems, LCD dictionary) in a temporary configuration folder.
+    [Collection("Data folder")]
+    public class ConfigurationFilesTests : IDisposable
+    {
+        private static readonly FieldInfo _ConfigurationPath = typeof(ApplicationDefs).GetField("_ConfigurationPath", BindingFlags.NonPublic | BindingFlags.Static);
+        private static readonly FieldInfo _Modems = typeof(ModemDefinitions).GetField("_Collection", BindingFlags.NonPublic | BindingFlags.Static);
+        private readonly object _OldPath;
+        private readonly string _Path;
+
+        public ConfigurationFilesTests()
+        {
+            _OldPath = _ConfigurationPath.GetValue(null);
+            _Path = Path.Combine(Path.GetTempPath(), "BriteNoConfig" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(_Path);
+            _ConfigurationPath.SetValue(null, _Path);
+            _Modems.SetValue(null, null);
+        }
+
+        public void Dispose()
+        {
+            _ConfigurationPath.SetValue(null, _OldPath);
+            _Modems.SetValue(null, null);
+            UnitCollection.GetDataSource().Clear();
+            Directory.Delete(_Path, true);
+        }
+
+        [Fact]
+        public void UnitsAreAddedChangedAndRemovedInTheirFile()
+        {
+            // J33: FrameUnits / DialogUnitEdit keep the units in Units40014.xml.
+            UnitCollection.GetDataSource().Clear();
+            UnitCollection.Add(new Unit(true, "m3", true) { DisplayUnit = "l", DisplayFactor = 1000 });
+            UnitCollection.Add(new Unit(false, "%", false) { DisplayUnit = "%", DisplayFactor = 1 });
+            Assert.Throws<Exception>(() => UnitCollection.Add(new Unit(true, "m3", true) { DisplayUnit = "l", DisplayFactor = 5 }));
+            UnitCollection.Save();
+
+            UnitCollection.GetDataSource().Clear();
+            UnitCollection.Load();
+            Unit m3 = UnitCollection.GetUnitByKey(true, "m3", true, "l");
+            Assert.NotNull(m3);
+            Assert.Equal(1000, m3.DisplayFactor);
+            Assert.Equal(2, UnitCollection.Count);
+
+            m3.DisplayFactor = 0.5;
+            UnitCollection.Remove(UnitCollection.GetUnitByKey(false, "%", false, "%"));
+            UnitCollection.Save();
+            UnitCollection.Load();
+            Assert.Equal(0.5, Assert.Single(UnitCollection.GetDataSource()).DisplayFactor);
+        }
+
+        [Fact]
+        public void ModemsAreAddedChangedAndRemovedInTheirFile()
+        {
+            // J34: FrameModems / DialogModem keep the modems in Modems.xml.
+            ModemDefinition modem = new ModemDefinition();
+            modem.Header = "USR Courier";
+            modem.Port = "/dev/ttyS0";
+            modem.BaudRate = 9600;
+            modem.LoadDefaultInit();
+            modem.LoadDefaultConnect();
+            modem.LoadDefaultDisonnect();
+            ModemDefinitions.Add(modem);
+            ModemDefinitions.Save();
+
+            _Modems.SetValue(null, null);
+            ModemDefinition read = ModemDefinitions.Find("usr courier");
+            Assert.NotNull(read);
+            Assert.Equal(9600, read.BaudRate);
+            Assert.Equal(ModemDefinition.DefaultInitCommands.Select(c => (string)c.Sequence), read.Init.Select(c => (string)c.Sequence));
+            Assert.Equal(ModemDefinition.DefaultDisconnectCommands.Count, read.Disconnect.Count);
+
+            read.BaudRate = 38400;
+            ModemDefinitions.Save();
+            _Modems.SetValue(null, null);
+            Assert.Equal(38400, ModemDefinitions.Find("USR Courier").BaudRate);
+
+            ModemDefinitions.List.Remove(ModemDefinitions.Find("USR Courier"));
+            ModemDefinitions.Save();
+            _Modems.SetValue(null, null);
+            Assert.Empty(ModemDefinitions.List);
+        }
+
+        [Fact]
+        public void FirstEditOfTheLcdDictionaryIsStored()
+        {
+            // J37: DialogLoggerLCD edits the texts of a freshly loaded dictionary and stores it.
+            Assert.False(File.Exists(Path.Combine(_Path, "LoggerLCDDictionary.xml")));
+            LoggerLCDDictionary dictionary = LoggerLCDDictionary.Load();
+            dictionary.LCDText[0].TextA = "Batteri";
+            dictionary.Store();
+
+            Assert.Equal("Batteri", LoggerLCDDictionary.Load().LCDText[0].TextA);
+            Assert.Equal(LoggerLCDDictionary.TEXT_COUNT, LoggerLCDDictionary.Load().LCDText.Length);
+        }
+    }
+}
