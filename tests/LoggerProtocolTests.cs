@@ -6,7 +6,6 @@ using Xunit;
 namespace BriteNo.Tests
 {
     // CDLProtocol against the logger stand-in over TCP on 127.0.0.1, as the program drives it.
-    [Collection("Data folder")]
     public class LoggerProtocolTests : IDisposable
     {
         private const string ID = "LOGGER01";

@@ -54,7 +54,7 @@ namespace BriteNo.Tests
         }
     }
 
-    // The tests that set the process-wide data or configuration folder run one after another.
+    // One download from the logger stand-in serves the stored-data tests.
     [CollectionDefinition("Data folder")]
     public class DataFolderCollection : ICollectionFixture<DownloadedDataFixture>
     {
