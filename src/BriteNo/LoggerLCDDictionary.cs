@@ -22,9 +22,9 @@ namespace BriteNo
 			get
 			{
 				// The getter rebuilds and re-sorts on every read, so each access allocates a new
-				// array; it keeps the entries it made, so changes to the returned elements persist.
-				_LCDText = checkAllTranslations(_LCDText);
-				return _LCDText;
+				// array. Changes made to the returned array's elements may not persist, because
+				// missing entries are fresh defaults.
+				return checkAllTranslations(_LCDText);
 			}
 			set
 			{
