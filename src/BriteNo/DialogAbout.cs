@@ -16,15 +16,7 @@ namespace BriteNo
 
         private DialogAbout(bool aRegistrationMode)
         {
-            Text = ApplicationInfo.ApplicationName;
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterParent;
-            MinimizeBox = false;
-            MaximizeBox = false;
-            ShowInTaskbar = false;
-            AutoSize = true;
-            AutoSizeMode = AutoSizeMode.GrowAndShrink;
-            Padding = new Padding(10);
+            UIUtils.SetupDialog(this);
 
             LabelControl title = new LabelControl();
             title.Text = ApplicationInfo.ApplicationName + "  " + Resources.Version + " " + Application.ProductVersion;

@@ -15,15 +15,7 @@ namespace BriteNo
 
         private DialogAssureDirectoryConsent(string aArea, string aSite, string aLogger)
         {
-            Text = SelmeVia.ApplicationInfo.ApplicationName;
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterParent;
-            MinimizeBox = false;
-            MaximizeBox = false;
-            ShowInTaskbar = false;
-            AutoSize = true;
-            AutoSizeMode = AutoSizeMode.GrowAndShrink;
-            Padding = new Padding(10);
+            UIUtils.SetupDialog(this);
 
             LoggerDirectoryConcord concord = LoggerDirectoryConcord.OK;
             if (String.Compare(aArea, LoggerSelection.Area, true) != 0)

@@ -12,15 +12,7 @@ namespace BriteNo
 
         private DialogCopyConflict(string aFileName)
         {
-            Text = SelmeVia.ApplicationInfo.ApplicationName;
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterParent;
-            MinimizeBox = false;
-            MaximizeBox = false;
-            ShowInTaskbar = false;
-            AutoSize = true;
-            AutoSizeMode = AutoSizeMode.GrowAndShrink;
-            Padding = new Padding(10);
+            UIUtils.SetupDialog(this);
 
             LabelControl label = new LabelControl();
             label.Text = "The file already exists:\r\n" + aFileName;

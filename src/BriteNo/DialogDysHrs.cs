@@ -19,15 +19,7 @@ namespace BriteNo
 
         private DialogDysHrs(bool aAllData)
         {
-            Text = SelmeVia.ApplicationInfo.ApplicationName;
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterParent;
-            MinimizeBox = false;
-            MaximizeBox = false;
-            ShowInTaskbar = false;
-            AutoSize = true;
-            AutoSizeMode = AutoSizeMode.GrowAndShrink;
-            Padding = new Padding(10);
+            UIUtils.SetupDialog(this);
 
             FlowLayoutPanel root = new FlowLayoutPanel();
             root.AutoSize = true;

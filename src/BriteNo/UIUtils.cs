@@ -8,6 +8,23 @@ namespace BriteNo
 {
     public class UIUtils
     {
+        /// <summary>
+        /// The look of the small dialogs built in code: a fixed frame titled with the program's
+        /// name, centred on its owner and sized to its contents.
+        /// </summary>
+        public static void SetupDialog(Form aDialog)
+        {
+            aDialog.Text = SelmeVia.ApplicationInfo.ApplicationName;
+            aDialog.FormBorderStyle = FormBorderStyle.FixedDialog;
+            aDialog.StartPosition = FormStartPosition.CenterParent;
+            aDialog.MinimizeBox = false;
+            aDialog.MaximizeBox = false;
+            aDialog.ShowInTaskbar = false;
+            aDialog.AutoSize = true;
+            aDialog.AutoSizeMode = AutoSizeMode.GrowAndShrink;
+            aDialog.Padding = new Padding(10);
+        }
+
         public static void HidePreviewRibbonDocumentGroup(PrintPreviewRibbonFormEx aForm)
         {
             // Stops at the first "Document" group found on the "PrintPreview" page; does nothing
