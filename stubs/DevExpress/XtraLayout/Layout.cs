@@ -348,9 +348,6 @@ namespace DevExpress.XtraLayout
                 }
                 fControl.Dock = DockStyle.None;
                 fControl.Bounds = c;
-                // Under Mono an editor placed here kept its docked inner box at the old height
-                // (a memo showed one line) until laid out again.
-                fControl.PerformLayout();
                 aOwner.Show(fControl);
             }
             if (caption)
