@@ -22,9 +22,9 @@ namespace BriteNo
 			get
 			{
 				// The getter rebuilds and re-sorts on every read, so each access allocates a new
-				// array. Changes made to the returned array's elements may not persist, because
-				// missing entries are fresh defaults.
-				return checkAllTranslations(_LCDText);
+				// array; it keeps the entries it made, so changes to the returned elements persist.
+				_LCDText = checkAllTranslations(_LCDText);
+				return _LCDText;
 			}
 			set
 			{
@@ -77,9 +77,10 @@ namespace BriteNo
             }
             else
             {
-                // A missing file gives an empty dictionary. Its getter then supplies default texts
-                // for all indices.
-                return new LoggerLCDDictionary();
+                // A missing file gives a dictionary of default texts for all indices, held by the
+                // dictionary itself, so edits made to them are stored.
+                theLCDDictionary = new LoggerLCDDictionary();
+                theLCDDictionary.LCDText = null;
             }
 
             return theLCDDictionary;
