@@ -267,6 +267,7 @@ namespace DevExpress.XtraLayout
     public class LayoutControlItem : BaseLayoutItem
     {
         Control fControl;
+        Size fOwnSize;
         internal Label Caption;
         public ContentAlignment ControlAlignment { get; set; } = ContentAlignment.MiddleCenter;
         public bool FillControlToClientArea { get; set; } = true;
@@ -275,7 +276,7 @@ namespace DevExpress.XtraLayout
         public Control Control
         {
             get { return fControl; }
-            set { fControl = value; Changed(); }
+            set { fControl = value; fOwnSize = Size.Empty; Changed(); }
         }
 
         internal override bool Flexible(bool aHorizontal)
@@ -334,7 +335,12 @@ namespace DevExpress.XtraLayout
                 }
                 else if (!FillControlToClientArea)
                 {
-                    c = Align(c, new Size(Math.Min(c.Width, fControl.Width), Math.Min(c.Height, fControl.Height)), ControlAlignment);
+                    // The control keeps its own size, taken before any arrangement shrinks it.
+                    if (fOwnSize.IsEmpty)
+                    {
+                        fOwnSize = fControl.Size;
+                    }
+                    c = Align(c, new Size(Math.Min(c.Width, fOwnSize.Width), Math.Min(c.Height, fOwnSize.Height)), ControlAlignment);
                 }
                 else if (!Flexible(false) && !(fControl is ButtonBase))
                 {
@@ -635,6 +641,8 @@ namespace DevExpress.XtraLayout
                 if (fBox == null)
                 {
                     fBox = new GroupBox();
+                    // Mono stacks a window made after the items' above them: put it back beneath.
+                    fBox.HandleCreated += (s, e) => { fBox.BringToFront(); fBox.SendToBack(); };
                     aOwner.Controls.Add(fBox);
                 }
                 fBox.Text = TextVisible ? Text : "";
@@ -1222,6 +1230,17 @@ namespace DevExpress.XtraLayout
             finally
             {
                 fArranging = false;
+            }
+        }
+
+        // Mono may stack the windows of the items in the order they were made, not in that of
+        // Controls (group frames then cover items): raise each once more, the last first.
+        protected override void OnCreateControl()
+        {
+            base.OnCreateControl();
+            for (int i = Controls.Count - 1; i >= 0; i--)
+            {
+                Controls[Controls.Count - 1].BringToFront();
             }
         }
 
