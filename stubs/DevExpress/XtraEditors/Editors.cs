@@ -332,7 +332,8 @@ namespace DevExpress.XtraEditors
             fSpin.Increment = p.Increment;
             fSpin.ReadOnly = p.ReadOnly;
             fSpin.InterceptArrowKeys = !p.ReadOnly;
-            fSpin.TextAlign = HorizontalAlignment.Right;
+            // Left: Mono draws right-aligned digits of a narrow spin box under its buttons.
+            fSpin.TextAlign = HorizontalAlignment.Left;
             RefreshValue();
         }
 
