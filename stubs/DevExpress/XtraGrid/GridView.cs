@@ -154,7 +154,10 @@ namespace DevExpress.XtraGrid.Views.Grid
             Grid.MultiSelect = OptionsSelection.MultiSelect;
             Grid.ReadOnly = !OptionsBehavior.Editable || OptionsBehavior.ReadOnly;
             Grid.AllowUserToOrderColumns = OptionsCustomization.AllowColumnMoving;
-            Grid.AutoSizeColumnsMode = OptionsView.ColumnAutoWidth ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
+            // A grid with a frozen (fixed) column cannot fill its width.
+            bool frozen = false;
+            foreach (DataGridViewColumn dc in Grid.Columns) frozen |= dc.Frozen;
+            Grid.AutoSizeColumnsMode = OptionsView.ColumnAutoWidth && !frozen ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
             if (ColumnPanelRowHeight > 0)
             {
                 Grid.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
