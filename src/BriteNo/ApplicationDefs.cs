@@ -151,9 +151,10 @@ namespace BriteNo
                     _OriginalAppPath = "";
 
                     bool isLORMETOWin3Installed = false;
-                    // The Windows folder, for example C:\Windows (empty under Mono, which has no
-                    // system directory whose parent could be taken).
-                    string s = Environment.GetFolderPath(Environment.SpecialFolder.Windows);
+                    // The parent of the system directory is the Windows folder, for example
+                    // C:\Windows\System32 gives C:\Windows.
+                    // Mono has no system directory (""); the fixed c:\Windows folder is then the one tried.
+                    string s = Environment.SystemDirectory != "" ? Path.GetDirectoryName(Environment.SystemDirectory) : coWINDOWS_DIR;
                     string s2;
 
                     s2 = Path.Combine(s, coDLWIN_INI);
