@@ -204,6 +204,8 @@ namespace DevExpress.XtraBars.Ribbon
         {
             Tab.Tag = this;
             Tab.Controls.Add(Strip);
+            // Buttons past the right edge go to the overflow chevron; its drop-down lists them one under the other.
+            ((FlowLayoutSettings)Strip.OverflowButton.DropDown.LayoutSettings).FlowDirection = FlowDirection.TopDown;
             Groups = new ObservedCollection<RibbonPageGroup>();
             Groups.Changed = Rebuild;
         }
