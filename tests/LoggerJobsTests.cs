@@ -114,6 +114,37 @@ namespace BriteNo.Tests
             }
         }
 
+        // J10 on a fresh install: in the Download window the channel combos are read-only lists
+        // that do not hold the logger's units yet; an untouched logger must read back unchanged,
+        // else Download asks to reprogram it and writes blank units.
+        [Fact]
+        public void DownloadWindowReadsAnUntouchedLoggerBackUnchanged()
+        {
+            LoggerRecord logger = _Protocol.ReadLogger(ID);
+            UnitCollection.GetMeasurementUnits(true);
+            var units = UnitCollection.GetDataSource().Where(u => u.MeasuringUnit == "kWh" || u.MeasuringUnit == "%").ToList();
+            units.ForEach(UnitCollection.Remove);
+            try
+            {
+                using (var form = new System.Windows.Forms.Form())
+                {
+                    var frame = new FrameLogger();
+                    form.Controls.Add(frame);
+                    frame.FillControls(logger, FormLoggerStyle.Download, _Protocol);
+                    LoggerRecord shown;
+                    SettingChange change = frame.GetNewValues(false, out shown);
+
+                    Assert.Equal(SettingChange.None, change);
+                    Assert.Equal(logger.ChannelRecords.Select(c => c.MeasurementUnit), shown.ChannelRecords.Select(c => c.MeasurementUnit));
+                    Assert.Equal(logger.ChannelRecords.Select(c => c.DisplayUnit), shown.ChannelRecords.Select(c => c.DisplayUnit));
+                }
+            }
+            finally
+            {
+                units.ForEach(u => UnitCollection.GetDataSource().Add(u));
+            }
+        }
+
         // The LCD text editor edits the dictionary's entries and stores them; a fresh install has
         // no dictionary file yet. The first triple of texts and the language go to the logger as
         // FrameLogger.WriteLCDTexts sends them.

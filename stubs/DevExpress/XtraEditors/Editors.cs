@@ -209,7 +209,8 @@ namespace DevExpress.XtraEditors
             Combo.DropDownStyle = p.TextEditStyle == TextEditStyles.Standard && !p.ReadOnly ? ComboBoxStyle.DropDown : ComboBoxStyle.DropDownList;
             Combo.Enabled = !p.ReadOnly;
             Combo.MaxDropDownItems = Math.Max(1, p.DropDownRows);
-            Combo.DrawMode = p.HasDrawItem ? DrawMode.OwnerDrawFixed : DrawMode.Normal;
+            // Read-only lists are drawn here: Mono greys a disabled list's text out of sight and shows no value outside the list.
+            Combo.DrawMode = p.HasDrawItem || p.ReadOnly ? DrawMode.OwnerDrawFixed : DrawMode.Normal;
             Updating = true;
             fRebuilding = true;
             try
@@ -233,15 +234,15 @@ namespace DevExpress.XtraEditors
 
         void DrawComboItem(DrawItemEventArgs e)
         {
-            if (e.Index < 0)
+            object item = e.Index < 0 ? EditValue : Combo.Items[e.Index];
+            if (item == null)
             {
                 return;
             }
             e.DrawBackground();
-            ListBoxDrawItemEventArgs a = new ListBoxDrawItemEventArgs(e, Combo.Items[e.Index], Properties.Appearance);
-            if (!Properties.RaiseDrawItem(this, a))
+            if (e.Index < 0 || !Properties.RaiseDrawItem(this, new ListBoxDrawItemEventArgs(e, item, Properties.Appearance)))
             {
-                TextRenderer.DrawText(e.Graphics, Properties.GetDisplayText(Combo.Items[e.Index]), e.Font, e.Bounds, e.ForeColor, TextFormatFlags.Left | TextFormatFlags.VerticalCenter);
+                TextRenderer.DrawText(e.Graphics, Properties.GetDisplayText(item), e.Font, e.Bounds, Combo.Enabled ? e.ForeColor : SystemColors.WindowText, TextFormatFlags.Left | TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine);
             }
         }
     }
@@ -886,16 +887,6 @@ namespace DevExpress.XtraEditors
             QueryDisplayTextEventArgs e = new QueryDisplayTextEventArgs(EditValue, Properties.GetDisplayText(EditValue));
             QueryDisplayText?.Invoke(this, e);
             Box.Text = e.DisplayText;
-        }
-
-        protected internal override void ApplyProperties()
-        {
-            if (Properties.Buttons.Count == 0)
-            {
-                Properties.Buttons.Add(new EditorButton(ButtonPredefines.Combo));
-                return;
-            }
-            base.ApplyProperties();
         }
     }
 
