@@ -306,29 +306,50 @@ namespace Nevron.GraphicsCore
                     WritePictureEmf(aStream, bmp, aResolution.DpiX > 0 ? aResolution.DpiX : 96f);
         }
 
-        // Where the runtime records no metafile (Mono's libgdiplus), the picture goes into one
-        // EMR_STRETCHDIBITS record between the header and the end record.
+        // Where the runtime records no metafile (Mono's libgdiplus), the picture goes in as vector records,
+        // which libgdiplus plays back (it draws no bitmap records): per colour a solid brush and one
+        // EMR_POLYPOLYGON16 of its horizontal runs of pixels, with the null pen.
         private static void WritePictureEmf(Stream aStream, Bitmap aBitmap, float aDpi)
         {
-            int w = aBitmap.Width, h = aBitmap.Height, stride = (w * 3 + 3) & ~3, bits = stride * h;
-            int record = 80 + 40 + bits, total = 88 + record + 20;
-            BinaryWriter o = new BinaryWriter(aStream);
-            foreach (int v in new int[] { 1, 88, 0, 0, w - 1, h - 1, 0, 0, (int)(w * 2540 / aDpi) - 1, (int)(h * 2540 / aDpi) - 1,
-                0x464D4520, 0x10000, total, 3, 1, 0, 0, 0, 1000, 1000, 265, 265,
-                81, record, 0, 0, w - 1, h - 1, 0, 0, 0, 0, w, h, 80, 40, 120, bits, 0, 0x00CC0020, w, h,
-                40, w, h, 1 | (24 << 16), 0, bits, 0, 0, 0, 0 })
-                o.Write(v);
-            BitmapData data = aBitmap.LockBits(new Rectangle(0, 0, w, h), ImageLockMode.ReadOnly, PixelFormat.Format24bppRgb);
-            byte[] row = new byte[stride];
-            for (int y = h - 1; y >= 0; y--)
-            {
-                System.Runtime.InteropServices.Marshal.Copy(new IntPtr(data.Scan0.ToInt64() + (long)y * data.Stride), row, 0, w * 3);
-                o.Write(row);
-            }
+            int w = aBitmap.Width, h = aBitmap.Height;
+            int[] px = new int[w * h];
+            BitmapData data = aBitmap.LockBits(new Rectangle(0, 0, w, h), ImageLockMode.ReadOnly, PixelFormat.Format32bppArgb);
+            System.Runtime.InteropServices.Marshal.Copy(data.Scan0, px, 0, px.Length);
             aBitmap.UnlockBits(data);
+            Dictionary<int, List<int>> runs = new Dictionary<int, List<int>>();
+            for (int y = 0; y < h; y++)
+                for (int x = 0, x0 = 0; x < w; x0 = x)
+                {
+                    int c = px[y * w + x] & 0xFFFFFF;
+                    while (x < w && (px[y * w + x] & 0xFFFFFF) == c)
+                        x++;
+                    if (!runs.ContainsKey(c))
+                        runs[c] = new List<int>();
+                    runs[c].AddRange(new int[] { x0 | y << 16, x | y << 16, x | (y + 1) << 16, x0 | (y + 1) << 16 });
+                }
+            MemoryStream body = new MemoryStream();
+            BinaryWriter o = new BinaryWriter(body);
+            foreach (int v in new int[] { 37, 12, unchecked((int)0x80000008) })
+                o.Write(v);
+            int ih = 0;
+            foreach (KeyValuePair<int, List<int>> r in runs)
+            {
+                int n = r.Value.Count / 4, c = r.Key;
+                foreach (int v in new int[] { 39, 24, ++ih, 0, (c & 0xFF) << 16 | c & 0xFF00 | c >> 16, 0, 37, 12, ih, 91, 32 + 20 * n, 0, 0, w - 1, h - 1, n, 4 * n })
+                    o.Write(v);
+                for (int i = 0; i < n; i++)
+                    o.Write(4);
+                foreach (int v in r.Value)
+                    o.Write(v);
+            }
             foreach (int v in new int[] { 14, 20, 0, 16, 20 })
                 o.Write(v);
+            o = new BinaryWriter(aStream);
+            foreach (int v in new int[] { 1, 88, 0, 0, w - 1, h - 1, 0, 0, (int)(w * 2540 / aDpi) - 1, (int)(h * 2540 / aDpi) - 1,
+                0x464D4520, 0x10000, 88 + (int)body.Length, 3 + 3 * runs.Count, ih + 1, 0, 0, 0, 1000, 1000, 265, 265 })
+                o.Write(v);
             o.Flush();
+            body.WriteTo(aStream);
         }
     }
 
