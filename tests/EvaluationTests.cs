@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using BriteNo;
 using BriteNo.EvaluationNew;
 using Xunit;
@@ -171,6 +173,51 @@ namespace BriteNo.Tests
             File.WriteAllText(file, "<EvaluationContainerOffline><Evaluations>");
             Assert.ThrowsAny<Exception>(() => container.Load(file));
             Assert.Single(container.GetEvaluations(true));
+        }
+
+        // J26 on a fresh machine: the unit the user saved for the consumption of the first analog channel
+        // (display unit of his choice) serves the next channel with the same measuring unit; InitUnits
+        // asks nothing more, as GetDisplayFactor finds that unit too.
+        [Fact]
+        public void AnalogConsumptionUnitSavedForOneChannelServesTheNext()
+        {
+            FieldInfo configurationPath = typeof(ApplicationDefs).GetField("_ConfigurationPath", BindingFlags.NonPublic | BindingFlags.Static);
+            object oldPath = configurationPath.GetValue(null);
+            string path = Path.Combine(_DataPath, "Configuration");
+            Directory.CreateDirectory(path);
+            configurationPath.SetValue(null, path);
+            List<string> asked = new List<string>();
+            try
+            {
+                UnitCollection.GetDataSource().Clear();
+                EvaluationContainerOffline container = Container("ANALOG3", typeof(EvaluationConsumption));
+                container.AddBasicEvaluationOffline("AREA1", "SITE1", ID, "ANALOG4", typeof(EvaluationConsumption));
+                UnitCollection.Add(new Unit(false, "%", true) { DisplayUnit = "%h" });
+                UnitCollection.Save();
+                bool result;
+                using (Timer timer = new Timer())
+                {
+                    timer.Interval = 50;
+                    timer.Tick += delegate
+                    {
+                        foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && f.DialogResult == DialogResult.None).ToList())
+                        {
+                            asked.Add(form.Text);
+                            form.DialogResult = DialogResult.Cancel;
+                        }
+                    };
+                    timer.Start();
+                    result = EvaluationContainer.InitUnits(null, container.GetEvaluations(true)[1]);
+                }
+                Assert.Empty(asked);
+                Assert.True(result);
+                Assert.Single(UnitCollection.GetDataSource());
+            }
+            finally
+            {
+                configurationPath.SetValue(null, oldPath);
+                UnitCollection.GetDataSource().Clear();
+            }
         }
 
         // J32: a sample value falls into the histogram interval whose lower bound it reaches; below the

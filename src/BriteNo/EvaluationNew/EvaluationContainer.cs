@@ -440,14 +440,18 @@ namespace BriteNo.EvaluationNew
             /* initialize display unit */
             string displayUnit = evaluation.DisplayUnit;
             // The display unit is taken from the evaluation first, then from the channel. For a
-            // consumption evaluation only a pulse channel supplies its measuring unit. An analog
-            // consumption channel stays empty and the user is asked.
+            // consumption evaluation a pulse channel supplies its measuring unit; an analog channel
+            // takes a stored unit of its measuring unit, as GetDisplayFactor does (one saved for an
+            // earlier evaluation of the batch too), and with none the user is asked.
             if ( displayUnit == "" )
             {
                 if ( evaluation.IsConsumption )
                 {
+                    Unit stored = UnitCollection.GetFirstUnitByKey( false, evaluation.DefaultChannel.MeasuringUnit, true );
                     if ( evaluation.DefaultChannel.IsPulse )
                         displayUnit = evaluation.DefaultChannel.MeasuringUnit;
+                    else if ( stored != null )
+                        displayUnit = stored.DisplayUnit;
                 }
                 else
                     displayUnit = evaluation.DefaultChannel.DisplayUnit;
