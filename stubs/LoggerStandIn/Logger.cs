@@ -25,7 +25,8 @@ namespace LoggerStandIn
         private class Acc
         {
             public bool On;
-            public int N, Inst, Lo, Hi, Code;
+            public int N, Lo, Hi, Code;
+            public double Sum;
         }
 
         // Configuration as the program writes it: key = command letter(s) with sub-command/channel, value = fields.
@@ -478,6 +479,7 @@ namespace LoggerStandIn
             {
                 _Period[aChannel] = Ticks20(_Sim - _LastPulse[aChannel]);
                 Statistic(aChannel, _Period[aChannel]);
+                Held(aChannel, _Period[aChannel], _LastPulse[aChannel]);
             }
             _LastPulse[aChannel] = _Sim;
             long vTicks = Ticks20(_Sim - _Last[aChannel]);
@@ -505,6 +507,7 @@ namespace LoggerStandIn
                 return;
             long vTicks = _K[aChannel] - _KStored[aChannel];
             _KStored[aChannel] = _K[aChannel];
+            Held(aChannel, _Stored[aChannel], _Last[aChannel]);
             _Last[aChannel] = _Sim;
             _Stored[aChannel] = vRaw;
             int n = Math.Abs(vDelta) - vThreshold;
@@ -576,7 +579,7 @@ namespace LoggerStandIn
             return false;
         }
 
-        // ---- statistics: instant / min / max per channel and hour or day ----
+        // ---- statistics: minimum / average / maximum per channel and hour or day ----
 
         private Acc[] NewAccs()
         {
@@ -610,21 +613,41 @@ namespace LoggerStandIn
                 Marker(_Sim);
         }
 
-        // Pulse channels: the interval between counted pulses in 20 ms units (min value = longest
-        // interval); analog channels: the raw value.
+        // The value held over [aFrom, now] goes into each hour and day it overlaps, as the program's
+        // DataFileStatisticalCreator takes the detailed data: pulse channels the interval of one counted
+        // pulse in 20 ms units (min value = longest interval), a share of the pulse by the overlap;
+        // analog channels the stored raw value, weighted by the milliseconds of the overlap. A period
+        // that begins now takes nothing of it.
+        private void Held(int aChannel, int aValue, DateTime aFrom)
+        {
+            bool vPulse = Mode(aChannel) == 'D';
+            foreach (bool vDaily in new[] { false, true })
+            {
+                foreach (KeyValuePair<DateTime, Acc[]> p in Store(vDaily).Reverse())
+                {
+                    DateTime vEnd = vDaily ? p.Key.AddDays(1) : p.Key.AddHours(1);
+                    if (vEnd <= aFrom)
+                        break;
+                    if (p.Key >= _Sim)
+                        continue;
+                    Acc a = p.Value[aChannel];
+                    a.On = true;
+                    a.Code = Code(aChannel);
+                    if (a.N++ == 0)
+                        a.Lo = a.Hi = aValue;
+                    a.Lo = vPulse ? Math.Max(a.Lo, aValue) : Math.Min(a.Lo, aValue);
+                    a.Hi = vPulse ? Math.Min(a.Hi, aValue) : Math.Max(a.Hi, aValue);
+                    double vMs = ((vEnd < _Sim ? vEnd : _Sim) - (p.Key > aFrom ? p.Key : aFrom)).TotalMilliseconds;
+                    a.Sum += vPulse ? vMs / (_Sim - aFrom).TotalMilliseconds : vMs * aValue;
+                }
+            }
+        }
+
+        // The running minimum and maximum with their times: pulse channels the interval between
+        // counted pulses, analog channels each raw sample.
         private void Statistic(int aChannel, int aValue)
         {
             bool vPulse = Mode(aChannel) == 'D';
-            foreach (Acc a in new Acc[] { _HourAcc[aChannel], _DayAcc[aChannel] })
-            {
-                a.On = true;
-                a.Code = Code(aChannel);
-                if (a.N++ == 0)
-                    a.Inst = a.Lo = a.Hi = aValue;
-                a.Inst = aValue;
-                a.Lo = vPulse ? Math.Max(a.Lo, aValue) : Math.Min(a.Lo, aValue);
-                a.Hi = vPulse ? Math.Min(a.Hi, aValue) : Math.Max(a.Hi, aValue);
-            }
             int vCode = Code(aChannel);
             if (_QMin[vCode] == null || (vPulse ? aValue > _QMin[vCode] : aValue < _QMin[vCode]))
             {
@@ -663,7 +686,10 @@ namespace LoggerStandIn
                         Acc a = vRecord == null ? null : vRecord[c];
                         if (a != null && a.On)
                         {
-                            foreach (int v in new int[] { a.Inst, a.Lo, a.Hi })
+                            // The average over the whole period: for pulses the mean interval.
+                            double vPeriodMs = aDaily ? 86400000.0 : 3600000.0;
+                            int vAvg = Mode(c) != 'D' ? (int)Math.Round(a.Sum / vPeriodMs) : a.Sum > 0 ? (int)Math.Min(int.MaxValue, Math.Round(vPeriodMs / 20 / a.Sum)) : 0;
+                            foreach (int v in new int[] { a.Lo, vAvg, a.Hi })
                             {
                                 uint m = (uint)Math.Abs((long)v);
                                 vStream.AddRange(new byte[] { (byte)(0x60 | a.Code << 1 | (v < 0 ? 1 : 0)), (byte)(m >> 24), (byte)(m >> 16), (byte)(m >> 8), (byte)m });
