@@ -313,19 +313,12 @@ namespace BriteNo.EvaluationNew
             file.DataEvents.ResetDataEventEnumerator();
             DataFileDetailedDataEventValue value;
 
-            // Despite its name this is a running total of the non-null values seen before each
-            // event, stored as the entry's second value. For values 2, null, 3 the stored totals
-            // are 0, 2, 2.
-            double displayFactor = 0.0;
-
+            // The reading is stored as both values, as the online path does.
             while ((value = file.DataEvents.GetNextDataEvent(channelIndex)) != null)
             {
                 double? newValue = double.IsNaN(value.Value) ? (double?)null : (double)value.Value;
 
-                detailedValues.Add(new ValueAtTime(value.TimeStamp, newValue, displayFactor));
-
-                if (newValue != null)
-                    displayFactor += newValue.Value;
+                detailedValues.Add(new ValueAtTime(value.TimeStamp, newValue, newValue));
             }
         }
 
