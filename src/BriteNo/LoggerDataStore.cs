@@ -361,7 +361,7 @@ namespace BriteNo
                         string destFile = Path.Combine(aDestDir, fileInfo.Name);
 
                         // zjištění kopírovacího režimu
-                        CopyMode cm = _CopyMode;
+                        CopyMode cm = File.Exists(destFile) ? _CopyMode : CopyMode.Ask;
                         // The user is asked only while no "all" answer is in force.
                         if (File.Exists(destFile) && _CopyMode != CopyMode.OverwriteAll
                                 && _CopyMode != CopyMode.SkipAll)
@@ -543,7 +543,7 @@ namespace BriteNo
                         string destFile = Path.Combine(destDir, fileInfo.Name);
 
                         // zjištění kopírovacího režimu
-                        CopyMode cm = _CopyMode;
+                        CopyMode cm = File.Exists(destFile) ? _CopyMode : CopyMode.Ask;
                         if (File.Exists(destFile) && _CopyMode != CopyMode.OverwriteAll
                                 && _CopyMode != CopyMode.SkipAll)
                         {
