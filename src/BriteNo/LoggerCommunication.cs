@@ -24,6 +24,9 @@ namespace BriteNo
             aArea = null;
             aSite = null;
             aLoggerID = null;
+            FormProgressDoubleBarLog.Caption = aActionName == "Programming" ? Resources.CaptionProgramming : Resources.CaptionDownload;
+            FormProgressDoubleBarLog.ProgressBar2Visible = false;
+            FormProgressDoubleBarLog.MonospaceFont = false;
             if (aFromPopup)
             {
                 aArea = LoggerSelection.Area;
@@ -50,9 +53,6 @@ namespace BriteNo
             aProtocol.Communicator = aProtocol.CreateCommunicator(aAddress);
             aProtocol.LogWrite = FormProgressDoubleBarLog.LogWriteAsync;
             aProtocol.ProgressChanged = FormProgressDoubleBarLog.Progress1;
-            FormProgressDoubleBarLog.Caption = aActionName == "Programming" ? Resources.CaptionProgramming : Resources.CaptionDownload;
-            FormProgressDoubleBarLog.ProgressBar2Visible = false;
-            FormProgressDoubleBarLog.MonospaceFont = false;
             FormProgressDoubleBarLog.Show(aOwner);
 
             LogProgramming(Color.Black, Resources.ConnectingLogger, aAddress.ToString());
@@ -86,10 +86,13 @@ namespace BriteNo
         }
 
         /// <summary>
-        /// The error stays in the progress window, which keeps only its Close button.
+        /// The error stays in the progress window, which keeps only its Close button. A failure
+        /// before the connection (an address in use or one that does not parse) shows the window.
         /// </summary>
         public static void FinalizeFailedCommunication(string aMessage, string aLoggerDescr)
         {
+            if (!FormProgressDoubleBarLog.Instance.Visible)
+                FormProgressDoubleBarLog.Show();
             LogProgramming(Color.Red, Resources.CommunicationFailed + ": " + aMessage, aLoggerDescr);
             FormProgressDoubleBarLog.Finalize(false);
         }
