@@ -175,6 +175,33 @@ namespace BriteNo.Tests
                 device.Stop();
             }
         }
+        // J9 while J36 holds the logger: the refusal reaches the user in the progress window, as the
+        // other communication failures do.
+        [Fact]
+        public void ALoggerTheAutomaticDownloadHoldsIsRefusedInTheProgressWindow()
+        {
+            StoredLogger logger = NewLogger(ID, 5616, true, DateTime.Now, 60);
+            StoredLoggers.Add(logger);
+            LoggerSelection.Select("AREA1", "SITE1", ID, null, false);
+            LogFile oldLogFile = Program.LogFile;
+            Program.LogFile = new LogFile(Path.Combine(_DataPath, "Log.txt"));
+            CDLConnectionManager.RegisterConnection(logger.Address);
+            try
+            {
+                FormBrowse browse = (FormBrowse)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(FormBrowse));
+                browse.ProgrammingDownload(FormLoggerStyle.Download, true);
+                Assert.True(SelmeVia.FormProgressDoubleBarLog.Instance.Visible);
+                Assert.Contains(Properties.Resources.CommunicationFailed + ": " + Properties.Resources.AutoDownloadInProgress, SelmeVia.FormProgressDoubleBarLog.GetRtfText());
+            }
+            finally
+            {
+                SelmeVia.FormProgressDoubleBarLog.Finalize(true);
+                CDLConnectionManager.ReleaseConnection(logger.Address);
+                Program.LogFile.Close();
+                Program.LogFile = oldLogFile;
+            }
+        }
+
             // The next run steps from the start time in whole intervals to the first time after the
         // last run; none past the end time, for no interval, or for a start over a year ahead.
         // Offsets in minutes from today 08:00; -1 for none.

@@ -10,60 +10,14 @@ using Xunit;
 
 namespace BriteNo.Tests
 {
-    // One download from the logger stand-in into a temporary data folder for all the tests of the class.
-    public class DownloadedData : IDisposable
-    {
-        public const string ID = "LOGGER01";
-        private readonly string _OldDataPath;
-        public readonly string DataPath;
-
-        public DownloadedData()
-        {
-            _OldDataPath = ApplicationOptions.DataPath;
-            DataPath = Path.Combine(Path.GetTempPath(), "BriteNoEval" + Guid.NewGuid().ToString("N"));
-            ApplicationOptions.DataPath = DataPath;
-            Directory.CreateDirectory(DataPath);
-            // The evaluations report to the program's log.
-            Program.LogFile = new LogFile(Path.Combine(DataPath, "Log.txt"));
-            LoggerStandIn.Logger device = new LoggerStandIn.Logger(ID, 3);
-            device.Start(0);
-            CDLProtocol protocol = new CDLProtocol();
-            try
-            {
-                protocol.Communicator = protocol.CreateCommunicator(new LoggerAddressTCPIP("127.0.0.1", device.Port));
-                LoggerRecord logger = protocol.ReadLogger(ID);
-                protocol.DowloadDetailedDataManual(logger);
-                protocol.DowloadStatisticalData(logger);
-            }
-            catch (Exception)
-            {
-                Dispose();
-                throw;
-            }
-            finally
-            {
-                try { protocol.Close(); } catch (Exception) { }
-                device.Stop();
-            }
-        }
-
-        public void Dispose()
-        {
-            ApplicationOptions.DataPath = _OldDataPath;
-            Program.LogFile.Close();
-            Program.LogFile = null;
-            if (Directory.Exists(DataPath))
-                Directory.Delete(DataPath, true);
-        }
-    }
-
     // Data downloaded by the program's own protocol from the logger stand-in, evaluated as FormChart does.
-    public class EvaluationTests : IClassFixture<DownloadedData>
+    [Collection("Data folder")]
+    public class EvaluationTests
     {
-        private const string ID = DownloadedData.ID;
+        private const string ID = DownloadedDataFixture.ID;
         private readonly string _DataPath;
 
-        public EvaluationTests(DownloadedData aData)
+        public EvaluationTests(DownloadedDataFixture aData)
         {
             _DataPath = aData.DataPath;
         }
@@ -110,7 +64,8 @@ namespace BriteNo.Tests
                 DateTime from = values[1][i].TimeStamp;
                 DateTime to = container.MeanInterval.GetNextTimeStamp(from);
                 double?[] inside = InBucket(all, from, to);
-                if (inside.Length == 0)
+                // The values of the interval that begins at the upper bound lie past the evaluated ones.
+                if (inside.Length == 0 || from >= container.EvaluateInterval.UpperBound)
                     continue;
                 filled++;
                 Assert.Equal(inside.Min().Value, values[1][i].Value.Value, 6);
@@ -134,7 +89,8 @@ namespace BriteNo.Tests
             ValueAtTime[] coarse = container.GetEvaluations(true)[1].Evaluate(container.EvaluateInterval, null);
 
             Assert.Contains(coarse, v => v.Value > 0);
-            foreach (ValueAtTime interval in coarse)
+            // The fine intervals end with the one that begins at the upper bound.
+            foreach (ValueAtTime interval in coarse.Where(v => v.TimeStamp < container.EvaluateInterval.UpperBound))
             {
                 DateTime to = container.MeanInterval.GetNextTimeStamp(interval.TimeStamp);
                 if (interval.TimeStamp <= first && first < to)
@@ -177,7 +133,8 @@ namespace BriteNo.Tests
 
         // J26 on a fresh machine: the unit the user saved for the consumption of the first analog channel
         // (display unit of his choice) serves the next channel with the same measuring unit; InitUnits
-        // asks nothing more, as GetDisplayFactor finds that unit too.
+        // asks nothing more, as GetDisplayFactor finds that unit too. The consumption of each whole
+        // interval per second lies between the readings held in it.
         [Fact]
         public void AnalogConsumptionUnitSavedForOneChannelServesTheNext()
         {
@@ -192,6 +149,7 @@ namespace BriteNo.Tests
                 UnitCollection.GetDataSource().Clear();
                 EvaluationContainerOffline container = Container("ANALOG3", typeof(EvaluationConsumption));
                 container.AddBasicEvaluationOffline("AREA1", "SITE1", ID, "ANALOG4", typeof(EvaluationConsumption));
+                container.AddBasicEvaluationOffline("AREA1", "SITE1", ID, "ANALOG4", typeof(EvaluationAllValues));
                 UnitCollection.Add(new Unit(false, "%", true) { DisplayUnit = "%h" });
                 UnitCollection.Save();
                 bool result;
@@ -212,6 +170,20 @@ namespace BriteNo.Tests
                 Assert.Empty(asked);
                 Assert.True(result);
                 Assert.Single(UnitCollection.GetDataSource());
+
+                ValueAtTime[][] values = Evaluate(container);
+                DateTime first = values[2].First(v => v.Value.HasValue).TimeStamp, last = values[2].Last(v => v.Value.HasValue).TimeStamp;
+                int whole = 0;
+                foreach (ValueAtTime interval in values[1].Where(v => v.TimeStamp > first))
+                {
+                    DateTime to = container.MeanInterval.GetNextTimeStamp(interval.TimeStamp);
+                    double?[] held = InBucket(values[2], interval.TimeStamp, to);
+                    if (to > last || held.Length == 0)
+                        continue;
+                    whole++;
+                    Assert.InRange(interval.Value.Value / (to - interval.TimeStamp).TotalSeconds, held.Min().Value - 1e-6, held.Max().Value + 1e-6);
+                }
+                Assert.True(whole > 50);
             }
             finally
             {

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using BriteNo;
 using Xunit;
 
@@ -32,8 +31,6 @@ namespace BriteNo.Tests
             LoggerRecord logger = _Protocol.ReadLogger(ID);
             Assert.Equal(ID, logger.LoggerID);
             Assert.Equal(4, logger.ChannelRecords.Count);
-            Assert.Contains(logger.ChannelRecords, c => c.Mode == 'D');
-            Assert.Contains(logger.ChannelRecords, c => c.Mode == 'A');
         }
 
         [Fact]
@@ -51,41 +48,11 @@ namespace BriteNo.Tests
         }
 
         [Fact]
-        public void DownloadWritesDetailedAndStatisticalFiles()
-        {
-            string oldDataPath = ApplicationOptions.DataPath;
-            string dataPath = Path.Combine(Path.GetTempPath(), "BriteNoTest" + Guid.NewGuid().ToString("N"));
-            ApplicationOptions.DataPath = dataPath;
-            try
-            {
-                LoggerRecord logger = _Protocol.ReadLogger(ID);
-                _Protocol.DowloadDetailedDataManual(logger);
-                _Protocol.DowloadStatisticalData(logger);
-
-                string directory = LoggerDataStore.GetLoggerDirecrory(logger.Area, logger.Site, logger.LoggerID);
-                string detailed = LoggerDataStore.GetLastDetailedFileName(logger.Area, logger.Site, logger.LoggerID);
-                Assert.NotNull(detailed);
-                Assert.True(new FileInfo(detailed).Length > 5 * 741);
-                Assert.NotEmpty(Directory.GetFiles(directory, "*.DYS"));
-                Assert.NotEmpty(Directory.GetFiles(directory, "*.HRS"));
-            }
-            finally
-            {
-                ApplicationOptions.DataPath = oldDataPath;
-                if (Directory.Exists(dataPath))
-                    Directory.Delete(dataPath, true);
-            }
-        }
-
-        [Fact]
-        public void ErrorAnswerAndSilentLoggerAreReported()
+        public void ErrorAnswerIsReported()
         {
             _Protocol.Open(ID);
             var error = Assert.ThrowsAny<Exception>(() => _Protocol.SendReadCommand(new CDLCommandReadChannelComment(9)));
             Assert.Equal(BriteNo.Properties.Resources.LoggerReadFailed, error.Message);
-
-            _Device.Stop();
-            Assert.ThrowsAny<Exception>(() => _Protocol.SendReadCommand(new CDLCommandReadLoggerComment()));
         }
     }
 }

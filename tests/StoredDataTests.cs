@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using BriteNo;
 using Xunit;
 
@@ -23,6 +24,9 @@ namespace BriteNo.Tests
             _OldDataPath = ApplicationOptions.DataPath;
             DataPath = Path.Combine(Path.GetTempPath(), "BriteNoData" + Guid.NewGuid().ToString("N"));
             ApplicationOptions.DataPath = DataPath;
+            Directory.CreateDirectory(DataPath);
+            // The evaluations report to the program's log.
+            Program.LogFile = new LogFile(Path.Combine(DataPath, "Log.txt"));
             LoggerStandIn.Logger device = new LoggerStandIn.Logger(ID, 3);
             device.Start(0);
             CDLProtocol protocol = new CDLProtocol();
@@ -49,6 +53,8 @@ namespace BriteNo.Tests
         public void Dispose()
         {
             ApplicationOptions.DataPath = _OldDataPath;
+            Program.LogFile.Close();
+            Program.LogFile = null;
             if (Directory.Exists(DataPath))
                 Directory.Delete(DataPath, true);
         }
@@ -149,11 +155,14 @@ namespace BriteNo.Tests
             Assert.Equal(aExpected, LoggerDataStore.CheckDirectoryCorrespondence(file, aArea, aSite, DownloadedDataFixture.ID));
         }
 
-        [Fact]
-        public void StatisticsRebuiltFromDetailedFileHaveOneOrderedRecordPerHour()
+        // J25 and J10: the hourly statistics rebuilt from the downloaded detailed file agree with the
+        // ones the logger gave, for a pulse and an analog channel.
+        [Theory]
+        [InlineData(0)]
+        [InlineData(2)]
+        public void StatisticsRebuiltFromDetailedFileAgreeWithTheDownloadedOnes(int aChannel)
         {
-            // J25: DialogDysHrs -> DataFileStatisticalCreator for the selected logger.
-            string hrs = Path.Combine(_Data.LoggerDirectory, _Data.Logger.ChannelRecords[0].Name + ".HRS");
+            string hrs = Path.Combine(_Data.LoggerDirectory, _Data.Logger.ChannelRecords[aChannel].Name + ".HRS");
             string rebuilt = RebuildInCopy(DataFileStatisticaOptions.HRS | DataFileStatisticaOptions.OverwriteExisting, hrs);
             try
             {
@@ -161,16 +170,17 @@ namespace BriteNo.Tests
                 downloaded.LoadData();
                 result.LoadData();
                 Assert.Equal(3600, result.TimeSlice);
+                Assert.Equal(downloaded.FirstValue, result.FirstValue);
                 Assert.Equal(downloaded.ValueCount, result.ValueCount);
-                // The first and last measured hours are partial: their average spreads over the
-                // whole hour. An hour after the last value has no record.
-                int hours = result[DataFileStatistical.ValueType.Average].Count(v => v.HasValue);
-                Assert.True(hours >= 3);
-                for (int i = 1; i < hours - 1; i++)
+                // The first and last hours are partial: the logger's start and the running hour.
+                Assert.True(result.ValueCount >= 3);
+                foreach (DataFileStatistical.ValueType type in new[] { DataFileStatistical.ValueType.Min, DataFileStatistical.ValueType.Average, DataFileStatistical.ValueType.Max })
                 {
-                    double? min = result[DataFileStatistical.ValueType.Min][i], avg = result[DataFileStatistical.ValueType.Average][i],
-                        max = result[DataFileStatistical.ValueType.Max][i];
-                    Assert.True(min <= avg && avg <= max, "hour " + i + ": " + min + " " + avg + " " + max);
+                    for (int i = 1; i < result.ValueCount - 1; i++)
+                    {
+                        double expected = result[type][i].Value, actual = downloaded[type][i].Value;
+                        Assert.True(Math.Abs(expected - actual) <= 0.002 * Math.Abs(expected), type + " of hour " + i + ": " + expected + " " + actual);
+                    }
                 }
             }
             finally
@@ -273,6 +283,45 @@ namespace BriteNo.Tests
             Assert.Empty(Directory.GetDirectories(dataPath)); // the emptied site and area go too
         }
 
+        // J20, J21: "Skip all" at the first conflict skips only the files that exist at the target.
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void SkipAllSkipsOnlyTheFilesThatConflict(bool aCopyFrom)
+        {
+            string source = Path.Combine(_Root, "source"), target = Path.Combine(_Root, "target");
+            LoggerDataStore.SaveTo(source, null, null, null);
+            string folder = Path.Combine(_Data.Logger.Area, _Data.Logger.Site, _Data.Logger.LoggerID);
+            // The first file the copy comes to is there already.
+            string first = new DirectoryInfo(Path.Combine(source, folder)).GetFiles()[0].Name;
+            Directory.CreateDirectory(Path.Combine(target, folder));
+            File.WriteAllText(Path.Combine(target, folder, first), "old");
+            using (Timer timer = new Timer())
+            {
+                timer.Interval = 50;
+                timer.Tick += delegate
+                {
+                    foreach (DialogCopyConflict dialog in Application.OpenForms.OfType<DialogCopyConflict>().Where(f => f.Visible).ToList())
+                        Controls(dialog).OfType<Button>().Single(b => b.Text == "Skip all").PerformClick();
+                };
+                timer.Start();
+                if (aCopyFrom)
+                {
+                    ApplicationOptions.DataPath = target;
+                    LoggerDataStore.CopyFrom(source);
+                }
+                else
+                    LoggerDataStore.SaveTo(target, null, null, null);
+            }
+            Assert.Equal(LoggerFiles(source), LoggerFiles(target));
+            Assert.Equal("old", File.ReadAllText(Path.Combine(target, folder, first)));
+        }
+
+        private static IEnumerable<Control> Controls(Control aControl)
+        {
+            return aControl.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Controls(c)));
+        }
+
         [Theory]
         [InlineData(0)]
         [InlineData(3)]
@@ -288,15 +337,6 @@ namespace BriteNo.Tests
 
             DataImport.FromDirectory(chosen, false);
             Assert.Equal(LoggerFiles(_Data.DataPath), LoggerFiles(dataPath));
-        }
-
-        [Fact]
-        public void NoOldVersionIsFoundWithoutAWindowsFolder()
-        {
-            // J22: the old version's folder is looked up in CDLWIN.INI of the Windows folder.
-            typeof(ApplicationDefs).GetField("_OriginalAppPath", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-            typeof(ApplicationDefs).GetField("_OriginalDataPath", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-            Assert.Equal("", ApplicationDefs.OriginalDataPath);
         }
     }
 

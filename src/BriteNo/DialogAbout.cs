@@ -12,7 +12,7 @@ namespace BriteNo
     // mode a licence file the user picks is handed to the licence code, which alone decides.
     public class DialogAbout : XtraForm
     {
-        private readonly LabelControl _Licence = new LabelControl();
+        private readonly LabelControl _License = new LabelControl();
 
         private DialogAbout(bool aRegistrationMode)
         {
@@ -22,8 +22,8 @@ namespace BriteNo
             title.Text = ApplicationInfo.ApplicationName + "  " + Resources.Version + " " + Application.ProductVersion;
             title.Font = new Font(title.Font, FontStyle.Bold);
             title.AutoSize = true;
-            _Licence.AutoSize = true;
-            ShowLicence();
+            _License.AutoSize = true;
+            ShowLicense();
 
             FlowLayoutPanel buttons = new FlowLayoutPanel();
             buttons.AutoSize = true;
@@ -48,12 +48,12 @@ namespace BriteNo
             root.AutoSize = true;
             root.FlowDirection = FlowDirection.TopDown;
             root.Controls.Add(title);
-            root.Controls.Add(_Licence);
+            root.Controls.Add(_License);
             root.Controls.Add(buttons);
             Controls.Add(root);
         }
 
-        private void ShowLicence()
+        private void ShowLicense()
         {
             string text = LicenseInfo.CurrentLicenseMode + ": " + LicenseInfo.LicenseModeStatusMessage(LicenseInfo.CurrentLicenseMode);
             if (LicenseInfo.CurrentLicenseMode == LicenseMode.Registered)
@@ -66,7 +66,7 @@ namespace BriteNo
             {
                 text += "\r\n" + Resources.TrialStartDT + " " + LicenseInfo.Trial.TrialStartDate;
             }
-            _Licence.Text = text + "\r\n" + Resources.ThisPCHwId + ": " + LicenseInfo.HardwareIDCurrentPC;
+            _License.Text = text + "\r\n" + Resources.ThisPCHwId + ": " + LicenseInfo.HardwareIDCurrentPC;
         }
 
         // A file that the licence code accepts for this PC becomes the program's licence file.
@@ -84,7 +84,7 @@ namespace BriteNo
                 Directory.CreateDirectory(ApplicationInfo.CommonDataPath);
                 File.Copy(dialog.FileName, Path.Combine(ApplicationInfo.CommonDataPath, LicenseInfo.coLicenseFileName), true);
                 LicenseInfo.Load();
-                ShowLicence();
+                ShowLicense();
             }
         }
 
