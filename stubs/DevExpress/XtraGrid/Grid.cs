@@ -47,6 +47,8 @@ namespace DevExpress.XtraGrid
             }
         }
 
+        // The focus is held by the DataGridView inside.
+        public override bool Focused { get { return ContainsFocus; } }
         public ViewCollection ViewCollection { get; private set; }
         public GridEmbeddedNavigator EmbeddedNavigator { get; private set; }
         public bool UseEmbeddedNavigator { get; set; }
