@@ -60,6 +60,7 @@ namespace DevExpress.XtraGrid.Views.Base
         private DevExpress.Data.Filtering.CriteriaOperator _FilterCriteria;
         private int _Update;
         private bool _Filling;
+        private int[] _KeptSelection;
         internal DataGridView Grid;
 
         public ColumnView()
@@ -147,7 +148,9 @@ namespace DevExpress.XtraGrid.Views.Base
             Grid.ColumnDisplayIndexChanged += Grid_ColumnDisplayIndexChanged;
             Grid.CurrentCellChanged += (s, e) => { if (!_Filling && Grid.CurrentCell != null) OnFocusedRowChanged(); };
             Grid.SelectionChanged += (s, e) => { if (!_Filling && SelectionChanged != null) SelectionChanged(this, new SelectionChangedEventArgs()); };
-            Grid.MouseUp += (s, e) => { if (MouseUp != null) MouseUp(this, e); };
+            // Mono's DataGridView selects the row under any button; a right-click on a selected row keeps the selection.
+            Grid.MouseDown += (s, e) => { int row = Grid.HitTest(e.X, e.Y).RowIndex; _KeptSelection = e.Button == MouseButtons.Right && row >= 0 && Grid.Rows[row].Selected ? GetSelectedRows() : null; };
+            Grid.MouseUp += (s, e) => { if (_KeptSelection != null) foreach (int handle in _KeptSelection) Grid.Rows[handle].Selected = true; if (MouseUp != null) MouseUp(this, e); };
             Grid.KeyDown += (s, e) => { if (KeyDown != null) KeyDown(this, e); };
             Grid.KeyUp += (s, e) => { if (KeyUp != null) KeyUp(this, e); };
             Grid.CellMouseClick += (s, e) => { if (e.RowIndex >= 0) OnRowClick(e.RowIndex, e.ColumnIndex, e, 1); };
