@@ -63,7 +63,7 @@ namespace DevExpress.XtraPrinting
             foreach (string[] row in Texts) yield return row;
         }
 
-        // Leaf controls (and group captions) in reading order; controls on one line form one row.
+        // Leaf controls (and group captions, one text line high) in reading order; controls on one line form one row.
         public static ExportTable FromControl(Control aRoot)
         {
             List<KeyValuePair<Rectangle, string>> items = new List<KeyValuePair<Rectangle, string>>();
@@ -103,7 +103,7 @@ namespace DevExpress.XtraPrinting
                 if (c is CheckBox) text = (((CheckBox)c).Checked ? "[x] " : "[ ] ") + text;
                 bool leaf = c.Controls.Count == 0 || c is GroupBox || c is TabPage;
                 if (leaf && !String.IsNullOrEmpty(text) && !(c is Button) && !(c is ScrollBar))
-                    aItems.Add(new KeyValuePair<Rectangle, string>(new Rectangle(p, c.Size), text));
+                    aItems.Add(new KeyValuePair<Rectangle, string>(new Rectangle(p, c is GroupBox ? new Size(c.Width, c.Font.Height) : c.Size), text));
                 if (c is TabControl)
                 {
                     TabPage page = ((TabControl)c).SelectedTab;
