@@ -184,6 +184,14 @@ namespace DevExpress.XtraBars.Ribbon
                 StatusBar.Rebuild();
         }
 
+        protected override void Dispose(bool aDisposing)
+        {
+            // The host disposes the hosted control; the drop-down stays, as Mono's run loop may still hold it as the last one shown.
+            if (aDisposing && appDropDown != null && appDropDown.Items.Count > 0)
+                appDropDown.Items[0].Dispose();
+            base.Dispose(aDisposing);
+        }
+
         void ISupportInitialize.BeginInit() { initializing = true; }
 
         void ISupportInitialize.EndInit()

@@ -860,6 +860,12 @@ namespace DevExpress.XtraEditors
             {
                 return;
             }
+            // One drop-down for the edit's life; its host disposes the popup control with the edit.
+            if (fDrop != null)
+            {
+                fDrop.Show(this, new Point(0, Height));
+                return;
+            }
             fDrop = new ToolStripDropDown();
             c.OwnerEdit = this;
             c.Visible = true;
@@ -875,6 +881,13 @@ namespace DevExpress.XtraEditors
             };
             fDrop.Closed += (s, e) => RefreshValue();
             fDrop.Show(this, new Point(0, Height));
+        }
+
+        protected override void Dispose(bool aDisposing)
+        {
+            if (aDisposing && fDrop != null && fDrop.Items.Count > 0)
+                fDrop.Items[0].Dispose();
+            base.Dispose(aDisposing);
         }
 
         void RefreshText()
