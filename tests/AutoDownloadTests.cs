@@ -65,25 +65,7 @@ namespace BriteNo.Tests
             return logger;
         }
 
-        // J35: a configured logger is saved to StoredLoggers.xml and read back with its address
-        // and schedule; its next run follows the start time's grid from the last run.
-        [Fact]
-        public void ConfiguredLoggerIsStoredAndLoadedWithItsNextRun()
-        {
-            DateTime start = new DateTime(2030, 1, 1, 8, 0, 0);
-            StoredLogger logger = NewLogger(ID, 5615, true, start, 30);
-            logger.LastAutoDownloadRun = start.AddMinutes(75);
-            StoredLoggers.Add(logger);
-            StoredLoggers.Store();
-
-            StoredLoggers.Load();
-            StoredLogger[] list = StoredLoggers.LoadAutoDownloadList();
-            Assert.Single(list);
-            Assert.Equal("127.0.0.1:5615", list[0].Address.ToString());
-            Assert.True(list[0].DownloadActive);
-            Assert.Equal(start.AddMinutes(90), list[0].NextAutoDownloadRun);
-        }
-            // J36: with the manager enabled, the due logger is downloaded by its schedule and leaves
+        // J36: with the manager enabled, the due logger is downloaded by its schedule and leaves
         // its data files, the log lines and its run times in StoredLoggers.xml; a logger whose
         // download is not active is not run although it is due too, nor any once disabled.
         [Fact]
@@ -202,7 +184,7 @@ namespace BriteNo.Tests
             }
         }
 
-            // The next run steps from the start time in whole intervals to the first time after the
+        // The next run steps from the start time in whole intervals to the first time after the
         // last run; none past the end time, for no interval, or for a start over a year ahead.
         // Offsets in minutes from today 08:00; -1 for none.
         [Theory]
@@ -220,7 +202,7 @@ namespace BriteNo.Tests
             Assert.Equal(aExpected < 0 ? (DateTime?)null : origin.AddMinutes(aExpected), next);
         }
 
-        // Schedule now makes an active logger due at once and stores it; a logger without
+        // J35: Schedule now makes an active logger due at once and stores it; a logger without
         // download settings is refused.
         [Fact]
         public void ScheduleNowMakesTheLoggerDueAndRefusesOneWithoutSettings()

@@ -11,7 +11,7 @@ using Xunit;
 
 namespace BriteNo.Tests
 {
-    // The logger jobs J11-J14 and the protocol's timeout and checksum paths, through CDLProtocol as
+    // The logger jobs J9-J14 and the protocol's error, timeout and checksum paths, through CDLProtocol as
     // FrameLogger and its dialogs call it, against the logger stand-in on 127.0.0.1.
     public class LoggerJobsTests : IDisposable
     {
@@ -84,41 +84,14 @@ namespace BriteNo.Tests
             Assert.Equal((AlarmType)0, _Protocol.ReadLogger(ID).AlarmType & AlarmType.AlarmContact);
         }
 
-        // J9 on a fresh install: the programming window is filled before the logger's unit is
-        // added to the unit list, and an unchanged channel keeps its unit when it is read back
-        // from the window.
-        [Fact]
-        public void ProgrammingWindowKeepsAChannelUnitThatIsNotInTheUnitList()
-        {
-            LoggerRecord logger = _Protocol.ReadLogger(ID);
-            UnitCollection.GetMeasurementUnits(true);
-            var kwh = UnitCollection.GetDataSource().Where(u => u.IsPulse && u.MeasuringUnit == "kWh").ToList();
-            kwh.ForEach(UnitCollection.Remove);
-            try
-            {
-                using (var form = new System.Windows.Forms.Form())
-                {
-                    var frame = new FrameLogger();
-                    form.Controls.Add(frame);
-                    frame.FillControls(logger, FormLoggerStyle.Programming, _Protocol);
-                    LoggerRecord shown;
-                    SettingChange change = frame.GetNewValues(true, out shown);
-
-                    Assert.Equal("kWh", shown.ChannelRecords[0].MeasurementUnit);
-                    Assert.Equal(SettingChange.None, change);
-                }
-            }
-            finally
-            {
-                kwh.ForEach(u => UnitCollection.GetDataSource().Add(u));
-            }
-        }
-
-        // J10 on a fresh install: in the Download window the channel combos are read-only lists
-        // that do not hold the logger's units yet; an untouched logger must read back unchanged,
-        // else Download asks to reprogram it and writes blank units.
-        [Fact]
-        public void DownloadWindowReadsAnUntouchedLoggerBackUnchanged()
+        // J9 and J10 on a fresh install: the programming and the download window are filled before
+        // the logger's units are in the unit list (in the download window read-only combos that do
+        // not hold them yet); an untouched logger must read back unchanged, else Download asks to
+        // reprogram it and writes blank units.
+        [Theory]
+        [InlineData(FormLoggerStyle.Programming)]
+        [InlineData(FormLoggerStyle.Download)]
+        public void TheLoggerWindowReadsAnUntouchedLoggerBackUnchanged(FormLoggerStyle aStyle)
         {
             LoggerRecord logger = _Protocol.ReadLogger(ID);
             UnitCollection.GetMeasurementUnits(true);
@@ -130,9 +103,9 @@ namespace BriteNo.Tests
                 {
                     var frame = new FrameLogger();
                     form.Controls.Add(frame);
-                    frame.FillControls(logger, FormLoggerStyle.Download, _Protocol);
+                    frame.FillControls(logger, aStyle, _Protocol);
                     LoggerRecord shown;
-                    SettingChange change = frame.GetNewValues(false, out shown);
+                    SettingChange change = frame.GetNewValues(aStyle == FormLoggerStyle.Programming, out shown);
 
                     Assert.Equal(SettingChange.None, change);
                     Assert.Equal(logger.ChannelRecords.Select(c => c.MeasurementUnit), shown.ChannelRecords.Select(c => c.MeasurementUnit));
@@ -145,8 +118,31 @@ namespace BriteNo.Tests
             }
         }
 
-        // The LCD text editor edits the dictionary's entries and stores them; a fresh install has
-        // no dictionary file yet. The first triple of texts and the language go to the logger as
+        // J9: what the programming window writes is read back.
+        [Fact]
+        public void ProgrammedCommentAndChannelNameAreReadBack()
+        {
+            LoggerRecord oldValues = _Protocol.ReadLogger(ID);
+            LoggerRecord newValues = _Protocol.ReadLogger(ID);
+            newValues._Comment = "Boiler room";
+            newValues.ChannelRecords[0]._Name = "WATER";
+            _Protocol.ProgramLogger(oldValues, newValues, false);
+
+            LoggerRecord readBack = _Protocol.ReadLogger(ID);
+            Assert.Equal("Boiler room", readBack.Comment.Trim());
+            Assert.Equal("WATER", readBack.ChannelRecords[0].Name);
+        }
+
+        [Fact]
+        public void ErrorAnswerIsReported()
+        {
+            _Protocol.Open(ID);
+            var error = Assert.ThrowsAny<Exception>(() => _Protocol.SendReadCommand(new CDLCommandReadChannelComment(9)));
+            Assert.Equal(BriteNo.Properties.Resources.LoggerReadFailed, error.Message);
+        }
+
+        // J13 and J37: the LCD text editor edits the dictionary's entries and stores them; a fresh
+        // install has no dictionary file yet. The first triple of texts and the language go to the logger as
         // FrameLogger.WriteLCDTexts sends them.
         [Fact]
         public void LcdTextsEditedWithoutADictionaryFileReachTheLogger()

@@ -422,17 +422,39 @@ namespace BriteNo.Tests
             Assert.Empty(ModemDefinitions.List);
         }
 
+        // J23: the units of the old version's DLWIN.MDB imported over ODBC (unixODBC, mdbtools' driver
+        // and the setup stand-in stubs/AccessSetup, registered as .ci/run does), twice.
         [Fact]
-        public void FirstEditOfTheLcdDictionaryIsStored()
+        public void UnitsOfTheOldDatabaseAreImportedOnce()
         {
-            // J37: DialogLoggerLCD edits the texts of a freshly loaded dictionary and stores it.
-            Assert.False(File.Exists(Path.Combine(_Path, "LoggerLCDDictionary.xml")));
-            LoggerLCDDictionary dictionary = LoggerLCDDictionary.Load();
-            dictionary.LCDText[0].TextA = "Batteri";
-            dictionary.Store();
+            // A fixed data store holds the file, so that the runs share one system data source.
+            string store = Path.Combine(Path.GetTempPath(), "BriteNoOdbc"), oldDataPath = ApplicationOptions.DataPath;
+            Directory.CreateDirectory(store);
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DLWIN.MDB"), Path.Combine(store, "DLWIN.MDB"), true);
+            ApplicationOptions.DataPath = store;
+            LogFile oldLog = Program.LogFile;
+            Program.LogFile = new LogFile(Path.Combine(_Path, "log.txt"));
+            try
+            {
+                // What the Import units button runs (DataImport.Units), without its error box.
+                MethodInfo import = typeof(DataImport).GetMethod("processUnits", BindingFlags.NonPublic | BindingFlags.Static);
+                import.Invoke(null, new object[] { false });
+                import.Invoke(null, new object[] { false });
 
-            Assert.Equal("Batteri", LoggerLCDDictionary.Load().LCDText[0].TextA);
-            Assert.Equal(LoggerLCDDictionary.TEXT_COUNT, LoggerLCDDictionary.Load().LCDText.Length);
+                UnitCollection.GetDataSource().Clear();
+                UnitCollection.Load();
+                Assert.Equal(new[] { "A V Kh 0.5 consumption", "A V °C 10", "A mA bar 0.0625", "D Imp kWh 0.1", "D Imp m³ 0.01", "D Imp m³/h 0.01 consumption" },
+                    UnitCollection.GetDataSource().Select(u => (u.IsPulse ? "D " : "A ") + u.MeasuringUnit + " " + u.DisplayUnit + " " + u.DisplayFactor
+                        + (u.IsConsumption ? " consumption" : "")).OrderBy(s => s, StringComparer.Ordinal));
+                // The 4th row has no counter quotient: skipped, once for each import.
+                Assert.Equal(2, Program.LogFile.GetMessages().Count(m => m.Color == System.Drawing.Color.Red && m.Message.StartsWith("4 ")));
+            }
+            finally
+            {
+                Program.LogFile.Close();
+                Program.LogFile = oldLog;
+                ApplicationOptions.DataPath = oldDataPath;
+            }
         }
     }
 }
