@@ -301,7 +301,7 @@ namespace DevExpress.XtraBars.Ribbon
 
     public class ApplicationMenu : Component, ISupportInitialize
     {
-        readonly ToolStripDropDown dropDown = new ToolStripDropDown { Padding = Padding.Empty };
+        readonly DropDown dropDown = new DropDown { Padding = Padding.Empty };
         readonly Panel frame = new Panel();
         readonly ToolStrip list = new ToolStrip { GripStyle = ToolStripGripStyle.Hidden, Dock = DockStyle.Fill, LayoutStyle = ToolStripLayoutStyle.VerticalStackWithOverflow };
 
@@ -310,6 +310,7 @@ namespace DevExpress.XtraBars.Ribbon
             aContainer.Add(this);
             ItemLinks = new BarItemLinkCollection(this, null);
             RightPaneWidth = 200;
+            list.ItemClicked += delegate { HidePopup(); };
         }
 
         public event CancelEventHandler BeforePopup;
@@ -324,7 +325,13 @@ namespace DevExpress.XtraBars.Ribbon
 
         public void HidePopup()
         {
-            dropDown.Close();
+            dropDown.Dismiss();
+        }
+
+        // Mono's Close() leaves a drop-down the keyboard capture (disposed with its form, it ends the program at the next click); Escape lets it go.
+        class DropDown : ToolStripDropDown
+        {
+            public void Dismiss() { ProcessDialogKey(Keys.Escape); }
         }
 
         // The menu: its items down the left, the right pane beside them, the bottom pane below.
@@ -338,10 +345,7 @@ namespace DevExpress.XtraBars.Ribbon
             frame.Controls.Clear();
             BarItem.Build(list.Items, ItemLinks, false, Ribbon != null ? Ribbon.Images : null, Ribbon != null ? Ribbon.LargeImages : null, false);
             foreach (ToolStripItem item in list.Items)
-            {
                 item.TextAlign = ContentAlignment.MiddleLeft;
-                item.Click += delegate { HidePopup(); };
-            }
             frame.Controls.Add(list);
             Size size = new Size(Math.Max(200, list.PreferredSize.Width), Math.Max(250, list.PreferredSize.Height));
             if (ShowRightPane && RightPaneControlContainer != null)
@@ -360,6 +364,7 @@ namespace DevExpress.XtraBars.Ribbon
                 size.Height += BottomPaneControlContainer.Height;
             }
             Host(dropDown, frame, size);
+            ((ToolStripControlHost)dropDown.Items[0]).ControlAlign = ContentAlignment.TopLeft;
             dropDown.Show(aScreenPoint);
         }
 
