@@ -394,7 +394,12 @@ namespace BriteNo
                 ss = rtbData.Find(FindDialog.ToFind, start, end, opt);
             }
             if (ss == -1) XtraMessageBox.Show("Not found", "Find text", MessageBoxButtons.OK, MessageBoxIcon.Information);
-
+            else
+            {
+                // Mono's Find only returns the hit; it is selected and shown here.
+                rtbData.Select(ss, FindDialog.ToFind.Length);
+                rtbData.ScrollToCaret();
+            }
         }
 
         private void FoFileData_KeyDown(object sender, KeyEventArgs e)
