@@ -1,5 +1,4 @@
 using System;
-using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
@@ -16,6 +15,7 @@ namespace BriteNo
         private ComboBoxEdit comboBoxEditPort = new ComboBoxEdit();
         private ComboBoxEdit comboBoxEditBaudRate = new ComboBoxEdit();
         private SpinEdit spinEditDialTimeout = new SpinEdit();
+        private MethodInvoker _StoreCommands;
 
         private DialogModem(ModemDefinition aModem)
         {
@@ -93,35 +93,40 @@ namespace BriteNo
         }
 
         // A grid of the commands (sequence, expected answer, meaning) and a button loading the
-        // default commands.
+        // default commands. The grid holds its own rows, not bound ones (Mono's grid adds a bound
+        // item as soon as its new row is entered); OK stores them back.
         private void AddCommands(TableLayoutPanel aTable, string aCaption, ModemCommandCollection aCommands, MethodInvoker aLoadDefault)
         {
-            BindingList<ModemCommand> list = new BindingList<ModemCommand>(aCommands);
             DataGridView grid = new DataGridView();
-            grid.AutoGenerateColumns = false;
             grid.Height = 110;
             grid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
             foreach (string property in new string[] { "Sequence", "ExpectedAnswer", "Meaning" })
+                grid.Columns.Add(property, property);
+            MethodInvoker fill = delegate
             {
-                DataGridViewTextBoxColumn column = new DataGridViewTextBoxColumn();
-                column.DataPropertyName = property;
-                column.HeaderText = property;
-                grid.Columns.Add(column);
-            }
-            grid.DataSource = list;
-            // An invalid AT sequence is refused by ModemCommand.Sequence; its message is shown.
-            grid.DataError += delegate (object sender, DataGridViewDataErrorEventArgs e)
+                grid.Rows.Clear();
+                foreach (ModemCommand command in aCommands)
+                    grid.Rows.Add(command.Sequence, command.ExpectedAnswer, command.Meaning);
+            };
+            fill();
+            _StoreCommands += delegate
             {
-                XtraMessageBox.Show(this, e.Exception.Message, Resources.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                e.ThrowException = false;
+                aCommands.Clear();
+                foreach (DataGridViewRow row in grid.Rows)
+                    if (!row.IsNewRow)
+                    {
+                        ModemCommand command = new ModemCommand();
+                        command.Sequence = Convert.ToString(row.Cells[0].Value);
+                        command.ExpectedAnswer = row.Cells[1].Value as string;
+                        command.Meaning = row.Cells[2].Value as string;
+                        aCommands.Add(command);
+                    }
             };
 
             SimpleButton defaults = new SimpleButton();
             defaults.Text = aCaption + ": default";
             defaults.AutoSize = true;
-            // Rebinding, not ResetBindings: Mono's grid moves its current cell before it has
-            // the new rows and throws.
-            defaults.Click += delegate { aLoadDefault(); grid.DataSource = null; grid.DataSource = list; };
+            defaults.Click += delegate { aLoadDefault(); fill(); };
             aTable.Controls.Add(defaults);
             aTable.Controls.Add(grid);
             grid.Dock = DockStyle.Fill;
@@ -140,6 +145,16 @@ namespace BriteNo
             {
                 XtraMessageBox.Show(this, Resources.Rate + ": " + comboBoxEditBaudRate.Text, SelmeVia.ApplicationInfo.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 comboBoxEditBaudRate.Focus();
+                return;
+            }
+            // An invalid AT sequence is refused by ModemCommand.Sequence; its message is shown.
+            try
+            {
+                _StoreCommands();
+            }
+            catch (ArgumentException ex)
+            {
+                XtraMessageBox.Show(this, ex.Message, Resources.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
             _Copy.Header = textEditHeader.Text.Trim();
