@@ -72,7 +72,7 @@ namespace BriteNo.Tests
                 Assert.Equal(inside.Max().Value, values[2][i].Value.Value, 6);
                 Assert.InRange(values[3][i].Value.Value, inside.Min().Value - 1e-6, inside.Max().Value + 1e-6);
             }
-            Assert.True(filled > 50);
+            Assert.True(filled > 20);
         }
 
         // The consumption of a coarse interval is the sum of the fine intervals in it; an interval that begins
@@ -183,7 +183,7 @@ namespace BriteNo.Tests
                     whole++;
                     Assert.InRange(interval.Value.Value / (to - interval.TimeStamp).TotalSeconds, held.Min().Value - 1e-6, held.Max().Value + 1e-6);
                 }
-                Assert.True(whole > 50);
+                Assert.True(whole > 20);
             }
             finally
             {

@@ -172,11 +172,13 @@ namespace BriteNo.Tests
                 Assert.Equal(3600, result.TimeSlice);
                 Assert.Equal(downloaded.FirstValue, result.FirstValue);
                 Assert.Equal(downloaded.ValueCount, result.ValueCount);
-                // The first and last hours are partial: the logger's start and the running hour.
-                Assert.True(result.ValueCount >= 3);
+                // The first and last measured hours are partial: the logger's start and the running
+                // hour. An hour after the last value has no record.
+                int hours = result[DataFileStatistical.ValueType.Average].Count(v => v.HasValue);
+                Assert.True(hours >= 3);
                 foreach (DataFileStatistical.ValueType type in new[] { DataFileStatistical.ValueType.Min, DataFileStatistical.ValueType.Average, DataFileStatistical.ValueType.Max })
                 {
-                    for (int i = 1; i < result.ValueCount - 1; i++)
+                    for (int i = 1; i < hours - 1; i++)
                     {
                         double expected = result[type][i].Value, actual = downloaded[type][i].Value;
                         Assert.True(Math.Abs(expected - actual) <= 0.002 * Math.Abs(expected), type + " of hour " + i + ": " + expected + " " + actual);
