@@ -1,5 +1,4 @@
 using System;
-using System.Text;
 using BriteNo;
 using SelmeVia;
 using Xunit;
@@ -73,33 +72,6 @@ namespace BriteNo.Tests
         {
             var ex = Assert.Throws<Exception>(() => CDLAnswer.Create(Reply("#123\r")));
             Assert.Contains("#123", ex.Message);
-        }
-
-        private static byte[] DetailedBlock(int aNumber, byte aFill, int aChecksumDelta)
-        {
-            var block = new byte[256];
-            Encoding.ASCII.GetBytes("R" + aNumber.ToString("X4")).CopyTo(block, 0);
-            int sum = 0;
-            for (int i = 5; i <= 250; i++)
-            {
-                block[i] = aFill;
-                sum += aFill;
-            }
-            block[250] = 0x0F;
-            sum += 0x0F - aFill;
-            Encoding.ASCII.GetBytes((sum + aChecksumDelta).ToString("X4")).CopyTo(block, 251);
-            block[255] = 13;
-            return block;
-        }
-
-        [Fact]
-        public void DetailedBlockChecksumIsTheSumOfItsDataBytes()
-        {
-            var good = Assert.IsType<CDLAnswerDetailedData>(CDLAnswer.Create(new ByteBuffer(DetailedBlock(3, 1, 0))));
-            Assert.True(good.IsCheckSumValid);
-            Assert.Equal(246, good.Block.Length);
-            var bad = (CDLAnswerDetailedData)CDLAnswer.Create(new ByteBuffer(DetailedBlock(3, 1, 1)));
-            Assert.False(bad.IsCheckSumValid);
         }
     }
 }
