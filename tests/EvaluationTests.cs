@@ -120,6 +120,37 @@ namespace BriteNo.Tests
                 Assert.Equal(before[i].Select(v => v.Value), after[i].Select(v => v.Value));
         }
 
+        // J27: each of the eight curves a chart holds fills its columns of the evaluation window's table,
+        // the eighth a consumption with its counter value. Each missing display unit is answered No.
+        [Fact]
+        public void EveryCurveOfAFullChartFillsItsTableColumns()
+        {
+            EvaluationContainerOffline container = new EvaluationContainerOffline(_DataPath);
+            foreach (Type type in new[] { typeof(EvaluationAllValues), typeof(EvaluationMax) })
+                foreach (string channel in new[] { "ANALOG3", "ANALOG4", "PULSE1" })
+                    container.AddBasicEvaluationOffline("AREA1", "SITE1", ID, channel, type);
+            container.AddBasicEvaluationOffline("AREA1", "SITE1", ID, "PULSE2", typeof(EvaluationAllValues));
+            container.AddBasicEvaluationOffline("AREA1", "SITE1", ID, "PULSE2", typeof(EvaluationConsumption));
+            // As FormBrowse's File > New after the curves dialog, the main window in its own folders.
+            using (new StartFolders())
+            {
+                ApplicationOptions.DataPath = _DataPath;
+                StartTests.WithMainWindow(browse =>
+                {
+                    FormChart form = FormChart.CreateOffline(browse);
+                    StartTests.Answering(() => form.EvaluateOffline(browse, container), DialogResult.No);
+                    DateTime limit = DateTime.Now.AddMinutes(2);
+                    while (!form.Visible && DateTime.Now < limit)
+                        Application.DoEvents();
+                    DevExpress.XtraGrid.Views.Grid.GridView view = (DevExpress.XtraGrid.Views.Grid.GridView)typeof(FormChart).GetField("gridView", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                    foreach (string column in new[] { "Value0", "Value7", "CounterValue7" })
+                        Assert.Contains(Enumerable.Range(0, view.RowCount), r => view.GetRowCellValue(r, column) != null);
+                    form.Close();
+                });
+            }
+            ApplicationOptions.DataPath = _DataPath;
+        }
+
         // A file that is no evaluation throws and leaves the open evaluation as it was.
         [Fact]
         public void CorruptEvaluationFileLeavesTheContainerUnchanged()
@@ -143,7 +174,6 @@ namespace BriteNo.Tests
             string path = Path.Combine(_DataPath, "Configuration");
             Directory.CreateDirectory(path);
             configurationPath.SetValue(null, path);
-            List<string> asked = new List<string>();
             try
             {
                 UnitCollection.GetDataSource().Clear();
@@ -152,22 +182,8 @@ namespace BriteNo.Tests
                 container.AddBasicEvaluationOffline("AREA1", "SITE1", ID, "ANALOG4", typeof(EvaluationAllValues));
                 UnitCollection.Add(new Unit(false, "%", true) { DisplayUnit = "%h" });
                 UnitCollection.Save();
-                bool result;
-                using (Timer timer = new Timer())
-                {
-                    timer.Interval = 50;
-                    timer.Tick += delegate
-                    {
-                        foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && f.DialogResult == DialogResult.None).ToList())
-                        {
-                            asked.Add(form.Text);
-                            form.DialogResult = DialogResult.Cancel;
-                        }
-                    };
-                    timer.Start();
-                    result = EvaluationContainer.InitUnits(null, container.GetEvaluations(true)[1]);
-                }
-                Assert.Empty(asked);
+                bool result = false;
+                Assert.Empty(StartTests.Answering(() => result = EvaluationContainer.InitUnits(null, container.GetEvaluations(true)[1]), DialogResult.Cancel));
                 Assert.True(result);
                 Assert.Single(UnitCollection.GetDataSource());
 

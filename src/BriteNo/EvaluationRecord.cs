@@ -38,8 +38,8 @@ namespace BriteNo
     }
 
     /// <summary>
-    /// These fixed accessors cover curves 0 to 5, slots 0 to 11; they need ValueCount to be at
-    /// least 12.
+    /// These fixed accessors cover curves 0 to 7, slots 0 to 15; they need ValueCount to be at
+    /// least 16.
     /// </summary>
     public double? Value0
     {
@@ -99,6 +99,26 @@ namespace BriteNo
     public double? CounterValue5
     {
       get { return values[11]; }
+    }
+
+    public double? Value6
+    {
+      get { return values[12]; }
+    }
+
+    public double? CounterValue6
+    {
+      get { return values[13]; }
+    }
+
+    public double? Value7
+    {
+      get { return values[14]; }
+    }
+
+    public double? CounterValue7
+    {
+      get { return values[15]; }
     }
 
     /// <summary>
