@@ -196,17 +196,38 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         internal override void Grid_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
         {
-            if (CustomDrawCell == null || e.RowIndex < 0 || e.ColumnIndex < 0) return;
+            if (e.RowIndex < 0 || e.ColumnIndex < 0) return;
             e.Paint(e.CellBounds, DataGridViewPaintParts.Background | DataGridViewPaintParts.Border | DataGridViewPaintParts.SelectionBackground);
-            AppearanceObject appearance = new AppearanceObject();
-            appearance.ForeColor = e.CellStyle.ForeColor;
-            appearance.BackColor = e.CellStyle.BackColor;
-            appearance.Font = e.CellStyle.Font;
-            Rectangle bounds = new Rectangle(e.CellBounds.X + 1, e.CellBounds.Y + 1, e.CellBounds.Width - 2, e.CellBounds.Height - 2);
-            RowCellCustomDrawEventArgs args = new RowCellCustomDrawEventArgs(new DevExpress.Utils.Drawing.GraphicsCache(e.Graphics), bounds, appearance, e.RowIndex, (GridColumn)Grid.Columns[e.ColumnIndex].Tag);
-            CustomDrawCell(this, args);
-            if (!args.Handled) e.Paint(e.CellBounds, DataGridViewPaintParts.ContentForeground);
+            bool handled = false;
+            if (CustomDrawCell != null)
+            {
+                AppearanceObject appearance = new AppearanceObject();
+                appearance.ForeColor = e.CellStyle.ForeColor;
+                appearance.BackColor = e.CellStyle.BackColor;
+                appearance.Font = e.CellStyle.Font;
+                Rectangle bounds = new Rectangle(e.CellBounds.X + 1, e.CellBounds.Y + 1, e.CellBounds.Width - 2, e.CellBounds.Height - 2);
+                RowCellCustomDrawEventArgs args = new RowCellCustomDrawEventArgs(new DevExpress.Utils.Drawing.GraphicsCache(e.Graphics), bounds, appearance, e.RowIndex, (GridColumn)Grid.Columns[e.ColumnIndex].Tag);
+                CustomDrawCell(this, args);
+                handled = args.Handled;
+            }
+            if (handled) { }
+            else if (Grid[e.ColumnIndex, e.RowIndex] is DataGridViewTextBoxCell) DrawText(e);
+            else e.Paint(e.CellBounds, DataGridViewPaintParts.ContentForeground);
             e.Handled = true;
+        }
+
+        // The cell's text as it stands: Mono's own painting takes "&" for a mnemonic prefix.
+        private static void DrawText(DataGridViewCellPaintingEventArgs e)
+        {
+            TextFormatFlags flags = TextFormatFlags.NoPrefix | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis
+                | (e.CellStyle.WrapMode == DataGridViewTriState.True ? TextFormatFlags.WordBreak : TextFormatFlags.SingleLine);
+            string alignment = e.CellStyle.Alignment.ToString();
+            if (alignment.EndsWith("Right")) flags |= TextFormatFlags.Right;
+            else if (alignment.EndsWith("Center")) flags |= TextFormatFlags.HorizontalCenter;
+            Padding padding = e.CellStyle.Padding;
+            Rectangle bounds = new Rectangle(e.CellBounds.X + 2 + padding.Left, e.CellBounds.Y + 1 + padding.Top, e.CellBounds.Width - 4 - padding.Horizontal, e.CellBounds.Height - 2 - padding.Vertical);
+            bool selected = (e.State & DataGridViewElementStates.Selected) != 0;
+            TextRenderer.DrawText(e.Graphics, Convert.ToString(e.FormattedValue), e.CellStyle.Font, bounds, selected ? e.CellStyle.SelectionForeColor : e.CellStyle.ForeColor, flags);
         }
 
         public GridHitInfo CalcHitInfo(int x, int y) { return CalcHitInfo(new Point(x, y)); }
