@@ -314,6 +314,12 @@ namespace DevExpress.XtraEditors
 
         protected override void ShowValue()
         {
+            // No value shows an empty box.
+            if (EditValue == null || EditValue is DBNull)
+            {
+                fSpin.Text = "";
+                return;
+            }
             decimal d = Value;
             RepositoryItemSpinEdit p = Properties;
             fSpin.DecimalPlaces = !p.IsFloatValue ? 0 : Decimals(p.DisplayFormat.FormatString, p.Mask.EditMask, d);
