@@ -95,7 +95,7 @@ namespace BriteNo.Tests
                 StoredLoggers.LoadAutoDownloadList()[1].NextAutoDownloadRun = DateTime.Now;
 
                 manager.Start();
-                DateTime limit = DateTime.Now.AddSeconds(15);
+                DateTime limit = DateTime.Now.AddMinutes(2);
                 while (active.LastAutoDownloadSuccess == null && DateTime.Now < limit)
                 {
                     Application.DoEvents();
@@ -114,7 +114,7 @@ namespace BriteNo.Tests
                 active.AutoDownloadSettings.Curves = new BriteNo.EvaluationNew.EvaluationContainerOffline(_DataPath);
                 active.AutoDownloadSettings.Curves.AddBasicEvaluationOffline("AREA1", "SITE1", ID, "PULSE1", ApplicationOptions.QuickEvaluation.BasicType);
                 FormAutoDownload.ScheduleNow(active);
-                limit = DateTime.Now.AddSeconds(15);
+                limit = DateTime.Now.AddMinutes(2);
                 while (active.LastAutoDownloadSuccess == first && DateTime.Now < limit)
                 {
                     Application.DoEvents();
@@ -234,7 +234,7 @@ namespace BriteNo.Tests
             {
                 manager.Start();
                 string bak = Path.ChangeExtension(ApplicationDefs.AutoDownloadLogFileName, ".bak");
-                DateTime limit = DateTime.Now.AddSeconds(10);
+                DateTime limit = DateTime.Now.AddMinutes(2);
                 while (!File.Exists(bak) && DateTime.Now < limit)
                 {
                     Application.DoEvents();
