@@ -210,9 +210,11 @@ namespace DevExpress.XtraGrid.Views.Grid
                 CustomDrawCell(this, args);
                 handled = args.Handled;
             }
-            if (handled) { }
-            else if (Grid[e.ColumnIndex, e.RowIndex] is DataGridViewTextBoxCell) DrawText(e);
-            else e.Paint(e.CellBounds, DataGridViewPaintParts.ContentForeground);
+            if (!handled)
+            {
+                if (Grid[e.ColumnIndex, e.RowIndex] is DataGridViewTextBoxCell) DrawText(e);
+                else e.Paint(e.CellBounds, DataGridViewPaintParts.ContentForeground);
+            }
             e.Handled = true;
         }
 
