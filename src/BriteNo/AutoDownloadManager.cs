@@ -47,6 +47,10 @@ namespace BriteNo
         public void Start()
         {
             this.enabled = true;
+            if (this.log != null)
+            {
+                this.log.Close();
+            }
             this.log = new StreamWriter(ApplicationDefs.AutoDownloadLogFileName, true, Encoding.UTF8);
             if (!this.form.IsLastLineEmpty)
             {
