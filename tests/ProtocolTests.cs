@@ -57,6 +57,8 @@ namespace BriteNo.Tests
             var counter = Assert.IsType<CDLAnswerChannelPulseCounter>(CDLAnswer.Create(Reply("N1" + "80000010" + "\r")));
             Assert.Equal(-16, counter.Value);
             Assert.False(counter.IsError);
+            // The sign is the top bit alone; the 31 bits below it are the magnitude.
+            Assert.Equal(-0x48000010, ((CDLAnswerChannelPulseCounter)CDLAnswer.Create(Reply("N1" + "C8000010" + "\r"))).Value);
         }
 
         [Fact]

@@ -410,7 +410,7 @@ namespace BriteNo
 			// Always reads exactly eight hex characters starting at aOffset.
 			int result = GetHexInt(aOffset, 8);
 			if (result < 0)
-				return -(result & (0x8000000 - 1));
+				return -(result & 0x7FFFFFFF);
 
 			return result;
 		}
