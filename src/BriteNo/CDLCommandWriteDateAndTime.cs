@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using SelmeVia;
 
 namespace BriteNo {
@@ -7,7 +8,7 @@ namespace BriteNo {
 		public CDLCommandWriteDateAndTime(DateTime aValue) {
 
 			// Sent as 14 digits, e.g. "20240131235959".
-			_Data = new ByteBuffer("**D" + aValue.ToString("yyyyMMddHHmmss") + '\r');
+			_Data = new ByteBuffer("**D" + aValue.ToString("yyyyMMddHHmmss", CultureInfo.InvariantCulture) + '\r');
 		}
 
 	}
