@@ -24,6 +24,8 @@ namespace BriteNo.Tests
             Assert.Equal("**D20240131235959\r", Sent(new CDLCommandWriteDateAndTime(new DateTime(2024, 1, 31, 23, 59, 59))));
             Assert.Equal("**N2\r", Sent(new CDLCommandReadChannelPulseCounter(2)));
             Assert.Equal("**I\r", Sent(new CDLCommandReadLoggerIdentification()));
+            // A whole day is 24 hours, in tenths of an hour.
+            Assert.Equal("**A4240H\r", Sent(new CDLCommandWriteMeasuringInterval(4, TimeSpan.FromDays(1))));
         }
 
         [Fact]

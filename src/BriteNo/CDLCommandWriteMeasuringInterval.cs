@@ -12,7 +12,7 @@ namespace BriteNo {
 
 			string vTimeValue;
 
-			if (aValue.Hours > 0) {
+			if (aValue.TotalHours >= 1) {
 				double vHours = aValue.TotalHours * 10;
 				vTimeValue = vHours.ToString("000") + 'H';
 			}
