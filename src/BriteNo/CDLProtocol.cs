@@ -567,9 +567,9 @@ namespace BriteNo
 
 		public void ClearCanceled()
 		{
-			// Only _Canceled is reset; _HangUpCanceled is never cleared anywhere in this class
-			// once it is set.
+			// Both cancel flags are reset so a new operation starts without a pending cancel.
 			_Canceled = false;
+			_HangUpCanceled = false;
 		}
 
 		public void DeactivateLogger()
@@ -890,8 +890,8 @@ namespace BriteNo
 				// Channel progress is scaled so the sum of the per-mode step counts covers
 				// coReadChannelRecordsProgressMax. Example: two pulse channels give 28 steps, so
 				// 50000 / 28 = 1785 per step. If no channel answers D or A, progressFactor is 0
-				// and the division throws.
-				_ProgressFactor = coReadChannelRecordsProgressMax / progressFactor;
+				// and no channel progress is reported.
+				_ProgressFactor = progressFactor > 0 ? coReadChannelRecordsProgressMax / progressFactor : 0;
 				_ProgressOffset = 0;
 				for (int i = 0; i < aChannelCount; i++)
 				{
