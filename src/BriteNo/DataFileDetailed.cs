@@ -69,6 +69,8 @@ namespace BriteNo {
             // Clearing the cached readings forces the next DataEvents access to reload them from
             // the new path.
             _DataEvents = null;
+            _LoggerHeader = null;
+            _ChannelHeader = null;
             _Path = aPath;
             _UseChannelDisplayFactor = aUseChannelDisplayFactor;
             FileStream lFile = null;
