@@ -368,7 +368,11 @@ namespace BriteNo
         str = str.PadRight(8, '0').Substring(0, 8);
       }
       else
+      {
+        int index = str.IndexOfAny(new char[] { 'E', 'e' });
+        str = str.Substring(0, Math.Min(index, 8 - (str.Length - index))) + str.Substring(index);
         str = str.PadRight(8, ' ').Substring(0, 8);
+      }
       Array.Copy((Array)Encoding.ASCII.GetBytes(str), 0, (Array)aData, aOffset, aSize);
     }
 
@@ -482,11 +486,12 @@ namespace BriteNo
       int num = (aOffset / 247 + 1) * 247 - aOffset;
       // If the item crosses a block boundary, the byte at that boundary is dropped and the rest is
       // shifted down one place, so the item reads as if it were contiguous. The last slot is then
-      // filled from aData[aOffset + length], one byte past the copied range.
+      // filled from aData[aOffset + length], one byte past the copied range, or with zero when
+      // that lies past the end of the data.
       if (num > 0 && num < length)
       {
         Array.Copy((Array)destinationArray, num + 1, (Array)destinationArray, num, length - num - 1);
-        destinationArray[length - 1] = aData[aOffset + length];
+        destinationArray[length - 1] = aOffset + length < aData.Length ? aData[aOffset + length] : (byte)0;
       }
       return destinationArray;
     }
