@@ -131,8 +131,7 @@ namespace BriteNo
         internal const int offsetGisPosition = offsetPortion3 + 1;
         /// <summary>
         /// GisComment begins 32 bytes after GisPosition, at 527, and the firmware date at 559. The
-        /// GIS getters read 64 bytes from each, so GisPosition's read spills into GisComment and
-        /// GisComment's read runs into the firmware date and time slice.
+        /// GIS getters read 32 bytes from each, so neither read runs into the field after it.
         /// </summary>
         internal const int offsetGisComment = offsetGisPosition + 32;
         internal const int offsetFirmwareDate = offsetGisComment + 32;
@@ -1185,7 +1184,7 @@ namespace BriteNo
                         _Data[offsetGisPosition] != 0x20)
                     {
                         // 2 lines of 32 double byte characters
-                        _GisPosition = DataFileDetailedItem.GetString(_Data, offsetGisPosition, 64);
+                        _GisPosition = DataFileDetailedItem.GetString(_Data, offsetGisPosition, 32);
                     }
                 }
                 return _GisPosition;
@@ -1213,7 +1212,7 @@ namespace BriteNo
                         _Data[offsetGisPosition] != 0x20)
                     {
                         // 2 lines of 32 double byte characters
-                        _GisComment = DataFileDetailedItem.GetString(_Data, offsetGisComment, 64);
+                        _GisComment = DataFileDetailedItem.GetString(_Data, offsetGisComment, 32);
                     }
                 }
                 return _GisComment;
