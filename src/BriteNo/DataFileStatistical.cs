@@ -470,14 +470,14 @@ namespace BriteNo {
 
             // first line with three values
             int first = DataFileStatistical.WITHOUT_VALUES;
-            while (this.lines[first].Split(DataFileStatistical.tabSeparator).Length != 3)
+            while (first < this.lines.Count && this.lines[first].Split(DataFileStatistical.tabSeparator).Length != 3)
             {
                 first++;
             }
 
-            this.values[0] = new double?[this.lines.Count - first + 1];
-            this.values[1] = new double?[this.lines.Count - first + 1];
-            this.values[2] = new double?[this.lines.Count - first + 1];
+            this.values[0] = new double?[this.lines.Count - first];
+            this.values[1] = new double?[this.lines.Count - first];
+            this.values[2] = new double?[this.lines.Count - first];
 
             for (int i = first; i < this.lines.Count; i++)
             {
@@ -2348,7 +2348,13 @@ namespace BriteNo {
                 if (this._FirmwareDate == DateTime.MinValue)
                 {
                     string value = this.getLineValue(33).Trim();
-                    if (value != "")
+                    DateTime parsed;
+                    if (DateTime.TryParseExact(value, "dd/MM/yy", CultureInfo.CurrentCulture, DateTimeStyles.None, out parsed) ||
+                        DateTime.TryParseExact(value, "dd/MM/yy", CultureInfo.InvariantCulture, DateTimeStyles.None, out parsed))
+                    {
+                        this._FirmwareDate = parsed;
+                    }
+                    else if (value != "" && value != "--/--/--")
                     {
                         this._FirmwareDate = this.parseDate(value, 33);
                     }
