@@ -173,15 +173,17 @@ namespace BriteNo.Tests
                 Assert.Equal(downloaded.FirstValue, result.FirstValue);
                 Assert.Equal(downloaded.ValueCount, result.ValueCount);
                 // The first and last measured hours are partial: the logger's start and the running
-                // hour. An hour after the last value has no record.
+                // hour. An hour after the last value has no record. An analog channel's first hour
+                // holds its own readings alone, so it agrees as well.
                 int hours = result[DataFileStatistical.ValueType.Average].Count(v => v.HasValue);
                 Assert.True(hours >= 3);
                 foreach (DataFileStatistical.ValueType type in new[] { DataFileStatistical.ValueType.Min, DataFileStatistical.ValueType.Average, DataFileStatistical.ValueType.Max })
                 {
-                    for (int i = 1; i < hours - 1; i++)
+                    for (int i = aChannel == 2 ? 0 : 1; i < hours - 1; i++)
                     {
                         double expected = result[type][i].Value, actual = downloaded[type][i].Value;
-                        Assert.True(Math.Abs(expected - actual) <= 0.002 * Math.Abs(expected), type + " of hour " + i + ": " + expected + " " + actual);
+                        // The logger sends its statistics in whole steps of the channel's scale (0.01 here).
+                        Assert.True(Math.Abs(expected - actual) <= Math.Max(0.002 * Math.Abs(expected), 0.005), type + " of hour " + i + ": " + expected + " " + actual);
                     }
                 }
             }

@@ -120,6 +120,7 @@ namespace BriteNo
 			DataFileDetailed	lDataFile;
 
 			_SourceDirectory = aLoggerDir;
+			_SourceFileList = null;
 			_SourceFileIndex = 0;
 			lDataFile = GetNextSourceFile();
 			if (lDataFile != null)
@@ -160,6 +161,7 @@ namespace BriteNo
 			{
 				_LogStatus = false;
 				_SourceDirectory = aDirectory;
+				_SourceFileList = null;
 				_SourceFileIndex = 0;
 				_SourceFile = GetNextSourceFile();
 				// The channel is looked up in the first file's header; the same index is used for
@@ -194,12 +196,12 @@ namespace BriteNo
 					if (lCreateDYS)
 					{
 						lDysFile = CreateResultFile(aChannel, DataFileStatisticaOptions.DYS);
-						// Pulse calculators start from the first event value; analog ones start at
-						// zero because their first interval uses the stored previous value.
+						// Both calculators start from the first event value; analog ones use it as
+						// the stored previous value for their first interval.
 						if (_SourceFile.ChannelHeader[lChannelIndex].ChannelMode == DataFileDetailedChannelMode.Pulse)
 							lDysCalc= new LoggerStatisticsPulse(lDysFile.FirstValue, lDataEvent.Value, 24 * 60 * 60 * 1000, lDysFile);
 						else
-							lDysCalc = new LoggerStatisticsAnalog(lDysFile.FirstValue, 0, 24 * 60 * 60 * 1000, lDysFile);
+							lDysCalc = new LoggerStatisticsAnalog(lDysFile.FirstValue, lDataEvent.Value, 24 * 60 * 60 * 1000, lDysFile);
 					}
 				}
 
@@ -231,7 +233,7 @@ namespace BriteNo
 						if (_SourceFile.ChannelHeader[lChannelIndex].ChannelMode == DataFileDetailedChannelMode.Pulse)
 							lHrsCalc= new LoggerStatisticsPulse(lHrsFile.FirstValue, lDataEvent.Value, 60 * 60 * 1000, lHrsFile);
 						else
-							lHrsCalc = new LoggerStatisticsAnalog(lHrsFile.FirstValue, 0, 60 * 60 * 1000, lHrsFile);
+							lHrsCalc = new LoggerStatisticsAnalog(lHrsFile.FirstValue, lDataEvent.Value, 60 * 60 * 1000, lHrsFile);
 					}
 				}
 				
@@ -322,9 +324,12 @@ namespace BriteNo
 					lList.Add(lInfo.Name);
 				}
 			}
-			// Plain string sort, so numeric extensions of unequal length sort by text, not by
-			// number.
-			lList.Sort();
+			// Sorted by the number in the extension, so numeric extensions of unequal length
+			// sort by number, not by text.
+			lList.Sort(delegate(string a, string b)
+			{
+				return int.Parse(Path.GetExtension(a).Substring(1)).CompareTo(int.Parse(Path.GetExtension(b).Substring(1)));
+			});
 			return lList.ToArray();
 		}
 		
@@ -590,7 +595,7 @@ namespace BriteNo
 			// end, so only the part of the gap that lies inside the current period adds to the
 			// time-weighted sum. Example: previous sample 10:59:30, new sample 11:00:45, hourly
 			// period ending 11:00 adds 30,000 ms times the held value.
-			lTimeSlice = (lAvgTime - _PrevSampleTime).Ticks / 10000;
+			lTimeSlice = Math.Max(0, (lAvgTime - _PrevSampleTime).Ticks / 10000);
 			_Record.Avg += lPrevValue * lTimeSlice;
 			_PrevSampleTime = aSampleTime;
 			// A single sample gap may span several periods; each pass closes one period, so a
@@ -656,6 +661,8 @@ namespace BriteNo
 	{
 		public LoggerStatisticsAnalog(DateTime aFirstValueTime, double aInitialValue, double aTimeSlice, DataFileStatistical aResultFile) : base(aFirstValueTime, aInitialValue, aTimeSlice, aResultFile)
 		{
+			// Nothing is held before the first sample, so the time up to it adds no weight.
+			_PrevSampleTime = DateTime.MaxValue;
 		}
 
 		/// <summary>
