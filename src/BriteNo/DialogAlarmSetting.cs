@@ -140,7 +140,7 @@ namespace BriteNo {
             {
                 try
                 {
-                    if (!_Protocol.Active)
+                    if (_Protocol != null && !_Protocol.Active)
                         _Protocol.Open("00");
                     // Walks the eight device channels against the four frames. Channel 0-3 is
                     // treated as a pulse channel and 4-7 as an analog channel, both folded onto
@@ -158,7 +158,7 @@ namespace BriteNo {
                             // The device is asked for the alarm time counter only for channels
                             // whose status bit is set. Inactive channels, or a null answer, report
                             // a time of 0.
-                            if (isAlarm)
+                            if (isAlarm && _Protocol != null)
                             {
                                 CDLAnswerAlarmTimeCounter answer;
                                 answer = (CDLAnswerAlarmTimeCounter)_Protocol.SendCommand(
