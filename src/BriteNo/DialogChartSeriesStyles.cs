@@ -327,7 +327,8 @@ namespace BriteNo
         {
             // Shows the localized name in the cell instead of the enum name, while the edit value
             // stays a DashStyle.
-            e.Value = LineStyleToString( (DashStyle)e.Value );
+            if ( e.Value is DashStyle )
+                e.Value = LineStyleToString( (DashStyle)e.Value );
             e.Handled = true;
         }
 
