@@ -97,6 +97,24 @@ namespace BriteNo.Tests
             }
         }
 
+        // J10: a logger whose channels no longer match the stored data is refused; ticking Overwrite then
+        // still asks before the stored data is replaced.
+        [Fact]
+        public void OverwriteAfterAChannelMismatchIsStillConfirmed()
+        {
+            LoggerRecord changed = _Data.Logger.Clone();
+            changed.ChannelRecords[0]._Name = "OTHER";
+            using (DialogDownloadOptions dialog = new DialogDownloadOptions())
+            {
+                dialog.Logger = changed;
+                MethodInfo ok = typeof(DialogDownloadOptions).GetMethod("simpleButtonOK_Click", BindingFlags.Instance | BindingFlags.NonPublic);
+                Assert.Contains(StartTests.Answering(() => ok.Invoke(dialog, new object[] { null, EventArgs.Empty }), DialogResult.OK), t => t.Contains(Properties.Resources.LoggerProgrammingDifferentEnding));
+                dialog.OverwriteTargetDirectory = true;
+                Assert.Contains(StartTests.Answering(() => ok.Invoke(dialog, new object[] { null, EventArgs.Empty }), DialogResult.No), t => t.Contains(Properties.Resources.AreYouSureOverwriteTargetDir));
+                Assert.NotEqual(DialogResult.OK, dialog.DialogResult);
+            }
+        }
+
         [Fact]
         public void DataItemsOfDetailedFileAreEventsOfItsChannelsInTimeOrder()
         {

@@ -191,10 +191,10 @@ namespace BriteNo
                         Properties.Resources.Error, 
                         MessageBoxButtons.OK, 
                         MessageBoxIcon.Stop);
-                    // After a channel mismatch the overwrite question is marked answered, so
-                    // ticking Overwrite and pressing OK again proceeds without a second
+                    // After a channel mismatch the overwrite question stays unanswered, so
+                    // ticking Overwrite and pressing OK again asks for
                     // confirmation.
-                    _OverwriteTargetDirAnswered = true;
+                    _OverwriteTargetDirAnswered = false;
                     return;
                 }    
             }
