@@ -164,11 +164,15 @@ namespace BriteNo
             }
 
             // With no stored settings or no stored file name the dialog falls back to the defaults
-            // of the file-name overload, so the text-only setup above is kept but PDF is then
-            // checked as the format.
+            // of the file-name overload; in text-only mode Text is checked again afterwards.
             if (exportSettings == null || exportSettings.FileName == null)
             {
                 prepareControls((string)null);
+                if (textOnly)
+                {
+                    radioButtonText.Checked = true;
+                    radioButton_CheckedChanged(radioButtonText, null);
+                }
                 return;
             }
 
