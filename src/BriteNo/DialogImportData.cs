@@ -170,7 +170,7 @@ namespace BriteNo
 		private void simpleButtonOK_Click(object sender, EventArgs e)
 		{
 			//Sicherheitsabfrage stellen, falls zu überschreibende Daten vorhanden sind
-			if (!string.IsNullOrEmpty(textEditSourceDirectory.Text) && !CheckOverwrite()) return;
+			if (string.IsNullOrEmpty(textEditSourceDirectory.Text) || !CheckOverwrite()) return;
 
 			//Import beginnen
 			imported = true;
