@@ -136,7 +136,7 @@ namespace BriteNo
             this.labelControlMessage.Size = new System.Drawing.Size(476, 39);
             this.labelControlMessage.StyleController = this.layoutControlRoot;
             this.labelControlMessage.TabIndex = 6;
-            this.labelControlMessage.Text = "labelControlMessage";
+            this.labelControlMessage.Text = "The modem connection is still active. Do you want to hang up the modem?";
             // 
             // layoutControlGroupRoot
             // 
