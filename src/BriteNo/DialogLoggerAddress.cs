@@ -51,8 +51,8 @@ namespace BriteNo
             {
                 if (checkEditTCPIP.Checked)
                 {
-                    // The OK handler has already rejected an empty address or port before this
-                    // getter is read.
+                    // The OK handler has already rejected an empty address or a port that is not a
+                    // number before this getter is read.
                     return new LoggerAddressTCPIP(textEditIPAddress.Text.Trim(), int.Parse(textEditIPPort.Text.Trim()));
                 }
 
@@ -179,7 +179,9 @@ namespace BriteNo
         {
             string lMessage = null;
             Control control = null;
-            // COM has no check here because its combo text comes only from the list.
+            int lPort;
+            // COM has no message here because its combo text comes only from the list; an empty
+            // list only keeps the dialog open below.
             if (checkEditTCPIP.Checked)
             {
                 if (textEditIPAddress.Text.Trim() == "")
@@ -187,7 +189,7 @@ namespace BriteNo
                     lMessage = Properties.Resources.IPAddressEmpty;
                     control = textEditIPAddress;
                 }
-                else if (textEditIPPort.Text.Trim() == "")
+                else if (!int.TryParse(textEditIPPort.Text.Trim(), out lPort))
                 {
                     lMessage = Properties.Resources.IPPortEmpty;
                     control = textEditIPPort;
@@ -215,6 +217,12 @@ namespace BriteNo
             {
                 XtraMessageBox.Show(this, lMessage, Properties.Resources.Error, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 control.Focus();
+                return;
+            }
+
+            if (!checkEditTCPIP.Checked && !checkEditModem.Checked && comboBoxEditCOM.SelectedItem == null)
+            {
+                comboBoxEditCOM.Focus();
                 return;
             }
 

@@ -179,7 +179,8 @@ namespace DevExpress.XtraEditors
         public int SelectedIndex
         {
             get { return Combo.SelectedIndex; }
-            set { Combo.SelectedIndex = value; }
+            // An index past the list (such as 0 of an empty list) selects nothing.
+            set { Combo.SelectedIndex = value < Combo.Items.Count ? value : -1; }
         }
 
         public object SelectedItem
