@@ -306,6 +306,7 @@ namespace BriteNo
                 col.Caption = Properties.Resources.LoggerLangCurrent + " (" + LoggerLCDDictionary.GetLCDLanguageName(lcdLanguage) + ")";
             }
             col.Name = "TextCurrent";
+            col.FieldName = "TextCurrent";
             col.UnboundType = DevExpress.Data.UnboundColumnType.Object;
             col.Width = 100;
             col.Fixed = DevExpress.XtraGrid.Columns.FixedStyle.Left;
@@ -422,7 +423,7 @@ namespace BriteNo
                     DialogResult = DialogResult.OK;
                 }
             }
-            else
+            else if (validate())
             {
                 DialogResult = DialogResult.OK;
             }
