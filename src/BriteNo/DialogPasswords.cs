@@ -23,7 +23,7 @@ namespace BriteNo
         private string PasswordDownload
         {
             set { _PasswordDownloadOld = value; }
-            get { return textEditDownloadNew.Text; }
+            get { return textEditDownloadNew.Text.Trim(); }
         }
 
         /// <summary>
@@ -33,7 +33,7 @@ namespace BriteNo
         private string PasswordProgramming
         {
             set { _PasswordProgrammingOld = value; }
-            get { return textEditProgrammingNew.Text; }
+            get { return textEditProgrammingNew.Text.Trim(); }
         }
 
         #endregion
