@@ -123,6 +123,9 @@ namespace BriteNo.EvaluationNew
 		private bool validate()
 		{
 			int interval;
+			// Only fixed mode stores the interval, so the other modes need no value.
+			if (!this.radioButtonFixed.Checked)
+				return true;
 			// Guards the parse in storeValues: the value must be a positive integer.
 			if (!int.TryParse(this.comboBoxInterval.EditValue.ToString(), out interval) || interval <= 0)
 			{
