@@ -75,6 +75,17 @@ namespace BriteNo.Tests
             Assert.True(filled > 20);
         }
 
+        // J27: a combination divided by the constant 0 gives infinite values, and its evaluation ends.
+        [Fact]
+        public void DivisionByZeroGivesInfiniteValuesAndEnds()
+        {
+            EvaluationContainerOffline container = new EvaluationContainerOffline(_DataPath);
+            container.AddBasicEvaluationOffline(new[] { "AREA1" }, new[] { "SITE1" }, new[] { ID }, new[] { "ANALOG3" }, typeof(EvaluationAverage), new string[0], "/", 0.0);
+            System.Threading.Tasks.Task<ValueAtTime[][]> run = System.Threading.Tasks.Task.Run(() => Evaluate(container));
+            Assert.True(run.Wait(TimeSpan.FromMinutes(2)));
+            Assert.Contains(run.Result[0], v => v.Value.HasValue && double.IsInfinity(v.Value.Value));
+        }
+
         // The consumption of a coarse interval is the sum of the fine intervals in it; an interval that begins
         // before the channel's first stored value counts none.
         [Fact]

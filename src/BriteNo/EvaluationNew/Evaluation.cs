@@ -381,7 +381,7 @@ namespace BriteNo.EvaluationNew
 
             // If cancellation breaks the channel loop after the first pass, later channelValues
             // entries stay null, and the break below stops the combination before it reads them.
-            ValueAtTime[] combinedValues = new ValueAtTime[channelValues[0].Length];
+            ValueAtTime[] combinedValues = new ValueAtTime[channelValues[0] == null ? 0 : channelValues[0].Length];
             double maxAbsValue = .0;
             for(int j = 0; j < combinedValues.Length; j++)
             {
@@ -541,7 +541,7 @@ namespace BriteNo.EvaluationNew
         protected void initValueDisplayFormat(double maxAbsValue)
         {
             int precision = 2;
-            if(maxAbsValue != .0)
+            if(maxAbsValue != .0 && !Double.IsInfinity(maxAbsValue))
             {
                 precision = 0;
                 for(; maxAbsValue >= 10.0; maxAbsValue = maxAbsValue / 10.0)
