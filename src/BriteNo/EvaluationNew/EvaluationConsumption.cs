@@ -248,7 +248,7 @@ namespace BriteNo.EvaluationNew
             double? firstValue = prevDetailedValue;
 
             // counting for last interval
-            while ((detailedIndex < detailedValues.Length - 1) && (detailedValues[detailedIndex].TimeStamp < nextMeasurigPoint))
+            while ((detailedIndex < detailedValues.Length) && (detailedValues[detailedIndex].TimeStamp < nextMeasurigPoint))
             {
                 if (AsyncWorker.CheckCancellation(worker))
                     break;
@@ -295,9 +295,9 @@ namespace BriteNo.EvaluationNew
         private void computeNextCounterValuePulse(ref ValueAtTime valueToCompute, ref double currentCounterValue, ref double? currentConsumption, DateTime firstMeasuring, DateTime lastMeasuring)
         {
             if (valueToCompute.TimeStamp < firstMeasuring)
-                valueToCompute.Value = null;
+                valueToCompute.CounterValue = null;
             else if (valueToCompute.TimeStamp > lastMeasuring)
-                valueToCompute.Value = null;
+                valueToCompute.CounterValue = null;
             else if (currentConsumption == null)
                 valueToCompute.CounterValue = null;
             else
