@@ -154,8 +154,8 @@ namespace BriteNo.EvaluationNew
 			_RootDataPath = source._RootDataPath;
 			_TimeSelection = source._TimeSelection;
 			// The bounds get their own interval object so that later changes do not affect the
-			// source. The source bounds must not be null here.
-			_TimeSelectionBounds = new ClosedTimeInterval(source._TimeSelectionBounds.LowerBound, 
+			// source. Null source bounds stay null.
+			_TimeSelectionBounds = source._TimeSelectionBounds == null ? null : new ClosedTimeInterval(source._TimeSelectionBounds.LowerBound, 
 													source._TimeSelectionBounds.UpperBound);
 		}
 		#endregion
@@ -408,6 +408,10 @@ namespace BriteNo.EvaluationNew
 			}
 			
 			// The operations are compared index by index over the passed array.
+			if (operations.Length != evaluation.Operations.Length)
+			{
+				return false;
+			}
 			for (var i = 0; i < operations.Length;i++)
 			{
 				if (operations[i] != evaluation.Operations[i])
