@@ -126,6 +126,11 @@ namespace BriteNo.EvaluationNew
             // Intervals rejected by isIntervalValid are reported as 0, not null.
             if (!isIntervalValid(valueToCompute.TimeStamp))
             {
+                while (detailedIndex < detailedValues.Length && detailedValues[detailedIndex].TimeStamp < nextTimestamp)
+                {
+                    prevDetailedValue = detailedValues[detailedIndex].Value;
+                    detailedIndex++;
+                }
                 valueToCompute.Value = 0.0;
                 return;
             }
