@@ -757,7 +757,7 @@ namespace BriteNo.EvaluationNew
 				{
 					// Online zoom keeps the tick count and changes the seconds per tick. Example:
 					// a 60 s selection over 30 ticks gives a TimeScale of 2.
-					containerOnline.TimeScale = (int) Math.Round((end - begin).TotalSeconds / containerOnline.DisplayTicks);
+					containerOnline.TimeScale = Math.Max(1, (int) Math.Round((end - begin).TotalSeconds / containerOnline.DisplayTicks));
 				}
 				else
 				{
