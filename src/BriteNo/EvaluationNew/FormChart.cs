@@ -695,6 +695,10 @@ namespace BriteNo.EvaluationNew {
                 barButtonPause.Down = false;
                 LoggerCommunication.LogProgramming(Color.Red, e.Message, loggerDescr);
                 XtraMessageBox.Show(this, e.Message, Properties.Resources.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                protocol.Communicator.OnShowProgress = LogCommunication;
+                LoggerCommunication.CloseCommunication(protocol, this);
+                protocol.Communicator.OnShowProgress = null;
+                enableButtonsAfterEval();
             }
         }
         #endregion
