@@ -118,10 +118,11 @@ namespace BriteNo.EvaluationNew
 		/// <param name="values">values</param>
 		public void ApplyChanges(Values values)
 		{
-			// An empty or whitespace-only entry switches back to automatic labelling. The trimmed
-			// text is stored either way, so YLabel is empty in automatic mode.
-			values.AutomaticYLabel= textEditLabel.Text.Trim() == "";
-			values.YLabel= textEditLabel.Text.Trim();
+			// An empty or whitespace-only entry, or one equal to the channel comment, switches back
+			// to automatic labelling. YLabel is empty in automatic mode.
+			string text= textEditLabel.Text.Trim();
+			values.AutomaticYLabel= text == "" || text == (setup.ChannelComment ?? "").Trim();
+			values.YLabel= values.AutomaticYLabel ? "" : text;
 		}
 
 		#region Setup parameters class
