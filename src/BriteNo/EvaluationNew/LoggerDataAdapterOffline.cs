@@ -277,9 +277,8 @@ namespace BriteNo.EvaluationNew
                 }
             }
 
-            // Ordinal string sort, so numeric extensions of different length do not sort by value,
-            // e.g. ".10" before ".9".
-            validFileNames.Sort();
+            // Sorted by the numeric value of the extension, so ".9" comes before ".10".
+            validFileNames.Sort(compareDetailedFileNames);
 
             List<DataFileDetailed> detailedDataList = new List<DataFileDetailed>();
             foreach (string fileName in validFileNames)
@@ -287,6 +286,12 @@ namespace BriteNo.EvaluationNew
                 detailedDataList.Add(new DataFileDetailed(fileName));
             }
             this.detailedFiles = detailedDataList.ToArray();
+        }
+
+        private static int compareDetailedFileNames(string x, string y)
+        {
+            int result = int.Parse(Path.GetExtension(x).Substring(1)).CompareTo(int.Parse(Path.GetExtension(y).Substring(1)));
+            return result != 0 ? result : string.CompareOrdinal(x, y);
         }
 
         private void prepareChannel(ChannelData channel)
