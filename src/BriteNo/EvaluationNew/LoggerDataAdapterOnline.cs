@@ -101,6 +101,7 @@ namespace BriteNo.EvaluationNew
                     string channelName = readChannelIdentification(i, worker);
                     ChannelData channel = Logger.AddChannel(channelName);
                     channel.DataSource = new ChannelDataSourceOnline(channel);
+                    ((ChannelDataSourceOnline)channel.DataSource).InitPulseTimeStamp(_LastUpdateTime);
                     channel.ChannelID = channelId;
                     AsyncWorker.StepProgress(worker);
                     
