@@ -1513,6 +1513,8 @@ namespace BriteNo
             }
 
 
+            try
+            {
             if (loggerSettings != null)
             {
                 // When the alarm check is cancelled, the protocol is closed here. When it
@@ -1532,11 +1534,15 @@ namespace BriteNo
             }
 
 
+            }
+            finally
+            {
             // This releases the connection on every path, including failures. It then clears
             // _Protocol so another communication can start.
             CDLConnectionManager.ReleaseConnection(address);
 
             _Protocol = null;
+            }
         }
 
         /// <summary>
@@ -1591,8 +1597,11 @@ namespace BriteNo
 
         private void CommunicationCanceled(object sender, EventArgs e)
         {
-            // This assumes a communication is in progress. With _Protocol null the call throws.
-            _Protocol.Cancel();
+            // The cancel applies only while a communication is in progress.
+            if (_Protocol != null)
+            {
+                _Protocol.Cancel();
+            }
         }
 
         private void ReadLoggerAsync(object sender, System.ComponentModel.DoWorkEventArgs e)
