@@ -124,11 +124,15 @@ namespace BriteNo
         #region Event handlers
 
         void LogFile_NewMessage(LogFile aSender, LogFileMessage aMessage) {
+            if (this.InvokeRequired) {
+                this.BeginInvoke(new NewMessageEventHandler(LogFile_NewMessage), aSender, aMessage);
+                return;
+            }
             // Relies on DataSource being the List set in Init.
             List<LogFileMessage> tList = (List<LogFileMessage>)gridControl.DataSource;
             tList.Add(aMessage);
             gridControl.RefreshDataSource();
-            // Rows are only refreshed when the event arrives from another thread; moving the
+            // Events from other threads are passed to the UI thread above; moving the
             // focused row is done only on the UI thread.
             if (!this.InvokeRequired)
                 gridView.MoveLast();
