@@ -370,6 +370,7 @@ namespace BriteNo
 		
 		void barButtonSaveAndExit_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
+			Validate();
 			if (this.frameLogger.Save())
 			{
 				_DoNotAsk = true;
