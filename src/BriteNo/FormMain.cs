@@ -292,6 +292,7 @@ namespace BriteNo
             FormBrowse._Me.Close();
 
             Sisulizer.WindowsForms.Translator.SetUILanguage(dlg.Language);
+            System.Threading.Thread.CurrentThread.CurrentUICulture = dlg.Language;
             SelmeVia.ResourceManagerEx.Culture = dlg.Language;
 
             MainFormSettings ms = UserSettings.LoadMainForm();
