@@ -39,6 +39,8 @@ namespace BriteNo
             }
             else
             {
+                layoutControlGroupRoot.Enabled = true;
+                this._Alarm = aAlarm;
                 // Index 0 means disabled and index 1 enabled. FromControls and UpdateBackColor
                 // read the index back with Convert.ToBoolean, so any nonzero index counts as
                 // enabled.
