@@ -90,7 +90,7 @@ namespace BriteNo
           // The largest non-zero component picks the unit, and the Total value is shown so
           // remainders appear as a fraction. Example: 90 minutes has Hours 1, shown as "1.5"
           // hours.
-          if (xRecord.SamplingRate.Hours != 0)
+          if (xRecord.SamplingRate.TotalHours >= 1)
           {
             comboBoxAMeasuringInterval.Text = xRecord.SamplingRate.TotalHours.ToString("0.#");
             comboBoxAMeasuringIntervalUnit.SelectedIndex = coMeasuringIntevalHours;
@@ -869,16 +869,20 @@ namespace BriteNo
         if (String.IsNullOrEmpty(comboBoxAMeasuringInterval.Text))
         { return new TimeSpan(0); }
 
+        Double xInterval;
+        if (!Double.TryParse(comboBoxAMeasuringInterval.Text, out xInterval))
+        { return new TimeSpan(0); }
+
         switch (comboBoxAMeasuringIntervalUnit.SelectedIndex)
         {
           case coMeasuringIntevalSeconds:
             // Seconds may be fractional and are converted to ticks at 10,000,000 per second.
             // Example: "0.5" gives 5,000,000 ticks.
-            return new TimeSpan((Int64)(Double.Parse(comboBoxAMeasuringInterval.Text) * 10000000));
+            return new TimeSpan((Int64)(xInterval * 10000000));
           case coMeasuringIntevalMinutes:
-            return new TimeSpan(0, Int32.Parse(comboBoxAMeasuringInterval.Text), 0);
+            return new TimeSpan((Int64)(xInterval * TimeSpan.TicksPerMinute));
           case coMeasuringIntevalHours:
-            return new TimeSpan(Int32.Parse(comboBoxAMeasuringInterval.Text), 0, 0);
+            return new TimeSpan((Int64)(xInterval * TimeSpan.TicksPerHour));
           default:
             return new TimeSpan(0);
         }
