@@ -295,8 +295,8 @@ namespace BriteNo
             resources.ApplyResources(this.gcComment, "gcComment");
             this.gcComment.FieldName = "ChannelComment";
             this.gcComment.Name = "gcComment";
-            this.gcComment.UnboundExpression = "Iif([IsPulse],  'Pulse', 'Analog')";
-            this.gcComment.UnboundType = DevExpress.Data.UnboundColumnType.Boolean;
+            this.gcComment.UnboundExpression = "";
+            this.gcComment.UnboundType = DevExpress.Data.UnboundColumnType.Bound;
             // 
             // gcAddress
             // 
