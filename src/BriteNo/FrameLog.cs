@@ -118,6 +118,7 @@ namespace BriteNo
 					doc.EndUpdateCharacters(cp);
 				}
 
+				doc.CaretPosition = doc.Range.End;
 				richEditLog.ScrollToCaret();
 				// Repaints at once, so progress shows even while the UI thread stays busy.
 				richEditLog.Update();
@@ -142,7 +143,7 @@ namespace BriteNo
                 int nParagraphs = doc.Paragraphs.Count;
                 // Each line ends in a newline, so the last paragraph is always empty and Count - 2
                 // is the last written line. Example: "a", "b", "" gives index 1, "b".
-                DocumentRange range = doc.CreateRange(doc.Paragraphs[nParagraphs - 2].Range.Start, doc.Range.End.ToInt());
+                DocumentRange range = doc.CreateRange(doc.Paragraphs[nParagraphs - 2].Range.Start, doc.Range.End.ToInt() - doc.Paragraphs[nParagraphs - 2].Range.Start.ToInt());
                 doc.Delete(range);
             }
 

@@ -211,7 +211,11 @@ namespace DevExpress.XtraRichEdit.API.Native
         public List<Section> Sections { get; private set; }
         public int Length { get { return Control.TextLength; } }
         public DocumentRange Range { get { return new DocumentRange(this, 0, Control.TextLength); } }
-        public DocumentPosition CaretPosition { get { return new DocumentPosition(Control.SelectionStart); } }
+        public DocumentPosition CaretPosition
+        {
+            get { return new DocumentPosition(Control.SelectionStart); }
+            set { Control.Select(value.ToInt(), 0); }
+        }
 
         public DocumentPosition CreatePosition(int aPosition) { return new DocumentPosition(aPosition); }
         public DocumentRange CreateRange(int aStart, int aLength) { return Clip(aStart, aLength); }
