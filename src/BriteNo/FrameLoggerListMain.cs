@@ -228,8 +228,9 @@ namespace BriteNo
 
         private void loggerView_RowClick(object sender, DevExpress.XtraGrid.Views.Grid.RowClickEventArgs e)
         {
-            FrameChannelList.RowChannel focusedRow = (FrameChannelList.RowChannel)frameChannelList.gridView.GetFocusedRow();
-            LoggerSelection.Select(focusedRow.Area, focusedRow.Site, focusedRow.LoggerID, focusedRow.Channel, false);
+            FrameChannelList.RowChannel focusedRow = frameChannelList.gridView.GetFocusedRow() as FrameChannelList.RowChannel;
+            if (focusedRow != null)
+                LoggerSelection.Select(focusedRow.Area, focusedRow.Site, focusedRow.LoggerID, focusedRow.Channel, false);
 
             if (e.Clicks >= 2)
             {
