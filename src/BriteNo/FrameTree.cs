@@ -582,7 +582,7 @@ namespace BriteNo
                 }
                 else
                 {
-                    foreach (TreeNode node2 in node.Nodes)
+                    foreach (TreeNode node2 in new ArrayList(node.Nodes))
                     {
                         if (node2 != null)
                         {
@@ -709,7 +709,7 @@ namespace BriteNo
                     {
                         // Existing sites are checked first so that vanished ones are removed;
                         // folders on disk are then added or rechecked.
-                        foreach (TreeNode node3 in node2.Nodes)
+                        foreach (TreeNode node3 in new ArrayList(node2.Nodes))
                         {
                             if (node3 != null)
                             {
