@@ -39,7 +39,7 @@ namespace BriteNo
         /// </summary>
         public override bool Equals(object obj)
         {
-            if (obj.GetType() != GetType() )
+            if (obj == null || obj.GetType() != GetType() )
             {
                 return false;
             }
