@@ -95,7 +95,11 @@ namespace BriteNo
 					if (IsAnalogChannel(aChannelNO) && _DropOutTimeStamp != DateTime.MinValue)
 					{
 						_EnumState = EnumDataEventsState.EndOfData;
-						ChannelDataContextAnalog ch = (ChannelDataContextAnalog)_Context._ChannelContext[aChannelNO];
+						int chNo = aChannelNO;
+						for (int i = 0; chNo == AnyChannel && i < 4; i++)
+							if (_Context._ChannelContext[i] is ChannelDataContextAnalog)
+								chNo = i;
+						ChannelDataContextAnalog ch = (ChannelDataContextAnalog)_Context._ChannelContext[chNo];
 						return new DataFileDetailedDataEventValue(_DropOutTimeStamp, ch._MeasurementValue, ch._MeasurementValue / ch._DisplayFactor);
 					}
 					break;
@@ -359,11 +363,15 @@ namespace BriteNo
 				// создаем значения для всех каналов, так как один запрос возвращает значения всех каналов
 				if (aChannelNO == DataFileDetailedData.AnyChannel)
 				{
+					int prevRequestTime = _PrevRequestTime;
 					for (int iChannel = 0; iChannel < 4; iChannel++)
 					{
 						ChannelDataContext channelContext = _Context.ChannelContext[iChannel];
 						if (channelContext != null && channelContext is ChannelDataContextPulse)
+						{
+							_PrevRequestTime = prevRequestTime;
 							SetPulseValue(iChannel, values.Value[iChannel]);
+						}
 					}
 					// Values 4..7 are the analog readings of channels 0..3. The context is
 					// selected with % 4, and SetAnalogValue subtracts 4.
