@@ -188,17 +188,9 @@ namespace BriteNo {
                 srcArray
             );
 
-            // ASCII
-            for (int i = 0; i < dstArray.Length; i++) {
-                // Each 1252 byte becomes a UTF-16 unit with a zero high byte, so the char value
-                // equals the byte value. For example, '€' (0x80 in 1252) is stored as U+0080,
-                // while 'é' (0xE9) keeps its value. The 1252 output has at most one byte per
-                // UTF-16 unit, so the indexes stay inside srcArray.
-                srcArray[2 * i] = dstArray[i];
-                srcArray[2 * i + 1] = 0;
-            }
-
-            return Encoding.Unicode.GetString(srcArray, 0, srcArray.Length);
+            // Read back through the same code page, so the text is the same when it is set again,
+            // and '€' stays '€' (0x80 when it is written to the logger or the dictionary file).
+            return Encoding.GetEncoding(1252).GetString(dstArray);
         }
         private string _TextA;
         private string _TextB;
