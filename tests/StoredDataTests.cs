@@ -97,6 +97,16 @@ namespace BriteNo.Tests
             }
         }
 
+        // J10: a download into another target than the logger's own works on a copy of its record, which
+        // writes the same channel headers, memo lines included.
+        [Fact]
+        public void ACopiedLoggerRecordWritesTheSameChannelHeaders()
+        {
+            LoggerRecord copy = _Data.Logger.Clone();
+            for (int i = 0; i < 4; i++)
+                Assert.Equal(_Data.Logger.ChannelRecords[i].GetDetailedFileChannelHeader(), copy.ChannelRecords[i].GetDetailedFileChannelHeader());
+        }
+
         // J10: a logger whose channels no longer match the stored data is refused; ticking Overwrite then
         // still asks before the stored data is replaced.
         [Fact]

@@ -1263,17 +1263,17 @@ namespace BriteNo
 
             data[offset + 0] = (byte)255;
 
-            LoggerRecord.PutBytes(_UserMemo[0], data, offset + 1, 50);
-            LoggerRecord.PutBytes(_UserMemo[1], data, offset + 51, 50);
-            LoggerRecord.PutBytes(_UserMemo[2], data, offset + 101, 50);
-            LoggerRecord.PutBytes(_UserMemo[3], data, offset + 151, 50);
+            LoggerRecord.PutBytes(UserMemo[0], data, offset + 1, 50);
+            LoggerRecord.PutBytes(UserMemo[1], data, offset + 51, 50);
+            LoggerRecord.PutBytes(UserMemo[2], data, offset + 101, 50);
+            LoggerRecord.PutBytes(UserMemo[3], data, offset + 151, 50);
             // The fifth memo line is split across the 255 marker at 247. Its first 46 characters
             // go here and the last 4 go to 248.
-            LoggerRecord.PutBytes(_UserMemo[4], data, offset + 201, 46);
+            LoggerRecord.PutBytes(UserMemo[4], data, offset + 201, 46);
             // Alarm area  offset + 247 = 255
             data[offset + 247] = (byte)255;
             // PadRight(50) makes Substring(46) valid for memo lines shorter than 46 characters.
-            LoggerRecord.PutBytes(_UserMemo[4].PadRight(50).Substring(46), data, offset + 248, 4);
+            LoggerRecord.PutBytes(UserMemo[4].PadRight(50).Substring(46), data, offset + 248, 4);
             LoggerRecord.PutBytes(_NumberMode, data, offset + 252, 2);
             LoggerRecord.PutBytes(_Name, data, offset + 254, 8);
             // Only 16 characters of the comment go into a new header, whereas
@@ -1292,10 +1292,9 @@ namespace BriteNo
         public ChannelRecord Clone()
         {
             ChannelRecord clone = (ChannelRecord)this.MemberwiseClone();
-            // The memo arrays are dropped rather than shared. The clone gets fresh empty arrays on
-            // first access through UserMemo or UserMemoPC.
-            clone._UserMemo = null;
-            clone._UserMemoPC = null;
+            // The memo arrays are copied rather than shared, so the clone keeps the memo lines.
+            clone._UserMemo = _UserMemo == null ? null : (String[])_UserMemo.Clone();
+            clone._UserMemoPC = _UserMemoPC == null ? null : (String[])_UserMemoPC.Clone();
             return clone;
         }
 
