@@ -119,11 +119,11 @@ namespace BriteNo
                 this._DialTimeout == aNother._DialTimeout;
             if (!aResult)
                 return false;
-            if (!this._Init.IsEqual(aNother._Init))
+            if (!this.Init.IsEqual(aNother.Init))
                 return false;
-            if (!this._Setup.IsEqual(aNother._Setup))
+            if (!this.Setup.IsEqual(aNother.Setup))
                 return false;
-            if (!this._Disconnect.IsEqual(aNother._Disconnect))
+            if (!this.Disconnect.IsEqual(aNother.Disconnect))
                 return false;
             return true;
         }
