@@ -8,7 +8,7 @@ namespace BriteNo
         public void ActivateProgramm()
         {
             // Called from another process through Remoting; it maximises the window only.
-            FormBrowse._Me.WindowState = FormWindowState.Maximized;
+            FormBrowse._Me.Invoke((MethodInvoker)delegate { FormBrowse._Me.WindowState = FormWindowState.Maximized; });
         }
     }
 }
