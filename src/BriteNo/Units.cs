@@ -60,20 +60,22 @@ namespace BriteNo
 
         public static List<Unit> GetDataSource()
         {
-            return list;
+            return List;
         }
 
         public static void Load()
         {
             if (File.Exists(ApplicationDefs.UnitDefinitionsFileName))
             {
-                FileStream _FileStream = new FileStream(ApplicationDefs.UnitDefinitionsFileName, FileMode.Open);
+                FileStream _FileStream = new FileStream(ApplicationDefs.UnitDefinitionsFileName, FileMode.Open, FileAccess.Read);
                 try
                 {
                     XmlSerializer _Serializer = new XmlSerializer(typeof(Units));
-                    // Replaces the whole list; a malformed file throws and leaves the previous
+                    // Replaces the whole list contents; a malformed file throws and leaves the previous
                     // list in place.
-                    list = (Units)_Serializer.Deserialize(_FileStream);
+                    Units _Loaded = (Units)_Serializer.Deserialize(_FileStream);
+                    list.Clear();
+                    list.AddRange(_Loaded);
                 }
                 finally
                 {
