@@ -302,9 +302,10 @@ namespace SelmeVia.Communication
 			if (count > 0)
 			{
 				byte[] buffer = new byte[count];
+				int read = 0;
 				try
 				{
-					comPort.Read(buffer, 0, count);
+					read = comPort.Read(buffer, 0, count);
 
 				}
 				catch (System.TimeoutException)
@@ -314,6 +315,9 @@ namespace SelmeVia.Communication
 				{
 					RaiseComException(ex.Message);
 				}
+				if (read < count)
+					Array.Resize(ref buffer, read);
+				count = read;
 				safeAddDataReceived(buffer);
 				safeAddBytesToDisplay(buffer);
 			}
