@@ -457,10 +457,10 @@ namespace SelmeVia
                         }
                         else // if element is class type
                         {
-                            // Object items write their properties straight into the list element.
-                            // With several items, each reuses the same property elements, so only
-                            // the last item's values remain.
-                            this.SaveProperties(lElement, lItem.GetType(), lItem);
+                            // Each object item writes its properties into its own "Item" element.
+                            XmlElement lItemElem = _XmlDocument.CreateElement("Item");
+                            lElement.AppendChild(lItemElem);
+                            this.SaveProperties(lItemElem, lItem.GetType(), lItem);
                         }
                     }
                 }
@@ -505,8 +505,8 @@ namespace SelmeVia
         }
 
         /// <summary>
-        /// Only String and Boolean are parsed here. Other "System." scalars such as Int32 fall to
-        /// the default branch, and they are not loaded.
+        /// String and Boolean are parsed here. Other convertible "System." scalars such as Int32
+        /// are converted in the default branch.
         /// </summary>
         public void LoadProperties(XmlElement aParent, Type aType, object aInstance)
         {
@@ -540,10 +540,10 @@ namespace SelmeVia
                                 // Nested objects and lists are filled in place, so the property
                                 // must already hold a non-null instance.
                                 object lInstance = lPropInfo.GetValue(aInstance, null);
-                                if (lPropInfo.PropertyType.GetInterface("IList") != null) // if property type is IList
+                                if (lPropInfo.PropertyType.GetInterface("IList") != null || lPropInfo.PropertyType.IsEnum) // if property type is IList or enum
                                 {
-                                    // Enum types never implement IList, so this branch is never
-                                    // taken and enum properties are not loaded here.
+                                    // Enum types never implement IList, so they are parsed here
+                                    // and lists are filled below.
                                     if (lPropInfo.PropertyType.IsEnum)
                                     {
                                         lValue = Enum.Parse(lPropInfo.PropertyType, lElement.InnerText);
@@ -551,20 +551,34 @@ namespace SelmeVia
                                     else
                                     {
                                         IList lList = lInstance as IList;
-                                        // Every IList is cleared, but only a StringCollection is
-                                        // refilled, so other lists end up empty after loading.
+                                        // Every IList is cleared; a StringCollection or a generic
+                                        // list is then refilled from the saved items.
                                         lList.Clear();
-                                        if (lInstance is System.Collections.Specialized.StringCollection) // string collection
+                                        if (lInstance is System.Collections.Specialized.StringCollection || lPropInfo.PropertyType.IsGenericType) // string collection or generic list
                                         {
+                                            Type lItemType = lPropInfo.PropertyType.IsGenericType ? lPropInfo.PropertyType.GetGenericArguments()[0] : typeof(string);
                                             for (XmlNode lNode = lElement.FirstChild; lNode != null; lNode = lNode.NextSibling)
                                             {
                                                 if (lNode is XmlElement)
                                                 {
-                                                    lList.Add(lNode.InnerText);
+                                                    if (lItemType == typeof(string))
+                                                    {
+                                                        lList.Add(lNode.InnerText);
+                                                    }
+                                                    else if (lNode.Name == "Item")
+                                                    {
+                                                        object lItem = Activator.CreateInstance(lItemType);
+                                                        this.LoadProperties((XmlElement)lNode, lItemType, lItem);
+                                                        lList.Add(lItem);
+                                                    }
                                                 }
                                             }
                                         }
                                     }
+                                }
+                                else if (lPropInfo.PropertyType.FullName.StartsWith("System.") && typeof(IConvertible).IsAssignableFrom(lPropInfo.PropertyType)) // if it is a scalar
+                                {
+                                    lValue = Convert.ChangeType(lElement.InnerText, lPropInfo.PropertyType);
                                 }
                                 else
                                 {
