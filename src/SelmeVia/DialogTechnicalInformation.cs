@@ -120,9 +120,9 @@ namespace SelmeVia {
 		private void simpleButtonEmail_Click(object sender, EventArgs e) {
 			Process p = null;
 			try {
-				// Only line breaks are percent-encoded, so every line of the memo becomes its own
-				// line in the mail body; other characters go into the mailto URI unchanged.
-				string email = "mailto:support@vendor.example?subject=" + ApplicationInfo.ApplicationName + " Support Request&body=" + memoEditExtended.Text.Replace(Environment.NewLine, "%0D%0A");
+				// The memo text is percent-encoded, so every line of the memo becomes its own
+				// line in the mail body and no character of it is read as part of the mailto URI.
+				string email = "mailto:support@vendor.example?subject=" + ApplicationInfo.ApplicationName + " Support Request&body=" + Uri.EscapeDataString(memoEditExtended.Text.Replace(Environment.NewLine, "\r\n"));
 				ProcessStartInfo si = new ProcessStartInfo();
 				si.FileName = email;
 				si.UseShellExecute = true;
