@@ -306,6 +306,7 @@
           cp.ForeColor = aColor;
           doc.EndUpdateCharacters(cp);
         }
+        doc.CaretPosition = doc.Range.End;
         richEditLog.ScrollToCaret();
         richEditLog.Update();
 
@@ -325,7 +326,8 @@
           // Deleting from the start of the second-to-last paragraph removes the last line and that
           // empty one; with "a", "b" written there are three paragraphs and the deletion starts at
           // "b".
-          var lastParagraphRange = doc.CreateRange(doc.Paragraphs[count - 2].Range.Start, doc.Range.End.ToInt());
+          var lastParagraphStart = doc.Paragraphs[count - 2].Range.Start;
+          var lastParagraphRange = doc.CreateRange(lastParagraphStart, doc.Range.End.ToInt() - lastParagraphStart.ToInt());
           doc.Delete(lastParagraphRange);
         }
 
@@ -341,9 +343,21 @@
         lock (Instance._AsyncLines)
         {
           _Instance._AsyncLines.Add(aMessage);
-          // The timer, and the Idle handler, pick these lines up later on the UI thread.
-          _Instance.timer.Enabled = true;
-          _Instance.richEditLog.Invalidate();
+          var form = _Instance;
+          MethodInvoker wake = delegate
+          {
+            // The timer, and the Idle handler, pick these lines up later on the UI thread.
+            form.timer.Enabled = true;
+            form.richEditLog.Invalidate();
+          };
+          if (form.InvokeRequired)
+          {
+            form.BeginInvoke(wake);
+          }
+          else
+          {
+            wake();
+          }
         }
       }
       #endregion
