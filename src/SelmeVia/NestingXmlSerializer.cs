@@ -32,7 +32,10 @@ namespace SelmeVia
 				objElement.InnerXml = "";
 			}
 			else
+			{
+				objElement.RemoveAttribute("nil", "http://www.w3.org/2001/XMLSchema-instance");
 				objElement.InnerXml = serializeObjElementContent(obj.GetType(), obj);
+			}
 
 			// GetDirectoryName gives an empty string for a bare file name, so a directory is
 			// created only when the path names one.
