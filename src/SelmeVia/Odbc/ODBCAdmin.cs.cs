@@ -122,7 +122,7 @@ namespace SelmeVia.Odbc
                                                       out  _DriverAttributes_Length_Out );
 
                 //Loop for all drivers
-                while (_Ret == ODBCResult.SQL_SUCCESS )
+                while (_Ret == ODBCResult.SQL_SUCCESS || _Ret == ODBCResult.SQL_SUCCESS_WITH_INFO)
                 {
                     _DriverNames.Add (_DriverDescription.ToString ());
                     _Ret = ODBCApi.SQLDrivers ( _HandleEnv,
@@ -175,7 +175,7 @@ namespace SelmeVia.Odbc
                                                               out _Description_Length_Out);
 
                     //Loop for all Data Source Names.
-                    while (_Ret == ODBCResult.SQL_SUCCESS)
+                    while (_Ret == ODBCResult.SQL_SUCCESS || _Ret == ODBCResult.SQL_SUCCESS_WITH_INFO)
                     {
                         _DataSourceNames.Add (_DataSourceName.ToString());
                         _Ret = ODBCApi.SQLDataSources (
@@ -251,14 +251,14 @@ namespace SelmeVia.Odbc
                 throw new ODBCException(ODBCHandleType.SQL_HANDLE_DBC, _Handle,"SQLBrowseConnect");
 
             //We need a bigger buffer?
-            if (_Ret == ODBCResult.SQL_NEED_DATA && _ConnString.Capacity < _ConnString_Length_Out )
+            if (_Ret == ODBCResult.SQL_NEED_DATA && _ConnString.Capacity <= _ConnString_Length_Out )
             {
-                _ConnString.Capacity = _ConnString_Length_Out;
+                _ConnString.Capacity = _ConnString_Length_Out + 1;
                 _Ret = ODBCApi.SQLBrowseConnect (Handle, 
                                                 aDriver,
                                                 SQL_NTS,
                                                 _ConnString,
-                                                _ConnString_Length_Out,
+                                                (short)_ConnString.Capacity,
                                                 out _ConnString_Length_Out);
 
                 //Check for error
@@ -269,6 +269,8 @@ namespace SelmeVia.Odbc
             //extract server names
             string _cs = _ConnString.ToString ();
             int _i1 = _cs.IndexOf ("SERVER:");
+            if (_i1 == -1) //empty server list
+                return (new string[0]);
             _i1 = _cs.IndexOf ('{', _i1);
             int _i2 = _cs.IndexOf ('}', _i1);
             _cs = _cs.Substring ( _i1 + 1, _i2 - _i1 - 1);
@@ -303,14 +305,14 @@ namespace SelmeVia.Odbc
                 throw new ODBCException(ODBCHandleType.SQL_HANDLE_DBC, _Handle,"SQLBrowseConnect");
 
             //We need a bigger buffer?
-            if (_Ret == ODBCResult.SQL_NEED_DATA && _ConnString.Capacity < _ConnString_Length_Out )
+            if (_Ret == ODBCResult.SQL_NEED_DATA && _ConnString.Capacity <= _ConnString_Length_Out )
             {
-                _ConnString.Capacity = _ConnString_Length_Out;
+                _ConnString.Capacity = _ConnString_Length_Out + 1;
                 _Ret = ODBCApi.SQLBrowseConnect (Handle, 
                                                 aConnString,
                                                 SQL_NTS,
                                                 _ConnString,
-                                                _ConnString_Length_Out,
+                                                (short)_ConnString.Capacity,
                                                 out _ConnString_Length_Out);
 
                 //Check for error
@@ -365,7 +367,7 @@ namespace SelmeVia.Odbc
                     throw new ODBCcpException ("SQLGetPrivateProfileString");
 
                 //Check for big enough buffer
-                if (_Return < _Length)
+                if (_Return < _Length - 2)
                     break;
                 //Double the buffer
                 _Length *= 2;
@@ -432,7 +434,7 @@ namespace SelmeVia.Odbc
                     return (null); //failed
 
                 //Check for big enough buffer
-                if (_Return < _Length)
+                if (_Return < _Length - 2)
                     break;
                 //Double the buffer
                 _Length *= 2;
@@ -488,14 +490,14 @@ namespace SelmeVia.Odbc
                 throw new ODBCException(ODBCHandleType.SQL_HANDLE_DBC, _Handle,"SQLBrowseConnect");
 
             //We need a bigger buffer?
-            if (_Ret == ODBCResult.SQL_NEED_DATA && _ConnString.Capacity < _ConnString_Length_Out )
+            if (_Ret == ODBCResult.SQL_NEED_DATA && _ConnString.Capacity <= _ConnString_Length_Out )
             {
-                _ConnString.Capacity = _ConnString_Length_Out;
+                _ConnString.Capacity = _ConnString_Length_Out + 1;
                 _Ret = ODBCApi.SQLBrowseConnect (Handle, 
                                                 aDriver,
                                                 SQL_NTS,
                                                 _ConnString,
-                                                _ConnString_Length_Out,
+                                                (short)_ConnString.Capacity,
                                                 out _ConnString_Length_Out);
 
                 //Check for error
@@ -548,14 +550,14 @@ namespace SelmeVia.Odbc
                                                   out  _DriverAttributes_Length_Out );
 
             //Loop for all drivers
-            while (_Ret == ODBCResult.SQL_SUCCESS )
+            while (_Ret == ODBCResult.SQL_SUCCESS || _Ret == ODBCResult.SQL_SUCCESS_WITH_INFO)
             {
                 //Check for the searched driver
                 if (_DriverDescription.ToString () == aDriver)
                 {
                     //It's a match, get atributes and exit
                     List <KeyValuePair> _Info = new List <KeyValuePair> ();
-                    string _AtrString = (new string (_DriverAttributes, 0, _DriverAttributes_Length_Out));
+                    string _AtrString = (new string (_DriverAttributes, 0, Math.Min (_DriverAttributes_Length_Out, _DriverAttributes.Length)));
                     string[] _CSEntries = _AtrString.Split (new Char [1]{'\0'}, StringSplitOptions.RemoveEmptyEntries );
                     foreach (string _CSEntry in _CSEntries)
                     {
@@ -645,14 +647,14 @@ namespace SelmeVia.Odbc
                 throw new ODBCException(ODBCHandleType.SQL_HANDLE_DBC, _Handle,"SQLBrowseConnect");
 
             //We need a bigger buffer?
-            if (_Ret == ODBCResult.SQL_NEED_DATA && _ConnString.Capacity < _ConnString_Length_Out )
+            if (_Ret == ODBCResult.SQL_NEED_DATA && _ConnString.Capacity <= _ConnString_Length_Out )
             {
-                _ConnString.Capacity = _ConnString_Length_Out;
+                _ConnString.Capacity = _ConnString_Length_Out + 1;
                 _Ret = ODBCApi.SQLBrowseConnect (Handle, 
                                                  aConnString,
                                                  SQL_NTS,
                                                  _ConnString,
-                                                 _ConnString_Length_Out,
+                                                 (short)_ConnString.Capacity,
                                                  out _ConnString_Length_Out);
 
                 //Check for error
@@ -663,6 +665,8 @@ namespace SelmeVia.Odbc
             //extract server names
             string _cs = _ConnString.ToString ();
             int _i1 = _cs.IndexOf ("SERVER:");
+            if (_i1 == -1) //empty server list
+                return (new string[0]);
             _i1 = _cs.IndexOf ('{', _i1);
             int _i2 = _cs.IndexOf ('}', _i1);
             _cs = _cs.Substring ( _i1 + 1, _i2 - _i1 - 1);
@@ -698,7 +702,7 @@ namespace SelmeVia.Odbc
 					throw new ODBCException  (ODBCHandleType.SQL_HANDLE_ENV, _Handle,"SQLGetInstalledDrivers");
 
 			}
-			while (_LenOut < _Length - 1);
+			while (_LenOut >= _Length - 1);
 
 			//Find our driver
 			string _DL = (new string (_DriverList));
@@ -738,6 +742,7 @@ namespace SelmeVia.Odbc
                 //Create database string
                 if (! aDBpath.StartsWith ("CREATE_DB", StringComparison.OrdinalIgnoreCase))
                     aDBpath = "CREATE_DB=\"" + aDBpath + '"';
+                aDBpath += '\0';
 
                 //Create the data base
                 if (!ODBCApi.SQLConfigDataSource (aForm == null ? IntPtr.Zero: aForm.Handle, 
