@@ -56,11 +56,17 @@ namespace SelmeVia.Odbc
 			StringBuilder MessageText = new StringBuilder(256);
 			int aNativeError;
 			short StringLengthPtr;
-			// Records are numbered from 1. Any result other than SQL_SUCCESS ends the loop,
-			// normally SQL_NO_DATA after the last record.
+			// Records are numbered from 1. Any result other than SQL_SUCCESS or
+			// SQL_SUCCESS_WITH_INFO ends the loop, normally SQL_NO_DATA after the last record.
 			short RecNumber = 1;
-			while (ODBCApi.SQLGetDiagRec(HandleType, Handle, RecNumber, Sqlstate, out aNativeError, MessageText, (short)MessageText.Capacity, out StringLengthPtr) == ODBCResult.SQL_SUCCESS)
+			ODBCResult DiagResult;
+			while ((DiagResult = ODBCApi.SQLGetDiagRec(HandleType, Handle, RecNumber, Sqlstate, out aNativeError, MessageText, (short)MessageText.Capacity, out StringLengthPtr)) == ODBCResult.SQL_SUCCESS || DiagResult == ODBCResult.SQL_SUCCESS_WITH_INFO)
 			{
+				if (DiagResult == ODBCResult.SQL_SUCCESS_WITH_INFO && StringLengthPtr >= MessageText.Capacity)
+				{
+					MessageText.Capacity = StringLengthPtr + 1;
+					continue;
+				}
 				_DiagRecs.Add(new ODBCDiagRec(Sqlstate.ToString(), aNativeError, MessageText.ToString()));
 				RecNumber++;
 			}
@@ -470,10 +476,16 @@ namespace SelmeVia.Odbc
 			_ConnectionString = aConnectionString;
 		}
 		
+		[DllImport("odbc32.dll", EntryPoint = "SQLDisconnect")]
+		private static extern ODBCResult SQLDisconnect(IntPtr ConnectionHandle); // SQLHDBC
+
 		~ODBCConnection()
 		{
 			if (_Handle != IntPtr.Zero)
+			{
+				SQLDisconnect(_Handle);
 				ODBCApi.SQLFreeHandle(ODBCHandleType.SQL_HANDLE_DBC, _Handle);
+			}
 		}
 		
 		public void Connect()
@@ -484,7 +496,7 @@ namespace SelmeVia.Odbc
 		/// <summary>
 		/// Returns false on SQL_NO_DATA, which the driver manager returns when the user cancels a
 		/// prompt. On success the stored connection string becomes the completed one returned by
-		/// the driver.
+		/// the driver, when it fits the buffer.
 		/// </summary>
 		public bool Connect(Form ParForm, ODBCDrvCompl DriverCompletion)
 		{
@@ -499,7 +511,8 @@ namespace SelmeVia.Odbc
 				throw new ODBCException(ODBCHandleType.SQL_HANDLE_DBC, _Handle, "SQLDriverConnect");
 			if (res == ODBCResult.SQL_NO_DATA)
 				return false;
-			_ConnectionString = buf.ToString();
+			if (len < buf.Capacity)
+				_ConnectionString = buf.ToString();
 			return true;
 		}
 	}
