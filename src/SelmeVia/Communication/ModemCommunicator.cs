@@ -698,11 +698,11 @@ namespace SelmeVia.Communication
         ResetInactivityTimer();
 
         byte[] data = new byte[cnt];
+        int read = 0;
         try
         {
-          // If the read times out or throws IOException, data keeps its zeroed tail and is still
-          // added below.
-          comPort.Read(data, 0, cnt);
+          // If the read times out or throws IOException, only the bytes read are added below.
+          read = comPort.Read(data, 0, cnt);
         }
         catch (TimeoutException)
         { }
@@ -710,6 +710,9 @@ namespace SelmeVia.Communication
         {
           RaiseComException(exc.Message);
         }
+        if (read < cnt)
+          Array.Resize(ref data, read);
+        cnt = read;
         safeAddDataReceived(data);
         safeAddBytesToDisplay(data);
       }
