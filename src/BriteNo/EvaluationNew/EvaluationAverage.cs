@@ -149,9 +149,15 @@ namespace BriteNo.EvaluationNew
 
       bool hasWeightValues = false;
 
-      // An invalid interval is set to 0 instead of null.
+      // An invalid interval is set to 0 instead of null, and its readings are passed over.
       if(!isIntervalValid(prevTimestamp))
       {
+        while(detailedIndex < detailedValues.Length && detailedValues[detailedIndex].TimeStamp < nextTimestamp)
+        {
+          if(detailedValues[detailedIndex].Value != null)
+            prevDetailedValue = detailedValues[detailedIndex].Value;
+          detailedIndex++;
+        }
         valueToCompute.Value = 0;
         return;
       }

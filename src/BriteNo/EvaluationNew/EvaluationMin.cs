@@ -109,8 +109,13 @@ namespace BriteNo.EvaluationNew
 			if(!isIntervalValid(valueToCompute.TimeStamp))
 			{
 				// Excluded hours are set to zero, not null, so they still take part in the
-				// combination and in the histogram; prevDetailedValue and the index do not move
-				// forward.
+				// combination and in the histogram; their readings are passed over, so they do not
+				// count toward the next interval.
+				while(detailedIndex < detailedValues.Length && detailedValues[detailedIndex].TimeStamp < nextTimestamp)
+				{
+					prevDetailedValue = detailedValues[detailedIndex].Value;
+					detailedIndex++;
+				}
 				valueToCompute.Value = 0.0;
 				return;
 			}
