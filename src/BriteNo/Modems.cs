@@ -484,7 +484,7 @@ namespace BriteNo
                     String aFileName = ApplicationDefs.ModemsFileName;
                     if (File.Exists(aFileName))
                     {
-                        FileStream aStream = new FileStream(aFileName, FileMode.Open);
+                        FileStream aStream = new FileStream(aFileName, FileMode.Open, FileAccess.Read);
                         try
                         {
                             XmlSerializer aSerializer =

@@ -151,7 +151,7 @@ namespace BriteNo
       string fileName = ApplicationDefs.OnLineMonitorSettingsFileName;
       if(File.Exists(fileName))
       {
-        FileStream _readStream = new FileStream(fileName, FileMode.Open);
+        FileStream _readStream = new FileStream(fileName, FileMode.Open, FileAccess.Read);
         try
         {
           XmlSerializer _serializer = new XmlSerializer(typeof(OnLineMonitorSettings));
