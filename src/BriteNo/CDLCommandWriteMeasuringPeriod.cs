@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using SelmeVia;
 
 namespace BriteNo {
@@ -7,7 +8,7 @@ namespace BriteNo {
 		public CDLCommandWriteMeasuringPeriod(DateTime aMeasureStart, DateTime aMeasureEnd) {
 
 			// Only dates are sent, each as 8 digits; times are dropped.
-			_Data = new ByteBuffer("**M" + aMeasureStart.ToString("yyyyMMdd") + aMeasureEnd.ToString("yyyyMMdd") + '\r');
+			_Data = new ByteBuffer("**M" + aMeasureStart.ToString("yyyyMMdd", CultureInfo.InvariantCulture) + aMeasureEnd.ToString("yyyyMMdd", CultureInfo.InvariantCulture) + '\r');
 		}
 	}
 }

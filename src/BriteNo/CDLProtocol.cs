@@ -1615,7 +1615,7 @@ namespace BriteNo
 			aLogger._PCDownloadDate = date.Date;
 			aLogger._PCDownloadTime = date.TimeOfDay;
 			byte[] datetime = new byte[16];
-			Encoding.ASCII.GetBytes(DateTime.Now.ToString("yyyyMMddHHmmssff"), 0, 16, datetime, 0);
+			Encoding.ASCII.GetBytes(DateTime.Now.ToString("yyyyMMddHHmmssff", System.Globalization.CultureInfo.InvariantCulture), 0, 16, datetime, 0);
 			aFile.Seek(405, SeekOrigin.Begin);
 			aFile.Write(datetime, 0, 16);
 		}

@@ -1029,12 +1029,12 @@ namespace BriteNo {
             // Start date and time
             this.WriteProperty(writer,
                                DataFileStatistical.codfsFirstValue,
-                               this._FirstValue.ToString("yyyyMMddHHmmss"));
+                               this._FirstValue.ToString("yyyyMMddHHmmss", CultureInfo.InvariantCulture));
 
             // End date and time
             this.WriteProperty(writer,
                                DataFileStatistical.codfsLastValue,
-                               this._LastValue.ToString("yyyyMMddHHmmss"));
+                               this._LastValue.ToString("yyyyMMddHHmmss", CultureInfo.InvariantCulture));
 
             // Time slice
             this.WriteProperty(writer,
@@ -1125,11 +1125,11 @@ namespace BriteNo {
             this.WriteProperty(
                 writer,
                 DataFileStatistical.codfsMeasureStart,
-                this._MeasureStart.ToString("yyyyMMdd"));
+                this._MeasureStart.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
             this.WriteProperty(
                 writer,
                 DataFileStatistical.codfsMeasureEnd,
-                this._MeasureEnd.ToString("yyyyMMdd"));
+                this._MeasureEnd.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
 
             // Day period, days ;-)
             this.WriteProperty(
@@ -1153,7 +1153,7 @@ namespace BriteNo {
             this.WriteProperty(
                 writer,
                 DataFileStatistical.codfsPCDownloadDate,
-                this._PCDownloadDateTime.ToString("yyyyMMdd"));
+                this._PCDownloadDateTime.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
             this.WriteProperty(
                 writer,
                 DataFileStatistical.codfsPCDownloadTime,

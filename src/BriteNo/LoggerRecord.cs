@@ -516,7 +516,7 @@ namespace BriteNo
         /// <param name="offset"></param>start position in the date
         internal static void PutBytes(DateTime aValue, byte[] aBytes, int aOffset, int aLength)
         {
-            System.Text.Encoding.ASCII.GetBytes(aValue.ToString("yyyyMMddHHmmssff"), 0, aLength, aBytes, aOffset);
+            System.Text.Encoding.ASCII.GetBytes(aValue.ToString("yyyyMMddHHmmssff", CultureInfo.InvariantCulture), 0, aLength, aBytes, aOffset);
         }
 
         #endregion  // Member Functions
