@@ -8,7 +8,7 @@ using Xunit;
 
 namespace BriteNo.Tests
 {
-    // Automatic download (J35, J36): stored loggers in StoredLoggers.xml, their schedule, and
+    // Automatic download: stored loggers in StoredLoggers.xml, their schedule, and
     // AutoDownloadManager downloading the logger stand-in on 127.0.0.1 by that schedule.
     public class AutoDownloadTests : IDisposable
     {
@@ -65,7 +65,7 @@ namespace BriteNo.Tests
             return logger;
         }
 
-        // J36: with the manager enabled, the due logger is downloaded by its schedule and leaves
+        // With the manager enabled, the due logger is downloaded by its schedule and leaves
         // its data files, the log lines and its run times in StoredLoggers.xml; a logger whose
         // download is not active is not run although it is due too, nor any once disabled.
         [Fact]
@@ -157,8 +157,8 @@ namespace BriteNo.Tests
                 device.Stop();
             }
         }
-        // J9 while J36 holds the logger: the refusal reaches the user in the progress window, as the
-        // other communication failures do.
+        // Programming while the automatic download holds the logger: the refusal reaches the user in
+        // the progress window, as the other communication failures do.
         [Fact]
         public void ALoggerTheAutomaticDownloadHoldsIsRefusedInTheProgressWindow()
         {
@@ -202,7 +202,7 @@ namespace BriteNo.Tests
             Assert.Equal(aExpected < 0 ? (DateTime?)null : origin.AddMinutes(aExpected), next);
         }
 
-        // J35: Schedule now makes an active logger due at once and stores it; a logger without
+        // Schedule now makes an active logger due at once and stores it; a logger without
         // download settings is refused.
         [Fact]
         public void ScheduleNowMakesTheLoggerDueAndRefusesOneWithoutSettings()

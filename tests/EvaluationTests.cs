@@ -50,7 +50,7 @@ namespace BriteNo.Tests
             return inside.ToArray();
         }
 
-        // J26: minimum, maximum and average of each mean interval agree with the channel's stored values in it.
+        // Quick evaluation: minimum, maximum and average of each mean interval agree with the channel's stored values in it.
         [Fact]
         public void MinimumMaximumAndAverageOfEachIntervalComeFromItsValues()
         {
@@ -75,7 +75,7 @@ namespace BriteNo.Tests
             Assert.True(filled > 20);
         }
 
-        // J27: a combination divided by the constant 0 gives infinite values, and its evaluation ends.
+        // A combination divided by the constant 0 gives infinite values, and its evaluation ends.
         [Fact]
         public void DivisionByZeroGivesInfiniteValuesAndEnds()
         {
@@ -111,7 +111,7 @@ namespace BriteNo.Tests
             }
         }
 
-        // J28: an evaluation saved as .cdle loads back with its curves and comment and gives the same values.
+        // An evaluation saved as .cdle loads back with its curves and comment and gives the same values.
         [Fact]
         public void SavedEvaluationLoadsBackAndEvaluatesAlike()
         {
@@ -131,7 +131,7 @@ namespace BriteNo.Tests
                 Assert.Equal(before[i].Select(v => v.Value), after[i].Select(v => v.Value));
         }
 
-        // J27: each of the eight curves a chart holds fills its columns of the evaluation window's table,
+        // Each of the eight curves a chart holds fills its columns of the evaluation window's table,
         // the eighth a consumption with its counter value. Each missing display unit is answered No.
         [Fact]
         public void EveryCurveOfAFullChartFillsItsTableColumns()
@@ -173,7 +173,7 @@ namespace BriteNo.Tests
             Assert.Single(container.GetEvaluations(true));
         }
 
-        // J26 on a fresh machine: the unit the user saved for the consumption of the first analog channel
+        // Quick evaluation on a fresh machine: the unit the user saved for the consumption of the first analog channel
         // (display unit of his choice) serves the next channel with the same measuring unit; InitUnits
         // asks nothing more, as GetDisplayFactor finds that unit too. The consumption of each whole
         // interval per second lies between the readings held in it.
@@ -219,7 +219,7 @@ namespace BriteNo.Tests
             }
         }
 
-        // J32: a sample value falls into the histogram interval whose lower bound it reaches; below the
+        // A sample value falls into the histogram interval whose lower bound it reaches; below the
         // first bound and from the last bound on it is counted apart.
         [Theory]
         [InlineData(-1.0, 0)]

@@ -11,8 +11,9 @@ using Xunit;
 
 namespace BriteNo.Tests
 {
-    // The logger jobs J9-J14 and the protocol's error, timeout and checksum paths, through CDLProtocol as
-    // FrameLogger and its dialogs call it, against the logger stand-in on 127.0.0.1.
+    // The logger jobs (programming, download, clock, passwords, LCD texts, alarms) and the
+    // protocol's error, timeout and checksum paths, through CDLProtocol as FrameLogger and its
+    // dialogs call it, against the logger stand-in on 127.0.0.1.
     public class LoggerJobsTests : IDisposable
     {
         private const string ID = "LOGGER01";
@@ -84,7 +85,7 @@ namespace BriteNo.Tests
             Assert.Equal((AlarmType)0, _Protocol.ReadLogger(ID).AlarmType & AlarmType.AlarmContact);
         }
 
-        // J9 and J10 on a fresh install: the programming and the download window are filled before
+        // On a fresh install, the programming and the download window are filled before
         // the logger's units are in the unit list (in the download window read-only combos that do
         // not hold them yet); an untouched logger must read back unchanged, else Download asks to
         // reprogram it and writes blank units.
@@ -118,7 +119,7 @@ namespace BriteNo.Tests
             }
         }
 
-        // J9: what the programming window writes is read back.
+        // What the programming window writes is read back.
         [Fact]
         public void ProgrammedCommentAndChannelNameAreReadBack()
         {
@@ -141,7 +142,7 @@ namespace BriteNo.Tests
             Assert.Equal(BriteNo.Properties.Resources.LoggerReadFailed, error.Message);
         }
 
-        // J13 and J37: the LCD text editor edits the dictionary's entries and stores them; a fresh
+        // The LCD text editor edits the dictionary's entries and stores them; a fresh
         // install has no dictionary file yet. The first triple of texts and the language go to the logger as
         // FrameLogger.WriteLCDTexts sends them.
         [Fact]

@@ -97,7 +97,7 @@ namespace BriteNo.Tests
             }
         }
 
-        // J10: a download into another target than the logger's own works on a copy of its record, which
+        // A download into another target than the logger's own works on a copy of its record, which
         // writes the same channel headers, memo lines included.
         [Fact]
         public void ACopiedLoggerRecordWritesTheSameChannelHeaders()
@@ -107,7 +107,7 @@ namespace BriteNo.Tests
                 Assert.Equal(_Data.Logger.ChannelRecords[i].GetDetailedFileChannelHeader(), copy.ChannelRecords[i].GetDetailedFileChannelHeader());
         }
 
-        // J10: a logger whose channels no longer match the stored data is refused; ticking Overwrite then
+        // A logger whose channels no longer match the stored data is refused; ticking Overwrite then
         // still asks before the stored data is replaced.
         [Fact]
         public void OverwriteAfterAChannelMismatchIsStillConfirmed()
@@ -151,7 +151,7 @@ namespace BriteNo.Tests
         [Fact]
         public void CorrectedSettingsAreWrittenIntoACopyOfTheDetailedFile()
         {
-            // J18: FormLogger (Open style) saves a correction through LoggerRecord.
+            // FormLogger (Open style) saves a correction through LoggerRecord.
             string copy = Path.Combine(Path.GetTempPath(), "BriteNoCopy" + Guid.NewGuid().ToString("N") + ".000");
             try
             {
@@ -178,12 +178,12 @@ namespace BriteNo.Tests
         [InlineData("area1", "site1", LoggerDirectoryConcord.OK)]
         public void FolderNamesAreCheckedAgainstTheFileHeader(string aArea, string aSite, LoggerDirectoryConcord aExpected)
         {
-            // J18: a mismatch leads FrameLoggerListMain.Open to DialogAssureDirectoryConsent.
+            // A mismatch leads FrameLoggerListMain.Open to DialogAssureDirectoryConsent.
             DataFileDetailed file = new DataFileDetailed(_Data.DetailedFile);
             Assert.Equal(aExpected, LoggerDataStore.CheckDirectoryCorrespondence(file, aArea, aSite, DownloadedDataFixture.ID));
         }
 
-        // J25 and J10: the hourly statistics rebuilt from the downloaded detailed file agree with the
+        // The hourly statistics rebuilt from the downloaded detailed file agree with the
         // ones the logger gave, for a pulse and an analog channel.
         [Theory]
         [InlineData(0)]
@@ -269,7 +269,7 @@ namespace BriteNo.Tests
         }
     }
 
-    // Saving, copying back, importing and deleting a logger folder (J19-J22), each in its own
+    // Saving, copying back, importing and deleting a logger folder, each in its own
     // temporary data folder filled from the downloaded one.
     [Collection("Data folder")]
     public class DataFolderTests : IDisposable
@@ -315,7 +315,7 @@ namespace BriteNo.Tests
             Assert.Empty(Directory.GetDirectories(dataPath)); // the emptied site and area go too
         }
 
-        // J20, J21: "Skip all" at the first conflict skips only the files that exist at the target.
+        // "Skip all" at the first conflict skips only the files that exist at the target.
         [Theory]
         [InlineData(false)]
         [InlineData(true)]
@@ -401,7 +401,7 @@ namespace BriteNo.Tests
         [Fact]
         public void UnitsAreAddedChangedAndRemovedInTheirFile()
         {
-            // J33: FrameUnits / DialogUnitEdit keep the units in Units40014.xml.
+            // FrameUnits / DialogUnitEdit keep the units in Units40014.xml.
             UnitCollection.GetDataSource().Clear();
             UnitCollection.Add(new Unit(true, "m3", true) { DisplayUnit = "l", DisplayFactor = 1000 });
             UnitCollection.Add(new Unit(false, "%", false) { DisplayUnit = "%", DisplayFactor = 1 });
@@ -425,7 +425,7 @@ namespace BriteNo.Tests
         [Fact]
         public void ModemsAreAddedChangedAndRemovedInTheirFile()
         {
-            // J34: FrameModems / DialogModem keep the modems in Modems.xml.
+            // FrameModems / DialogModem keep the modems in Modems.xml.
             ModemDefinition modem = new ModemDefinition();
             modem.Header = "USR Courier";
             modem.Port = "/dev/ttyS0";
@@ -454,7 +454,7 @@ namespace BriteNo.Tests
             Assert.Empty(ModemDefinitions.List);
         }
 
-        // J23: the units of the old version's DLWIN.MDB imported over ODBC (unixODBC, mdbtools' driver
+        // The units of the old version's DLWIN.MDB imported over ODBC (unixODBC, mdbtools' driver
         // and the setup stand-in stubs/AccessSetup, registered as .ci/run does), twice.
         [Fact]
         public void UnitsOfTheOldDatabaseAreImportedOnce()
