@@ -154,13 +154,13 @@ namespace BriteNo
 							_DropOutTimeStamp = DateTime.MinValue;
 							_EnumState = EnumDataEventsState.Events;
 						}
-						DataFileDetailedDataEventValue sw = (DataFileDetailedDataEventValue)itm.Value;
+						DataFileDetailedDataEventValue eventValue = (DataFileDetailedDataEventValue)itm.Value;
 						// _PrevTimeStamp is shared by all channels. With AnyChannel, two events
 						// with the same timestamp yield only the first.
-						if ((sw.TimeStamp != _PrevTimeStamp) && ((aChannelNO == AnyChannel) || (sw.ChannelNo == aChannelNO)))
+						if ((eventValue.TimeStamp != _PrevTimeStamp) && ((aChannelNO == AnyChannel) || (eventValue.ChannelNo == aChannelNO)))
 						{
-							_PrevTimeStamp = sw.TimeStamp;
-							return sw;
+							_PrevTimeStamp = eventValue.TimeStamp;
+							return eventValue;
 						}
 						break;
 				}
@@ -421,9 +421,9 @@ namespace BriteNo
 			int delta = _LastRequestTime - _PrevRequestTime;
 			// Example: delta 255 ms gives (255 + 10) / 20 = 13 expected units.
 			int normalTicks = (delta + 10) / 20;	// +10 нужно для округления
-			int sing = 1;
+			int sign = 1;
 			if (aValue < 0)
-				sing = -1;
+				sign = -1;
 
 			if (absolute < 16777215 && pulseContext._PrevOnLineValue != 0)
 			{
@@ -440,7 +440,7 @@ namespace BriteNo
 						// locally, and the logger counter is checked on a later poll.
 						if ((loggerTime - presTime).TotalMilliseconds > delta)
 						{
-							pulseContext._PulseCounter += sing;
+							pulseContext._PulseCounter += sign;
 							pulseContext._ValueTime = presTime;
 							insertEvent = true;
 							pulseContext._CheckPulse = true;

@@ -104,9 +104,9 @@ namespace BriteNo
         /// Maps a program language number to the display language letter. Unknown numbers give
         /// '\0', which GetLCDLanguageName shows as the default language.
         /// </summary>
-        public static char GetLCDLanguageFromCDLWinLanguage(int lcdLanguage)
+        public static char GetLCDLanguageFromCDLWinLanguage(int cdlWinLanguage)
         {
-            switch (lcdLanguage)
+            switch (cdlWinLanguage)
             { 
                 case 6:
                     return 'A'; // Danish
@@ -151,9 +151,9 @@ namespace BriteNo
         /// Example: 9 gives 'E', and the byte is 69. Every letter produced is ASCII, so the cast
         /// loses nothing.
         /// </summary>
-        public static byte GetLCDByteLanguageFromCDLWinLanguage(int lcdLanguage)
+        public static byte GetLCDByteLanguageFromCDLWinLanguage(int cdlWinLanguage)
         {
-            return (byte)GetLCDLanguageFromCDLWinLanguage(lcdLanguage);
+            return (byte)GetLCDLanguageFromCDLWinLanguage(cdlWinLanguage);
         }
 
 		public static string GetLCDLanguageName(char lcdLanguage)

@@ -167,19 +167,19 @@ namespace BriteNo
                             // after the channel. The .DYS file is tried first, then .HRS. If
                             // neither exists, the channel keeps no PC memo and the first/last
                             // timestamps are not widened by it.
-                            string statusPath = Path.Combine(Path.GetDirectoryName(aPath), header.ChannelName + ".DYS");
-                            if (!File.Exists(statusPath))
-                                statusPath = Path.Combine(Path.GetDirectoryName(aPath), header.ChannelName + ".HRS");
-                            if (!File.Exists(statusPath))
-                                statusPath = null;
+                            string statPath = Path.Combine(Path.GetDirectoryName(aPath), header.ChannelName + ".DYS");
+                            if (!File.Exists(statPath))
+                                statPath = Path.Combine(Path.GetDirectoryName(aPath), header.ChannelName + ".HRS");
+                            if (!File.Exists(statPath))
+                                statPath = null;
 
-                            if (statusPath != null)
+                            if (statPath != null)
                             {
-                                DataFileStatistical statusFile = new DataFileStatistical(statusPath);
+                                DataFileStatistical statFile = new DataFileStatistical(statPath);
                                 // The timestamps must be widened before the details are loaded so
                                 // that the logger range covers every file of this channel.
-                                UpdateFirstAndLastValueTimestamp(statusFile);
-                                channel.LoadDetailsFromDataFileStatistical(statusFile);
+                                UpdateFirstAndLastValueTimestamp(statFile);
+                                channel.LoadDetailsFromDataFileStatistical(statFile);
                             }
 
                             _ChannelRecords.Add(channel);

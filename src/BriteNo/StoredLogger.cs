@@ -484,9 +484,9 @@ namespace BriteNo
                 // The window length is saved before the lower bound moves, so the window keeps its
                 // width. For example, a next run at 12:00, a shift of 2 h and a length of 1 h give
                 // a window from 10:00 to 11:00.
-                var shift = _AutoDownloadSettings.Curves.TimeSelectionBounds.Length;
+                var length = _AutoDownloadSettings.Curves.TimeSelectionBounds.Length;
                 _AutoDownloadSettings.Curves.TimeSelectionBounds.LowerBound = _NextAutoDownloadRun.Value - _TimeSelectionShift.Value;
-                _AutoDownloadSettings.Curves.TimeSelectionBounds.UpperBound = _AutoDownloadSettings.Curves.TimeSelectionBounds.LowerBound + shift;
+                _AutoDownloadSettings.Curves.TimeSelectionBounds.UpperBound = _AutoDownloadSettings.Curves.TimeSelectionBounds.LowerBound + length;
             }
         }
         #endregion

@@ -166,7 +166,7 @@ namespace BriteNo
 
         public static LoggerAddress[] LoadLoggerAddressList( Type addressType )
         {
-            List<LoggerAddress> luhn = new List<LoggerAddress>();
+            List<LoggerAddress> addresses = new List<LoggerAddress>();
             foreach ( StoredLogger logger in configFile._Items )
             {
                 if ( logger.Address != null && logger.Address.GetType() == addressType )
@@ -174,11 +174,11 @@ namespace BriteNo
                     // Duplicates are detected with Equals, so loggers sharing an address yield
                     // that address once. Only addresses of exactly addressType are returned;
                     // subclasses are excluded.
-                    if ( !AddressExistsInList( luhn, logger.Address ) )
-                        luhn.Add( logger.Address );
+                    if ( !AddressExistsInList( addresses, logger.Address ) )
+                        addresses.Add( logger.Address );
                 }
             }
-            return luhn.ToArray();
+            return addresses.ToArray();
         }
 
         private static bool AddressExistsInList( List<LoggerAddress> aList, LoggerAddress aLoggerAddress )
