@@ -495,7 +495,7 @@ namespace BriteNo
 			double display = pulseContext._Factor * 50 / aValue / pulseContext._DisplayFactor;
 			DataFileDetailedDataEventValue newValue = new DataFileDetailedDataEventValue(aValueTime, measurement, display);
 			newValue._Ticks = aValue;
-			newValue.Index = aValue > 0 ? (int)1 : (int)-1;
+			newValue.Index = aValue > 0 ? 1 : -1;
 			newValue.Channel = (DataFileDetailedDataEventChannel)aChannel;
 			_EventValues.Add(newValue);
 		}

@@ -155,8 +155,7 @@ namespace BriteNo
 
         public static string GetLastDetailedFileName(string aArea, string aSite, string aLogger)
         {
-            string dataPath = ApplicationOptions.DataPath;
-            return GetLastDetailedFileName(Path.Combine(dataPath, aArea + Path.DirectorySeparatorChar + aSite + Path.DirectorySeparatorChar + aLogger));
+            return GetLastDetailedFileName(Path.Combine(ApplicationOptions.DataPath, aArea + Path.DirectorySeparatorChar + aSite + Path.DirectorySeparatorChar + aLogger));
         }
 
         /// <summary>

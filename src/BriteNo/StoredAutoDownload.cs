@@ -157,9 +157,7 @@ namespace BriteNo
         {
             DateTime ret;
 
-            IntervalUnit iu = aIntervalUnit;
-
-            switch (iu)
+            switch (aIntervalUnit)
             {
                 case IntervalUnit.Year:
                     ret = aRunTime.AddYears(aInterval);

@@ -139,8 +139,7 @@ namespace BriteNo
         }
 		public static bool Exists( string area, string site, string logger )
 		{
-			StoredLogger storedLogger = getStoredLogger( area, site, logger );
-			return storedLogger != null;
+			return getStoredLogger( area, site, logger ) != null;
 		}
 
         public static LoggerAddress LoadLoggerAddress( string area, string site, string logger )
