@@ -41,7 +41,7 @@ namespace BriteNo
 	{
 	#region Fields
 		public const int AnyChannel = -1;
-		public const int FirstItemOffset =  3*1235 + 0;
+		public const int FirstItemOffset =  DataFileDetailed.HeadersSize;
 		protected LoggerDataContext _Context;
 		protected int _FirstEventOffset;
 		protected int _EventOffset;
@@ -207,7 +207,7 @@ namespace BriteNo
 			try
 			{
 				// поиск начала нового блока
-				int newBlockStart = _EventOffset / 247 * 247;
+				int newBlockStart = _EventOffset / DataFileDetailed.PortionSize * DataFileDetailed.PortionSize;
 				if (_EventOffset == newBlockStart)
 					_EventOffset++;
 				// проверка конца данных
@@ -216,7 +216,7 @@ namespace BriteNo
 				// создание объекта из данных
 				DataFileDetailedItem item = DataFileDetailedItem.Create(_Data, _EventOffset, _Context);
 				// проверка на разрыв
-				newBlockStart += 247;
+				newBlockStart += DataFileDetailed.PortionSize;
 				if (newBlockStart > _EventOffset && newBlockStart < _EventOffset + item.Size)
 					_EventOffset++;
 				// вычисляем адрес следующего
@@ -276,9 +276,9 @@ namespace BriteNo
 		{
 			// The window holds the current block and, while an item crosses the boundary, the next
 			// one. The 15 at offset 1 makes the first GetNextItem fetch block 0.
-			_Data = new byte[247 * 2];
-			_Data[0] = 255; _Data[1] = 15;
-			_Data[247] = 255;
+			_Data = new byte[DataFileDetailed.PortionSize * 2];
+			_Data[0] = DataFileDetailed.coStructureByte; _Data[1] = DataFileDetailed.coEndOfDataByte;
+			_Data[DataFileDetailed.PortionSize] = DataFileDetailed.coStructureByte;
 			_FirstEventOffset = 1;
 			_EventOffset = 1;
 			_UseChannelDisplayFactor = aUseChannelDisplayFactor;
@@ -356,7 +356,7 @@ namespace BriteNo
 					_Protocol.Init(_LoggerID);
 				// читаем значения
 				CDLAnswerLoggerActualMeasuringValues values = (CDLAnswerLoggerActualMeasuringValues)
-																_Protocol.SendReadCommand(new CDLCommandReadActualMeasuringValue(-1));
+																_Protocol.SendReadCommand(new CDLCommandReadActualMeasuringValue(CDLCommandReadActualMeasuringValue.AllChannels));
 				// This one timestamp stands for the reading time of every channel in this reply.
 				_LastRequestTime = Environment.TickCount;
 				_RequestFailedCount = 0;
@@ -523,28 +523,28 @@ namespace BriteNo
 		{
 			// 0xF or 0 at the cursor means the current block is not loaded yet. If it is still so
 			// after reading, the data has ended.
-			if (_Data[_EventOffset] == 0xF || _Data[_EventOffset] == 0)
+			if (_Data[_EventOffset] == DataFileDetailed.coEndOfDataByte || _Data[_EventOffset] == 0)
 			{
-				if (!ReadDataBlock(_BlockNo, _EventOffset / 247 * 247))
+				if (!ReadDataBlock(_BlockNo, _EventOffset / DataFileDetailed.PortionSize * DataFileDetailed.PortionSize))
 					return null;
-				if (_Data[_EventOffset] == 0xF || _Data[_EventOffset] == 0)
+				if (_Data[_EventOffset] == DataFileDetailed.coEndOfDataByte || _Data[_EventOffset] == 0)
 					return null;
 			}
 			// The next block is loaded before parsing so that an item crossing the boundary can be
 			// read whole. _BlockNo advances only when that read succeeds.
-			if (_EventOffset + DataFileDetailedItemDataEvent.GetItemSize(_Data[_EventOffset]) >= 247)
+			if (_EventOffset + DataFileDetailedItemDataEvent.GetItemSize(_Data[_EventOffset]) >= DataFileDetailed.PortionSize)
 			{
-				if (!ReadDataBlock(_BlockNo + 1, 247))
+				if (!ReadDataBlock(_BlockNo + 1, DataFileDetailed.PortionSize))
 					return null;
 				_BlockNo++;
 			}
 			DataFileDetailedItem result = base.GetNextItem();
 			// Once the cursor passes into the second half, that half moves down and the cursor is
 			// rebased, keeping the window at two blocks.
-			if (_EventOffset >= 247)
+			if (_EventOffset >= DataFileDetailed.PortionSize)
 			{
-				Array.Copy(_Data, 247, _Data, 0, 247);
-				_EventOffset -= 247;
+				Array.Copy(_Data, DataFileDetailed.PortionSize, _Data, 0, DataFileDetailed.PortionSize);
+				_EventOffset -= DataFileDetailed.PortionSize;
 			}
 			return result;
 		}

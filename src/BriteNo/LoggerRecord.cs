@@ -240,10 +240,10 @@ namespace BriteNo
 
                 // The offsets here must match the logger header layout in
                 // GetDetailedFileLoggerHeader: area 29, site 37, logger 45, comment 61.
-                DataFileDetailedItem.SetString(data, _Area, 29, 8);
-                DataFileDetailedItem.SetString(data, _Site, 37, 8);
-                DataFileDetailedItem.SetString(data, _LoggerID, 45, 8);
-                DataFileDetailedItem.SetString(data, _Comment, 61, 32);
+                DataFileDetailedItem.SetString(data, _Area, DataFileDetailedLoggerHeader.offsetArea, 8);
+                DataFileDetailedItem.SetString(data, _Site, DataFileDetailedLoggerHeader.offsetSite, 8);
+                DataFileDetailedItem.SetString(data, _LoggerID, DataFileDetailedLoggerHeader.offsetLogger, 8);
+                DataFileDetailedItem.SetString(data, _Comment, DataFileDetailedLoggerHeader.offsetLoggerComment01, 32);
 
                 // Each channel patches its own 741-byte block inside the same buffer. See
                 // ChannelRecord.SaveToDataFileDetailed.
@@ -311,11 +311,11 @@ namespace BriteNo
             file.Path = aSourcePath;
             file.LoadData();
 
-            file.UpdateLineValue(3, _Area);
-            file.UpdateLineValue(4, _Site);
-            file.UpdateLineValue(5, _LoggerID);
-            file.UpdateLineValue(7, comment0);
-            file.UpdateLineValue(8, comment1);
+            file.UpdateLineValue(DataFileStatistical.coLineArea, _Area);
+            file.UpdateLineValue(DataFileStatistical.coLineSite, _Site);
+            file.UpdateLineValue(DataFileStatistical.coLineLoggerID, _LoggerID);
+            file.UpdateLineValue(DataFileStatistical.coLineLoggerComment01, comment0);
+            file.UpdateLineValue(DataFileStatistical.coLineLoggerComment02, comment1);
 
             // The destination file name (without extension) selects the one channel whose lines
             // are updated. The comparison ignores case. If no channel matches, only the logger
@@ -352,68 +352,68 @@ namespace BriteNo
         public byte[] GetDetailedFileLoggerHeader()
         {
             // Create array
-            byte[] data = new byte[741];
+            byte[] data = new byte[DataFileDetailedLoggerHeader.Size];
             int offset = 0;
             int i;
 
             // A byte of 255 marks the start of each section, here at offsets 0, 247 and 494. The
             // unused gaps are filled with spaces (32).
-            data[offset + 0] = (byte)255;
+            data[offset + DataFileDetailedLoggerHeader.offsetPortion1] = DataFileDetailed.coStructureByte;
             // Only the first 14 characters of "yyyyMMddHHmmssff" are written, which ends the value
             // at seconds.
-            PutBytes(_FirstValueSaved, data, offset + 1, 14);
-            PutBytes(_Area, data, offset + 29, 8);
-            PutBytes(_Site, data, offset + 37, 8);
-            PutBytes(_LoggerID, data, offset + 45, 8);
-            PutBytes(_RomID, data, offset + 53, 8);
-            PutBytes(_Comment, data, offset + 61, 32);
+            PutBytes(_FirstValueSaved, data, offset + DataFileDetailedLoggerHeader.offsetFirstValue, 14);
+            PutBytes(_Area, data, offset + DataFileDetailedLoggerHeader.offsetArea, 8);
+            PutBytes(_Site, data, offset + DataFileDetailedLoggerHeader.offsetSite, 8);
+            PutBytes(_LoggerID, data, offset + DataFileDetailedLoggerHeader.offsetLogger, 8);
+            PutBytes(_RomID, data, offset + DataFileDetailedLoggerHeader.offsetRomID, 8);
+            PutBytes(_Comment, data, offset + DataFileDetailedLoggerHeader.offsetLoggerComment01, 32);
             // Each status byte takes two ASCII hex characters, so they lie at odd offsets two
             // apart. Status byte 7 (at 105) and C (at 115) are written as "00".
-            PutBytes((byte)_Status1GeneralErrors, data, offset + 93);
-            PutBytes((byte)_Status2SpecificErrors, data, offset + 95);
-            PutBytes((byte)_Status3MemoryLayout, data, offset + 97);
-            PutBytes((byte)_Status4LoggerType, data, offset + 99);
-            PutBytes((byte)_Status5FirmwareRevision, data, offset + 101);
-            PutBytes((byte)_Status6LoggerLanguage, data, offset + 103);
-            PutBytes((byte)0, data, offset + 105);
-            PutBytes((byte)_Status8SupplyVoltage, data, offset + 107);
-            PutBytes((byte)_Status9BatteryLife, data, offset + 109);
-            PutBytes((byte)_StatusAMemoryModeOverflow, data, offset + 111);
-            PutBytes((byte)_StatusBDaylightSavingTime, data, offset + 113);
-            PutBytes((byte)0, data, offset + 115);
-            PutBytes((byte)_StatusDAlarmFeatures, data, offset + 117);
-            PutBytes((byte)0, data, offset + 119);
-            PutBytes((byte)0, data, offset + 121);
-            PutBytes(_AlarmMask, data, offset + 123);
+            PutBytes((byte)_Status1GeneralErrors, data, offset + DataFileDetailedLoggerHeader.offsetStatusByte1);
+            PutBytes((byte)_Status2SpecificErrors, data, offset + DataFileDetailedLoggerHeader.offsetStatusByte2);
+            PutBytes((byte)_Status3MemoryLayout, data, offset + DataFileDetailedLoggerHeader.offsetStatusByte3);
+            PutBytes((byte)_Status4LoggerType, data, offset + DataFileDetailedLoggerHeader.offsetStatusByte4);
+            PutBytes((byte)_Status5FirmwareRevision, data, offset + DataFileDetailedLoggerHeader.offsetStatusByte5);
+            PutBytes((byte)_Status6LoggerLanguage, data, offset + DataFileDetailedLoggerHeader.offsetStatusByte6);
+            PutBytes((byte)0, data, offset + DataFileDetailedLoggerHeader.offsetStatusByte7);
+            PutBytes((byte)_Status8SupplyVoltage, data, offset + DataFileDetailedLoggerHeader.offsetStatusByte8);
+            PutBytes((byte)_Status9BatteryLife, data, offset + DataFileDetailedLoggerHeader.offsetStatusByte9);
+            PutBytes((byte)_StatusAMemoryModeOverflow, data, offset + DataFileDetailedLoggerHeader.offsetStatusByteA);
+            PutBytes((byte)_StatusBDaylightSavingTime, data, offset + DataFileDetailedLoggerHeader.offsetStatusByteB);
+            PutBytes((byte)0, data, offset + DataFileDetailedLoggerHeader.offsetStatusByteC);
+            PutBytes((byte)_StatusDAlarmFeatures, data, offset + DataFileDetailedLoggerHeader.offsetStatusByteD);
+            PutBytes((byte)0, data, offset + DataFileDetailedLoggerHeader.offsetStatusByteE);
+            PutBytes((byte)0, data, offset + DataFileDetailedLoggerHeader.offsetStatusByteF);
+            PutBytes(_AlarmMask, data, offset + DataFileDetailedLoggerHeader.offsetChanAlarmMask);
 
             for (i = offset + 125; i < offset + 247; i++)
-                data[i] = (byte)32;
+                data[i] = DataFileDetailed.coFillerByte;
 
-            data[offset + 247] = 255;
+            data[offset + DataFileDetailedLoggerHeader.offsetPortion2] = DataFileDetailed.coStructureByte;
 
-            PutBytes(_AlarmRaisingSMS, data, offset + 248, 64);
-            PutBytes(_AlarmFallingSMS, data, offset + 312, 64);
+            PutBytes(_AlarmRaisingSMS, data, offset + DataFileDetailedLoggerHeader.offsetAlarmString01, 64);
+            PutBytes(_AlarmFallingSMS, data, offset + DataFileDetailedLoggerHeader.offsetAlarmString02, 64);
             // Memory used is rounded up to a whole number and written as three zero-padded digits.
             // Example: 42.1 becomes "043".
-            PutBytes((int)Math.Ceiling(_MemoryUsed), data, offset + 376, 3);
+            PutBytes((int)Math.Ceiling(_MemoryUsed), data, offset + DataFileDetailedLoggerHeader.offsetMemoryUsed, 3);
             // Only 8 characters are written, so just the date (yyyyMMdd) is stored.
-            PutBytes(_MeasureStart, data, offset + 379, 8);
-            PutBytes(_MeasureEnd, data, offset + 387, 8);
+            PutBytes(_MeasureStart, data, offset + DataFileDetailedLoggerHeader.offsetMeasureStart, 8);
+            PutBytes(_MeasureEnd, data, offset + DataFileDetailedLoggerHeader.offsetMeasureEnd, 8);
             // Day period hours are written as two zero-padded digits. Day/week counts get three.
-            PutBytes(_DayPeriodStart, data, offset + 395, 2);
-            PutBytes(_DayPeriodEnd, data, offset + 397, 2);
-            PutBytes((int)_DaysHours, data, offset + 399, 3);
-            PutBytes((int)_WeeksDays, data, offset + 402, 3);
-            PutBytes((byte)_AlarmStatus, data, offset + 421);
+            PutBytes(_DayPeriodStart, data, offset + DataFileDetailedLoggerHeader.offsetDayPeriodStart, 2);
+            PutBytes(_DayPeriodEnd, data, offset + DataFileDetailedLoggerHeader.offsetDayPeriodEnd, 2);
+            PutBytes((int)_DaysHours, data, offset + DataFileDetailedLoggerHeader.offsetDaysHours, 3);
+            PutBytes((int)_WeeksDays, data, offset + DataFileDetailedLoggerHeader.offsetWeeksDays, 3);
+            PutBytes((byte)_AlarmStatus, data, offset + DataFileDetailedLoggerHeader.offsetAlarmStatus);
             PutBytes((byte)(int)_AlarmType, data, offset + 423);
 
-            for(i=offset+425 ; i<offset+494 ; i++)
-                data[i] = (byte)32;
+            for(i=offset+DataFileDetailedLoggerHeader.offsetPortion2Filler ; i<offset+DataFileDetailedLoggerHeader.offsetPortion3 ; i++)
+                data[i] = DataFileDetailed.coFillerByte;
                 
-            data[offset + 494] = 255;
+            data[offset + DataFileDetailedLoggerHeader.offsetPortion3] = DataFileDetailed.coStructureByte;
             
-            for(i=offset+495 ; i<offset+741 ; i++)
-                data[i] = (byte)32;
+            for(i=offset+495 ; i<offset+DataFileDetailedLoggerHeader.Size ; i++)
+                data[i] = DataFileDetailed.coFillerByte;
 
             return data;
         }
@@ -1225,7 +1225,7 @@ namespace BriteNo
         {
             // Channel blocks follow the 741-byte logger header, one 741-byte block per index.
             // Example: index 2 starts at 2223.
-            int offset = 741 + _Index * 741;
+            int offset = DataFileDetailedLoggerHeader.Size + _Index * DataFileDetailedChannelHeader.Size;
             DataFileDetailedItem.SetString(aData, _Name, offset + 254, 8);
             DataFileDetailedItem.SetString(aData, _Comment, offset + 262, 32);
         }
@@ -1237,17 +1237,17 @@ namespace BriteNo
         /// <param name="aFile"></param>
         internal void SaveToDataFileStatistical(DataFileStatistical aFile)
         {
-            aFile.UpdateLineValue(58, _Name);
-            aFile.UpdateLineValue(59, _Comment);
+            aFile.UpdateLineValue(DataFileStatistical.coLineChannelName, _Name);
+            aFile.UpdateLineValue(DataFileStatistical.coLineChannelComment, _Comment);
             for (int i = 0; i < 5; i++)
             {
                 // Lines 47 to 51 hold the logger memo and lines 52 to 56 hold the PC memo. The
                 // UserMemo and UserMemoPC properties make sure these are never null.
-                aFile.UpdateLineValue(47 + i, UserMemo[i]);
+                aFile.UpdateLineValue(DataFileStatistical.coLineChannelUserMemo + i, UserMemo[i]);
             }
             for (int i = 0; i < 5; i++)
             {
-                aFile.UpdateLineValue(52 + i, UserMemoPC[i]);
+                aFile.UpdateLineValue(DataFileStatistical.coLineChannelUserMemoPC + i, UserMemoPC[i]);
             }
         }
 
@@ -1258,10 +1258,10 @@ namespace BriteNo
         public virtual byte[] GetDetailedFileChannelHeader()
         {
             // Create array
-            byte[] data = new byte[741];
+            byte[] data = new byte[DataFileDetailedChannelHeader.Size];
             int offset = 0;
 
-            data[offset + 0] = (byte)255;
+            data[offset + 0] = DataFileDetailed.coStructureByte;
 
             LoggerRecord.PutBytes(UserMemo[0], data, offset + 1, 50);
             LoggerRecord.PutBytes(UserMemo[1], data, offset + 51, 50);
@@ -1522,7 +1522,7 @@ namespace BriteNo
         internal override void SaveToDataFileDetailed(byte[] aData)
         {
             base.SaveToDataFileDetailed(aData);
-            int offset = 741 + _Index * 741;
+            int offset = DataFileDetailedLoggerHeader.Size + _Index * DataFileDetailedChannelHeader.Size;
             DataFileDetailedItem.SetString(aData, _MeasurementUnit, offset + 294, 5);
             // Fields are written at their fixed offsets: counter 278, pulse value 286, units 294
             // and 299, display factor 304 in exponent form.
@@ -1540,11 +1540,11 @@ namespace BriteNo
         internal void SaveToDataFileStatistical(DataFileStatistical aFile, double aRecalcFactor)
         {
             base.SaveToDataFileStatistical(aFile);
-            aFile.UpdateLineValue(62, _MeasurementUnit);
-            aFile.UpdateLineValue(61, _PulseValue);
-            aFile.UpdateLineValue(63, _DisplayUnit);
-            aFile.UpdateLineValue(64, _DisplayFactor);
-            aFile.UpdateLineValue(60, _CounterReading);
+            aFile.UpdateLineValue(DataFileStatistical.coLineMeasuringUnit, _MeasurementUnit);
+            aFile.UpdateLineValue(DataFileStatistical.coLinePulseValue, _PulseValue);
+            aFile.UpdateLineValue(DataFileStatistical.coLineDisplayUnit, _DisplayUnit);
+            aFile.UpdateLineValue(DataFileStatistical.coLineDisplayFactor, _DisplayFactor);
+            aFile.UpdateLineValue(DataFileStatistical.coLineCounterReading, _CounterReading);
 
             // Stored values are recalculated only for a factor other than 1.0. This skips the pass
             // when nothing changes.
@@ -1582,12 +1582,12 @@ namespace BriteNo
             LoggerRecord.PutBytes(_Alarm._TimeInterval, data, offset + 364, 8); // time interval string for pulse alarms
             LoggerRecord.PutBytes(_Alarm._TimeActivation, data, offset + 372, 8);
             for (int i = offset + 380; i < offset + 494; i++)
-                data[i] = (byte)32;
+                data[i] = DataFileDetailed.coFillerByte;
 
             // Alarm area offset + 494 = 255
             data[offset + 494] = (byte)255;
             for (int i = offset + 495; i < offset + 741; i++)
-                data[i] = (byte)32;
+                data[i] = DataFileDetailed.coFillerByte;
 
             return data;
         }
