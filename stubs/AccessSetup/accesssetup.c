@@ -1,5 +1,5 @@
 /* Stand-in for the setup part of the Microsoft Access ODBC driver (its ConfigDSN, which SQLConfigDataSource calls
-   for src/SelmeVia/Odbc/ODBCAdmin.cs.cs's CreateDataSource, used by src/BriteNo/DataImport.cs): written from those
+   for src/SelmeVia/Odbc/ODBCAdmin.cs's CreateDataSource, used by src/BriteNo/DataImport.cs): written from those
    calls and unixODBC's installer API. It hands on to unixODBC and mdbtools: unixODBC passes ODBC_ADD_SYS_DSN on as
    ODBC_ADD_DSN in system mode; the data source is written into odbc.ini with the file under DBQ (the program's key)
    and Database (mdbtools' key), and its name under [ODBC Data Sources], where the program looks it up. */
