@@ -93,7 +93,7 @@ namespace SelmeVia.Communication
 
         private bool _receiving = false;
 
-        private object displayBytesCountLock = new object();
+        private object bytesReceivedCountLock = new object();
         private int _bytesReceivedCount = 0;
 
         private ByteBuffer _dataRecv = new ByteBuffer();
@@ -197,7 +197,7 @@ namespace SelmeVia.Communication
 
         protected void safeAddBytesReceivedCount(int receivedCount)
         {
-            lock (displayBytesCountLock)
+            lock (bytesReceivedCountLock)
             {
                 _bytesReceivedCount += receivedCount;
             }
@@ -205,7 +205,7 @@ namespace SelmeVia.Communication
 
         protected void safeClearBytesReceivedCount()
         {
-            lock (displayBytesCountLock)
+            lock (bytesReceivedCountLock)
             {
                 _bytesReceivedCount = 0;
             }

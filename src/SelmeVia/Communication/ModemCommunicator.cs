@@ -402,7 +402,7 @@ namespace SelmeVia.Communication
       // The dial timeouts replace the normal ones for the whole dial sequence. Only
       // StartReceiveTimeout is restored afterwards, and only on success: on a final failure the
       // exception skips line 401. Timeout stays at DialTimeout.
-      int stt = StartReceiveTimeout;
+      int oldStartReceiveTimeout = StartReceiveTimeout;
       Timeout = DialTimeout;
       StartReceiveTimeout = DialTimeout;
 
@@ -447,7 +447,7 @@ namespace SelmeVia.Communication
         }
         break;
       }
-      StartReceiveTimeout = stt;
+      StartReceiveTimeout = oldStartReceiveTimeout;
     }
 
     /// <summary>
@@ -485,7 +485,7 @@ namespace SelmeVia.Communication
     {
       string[] commands;
       ByteBuffer buf;
-      int st, i;
+      int oldStartReceiveTimeout, i;
 
       if (String.IsNullOrEmpty(HangupCommand))
         commands = new string[] { "+++", "ATH" };
@@ -516,7 +516,7 @@ namespace SelmeVia.Communication
       }
 
       _State = ModemState.HangUp;
-      st = StartReceiveTimeout;
+      oldStartReceiveTimeout = StartReceiveTimeout;
       StartReceiveTimeout = 1000;
       try
       {
@@ -530,7 +530,7 @@ namespace SelmeVia.Communication
       {
         ShowProgress(exc.Message);
       }      
-      StartReceiveTimeout = st;
+      StartReceiveTimeout = oldStartReceiveTimeout;
     }
 
     protected override bool getConnected()
@@ -553,9 +553,9 @@ namespace SelmeVia.Communication
     /// </summary>
     public bool ExecuteCommand(string aCommand, ref string aAnswer)
     {
-      string en = aAnswer;
-      if (en == null)
-        en = "";
+      string expected = aAnswer;
+      if (expected == null)
+        expected = "";
       aAnswer = null;
 
       ByteBuffer command = new ByteBuffer(aCommand);
@@ -570,7 +570,7 @@ namespace SelmeVia.Communication
       }
 
       aAnswer = command.ToString();
-      return aAnswer.Contains(en.Trim());
+      return aAnswer.Contains(expected.Trim());
     }
     /// <summary>
     /// A reply is complete when it ends in CR LF and either also starts with CR LF and has at least
@@ -738,19 +738,19 @@ namespace SelmeVia.Communication
 
     private int getCommunicationTime(int dataLength)
     {
-      int m = 9600;
+      int baudRate = 9600;
       // Bits per character are the data bits plus a start bit, plus stop bits and any parity bit.
       // A stop-bit setting other than One counts as two. The 9600 rate is fixed and ignores the
       // configured baud rate. For example, 8N1 gives 10 bits, so 96 bytes take 100 ms.
-      int n = DataBits + 1;
+      int bitsPerByte = DataBits + 1;
       if (StopBits == StopBits.One)
-        n += 1;
+        bitsPerByte += 1;
       else
-        n += 2;
+        bitsPerByte += 2;
       if (Parity != Parity.None)
-        n += 1;
+        bitsPerByte += 1;
 
-      double ms = dataLength * ((double)n) / m * 1000;
+      double ms = dataLength * ((double)bitsPerByte) / baudRate * 1000;
       return ((int)(ms + 0.5));
     }
     private void ResetInactivityTimer()

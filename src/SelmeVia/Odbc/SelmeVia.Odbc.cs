@@ -500,13 +500,12 @@ namespace SelmeVia.Odbc
 		/// </summary>
 		public bool Connect(Form ParForm, ODBCDrvCompl DriverCompletion)
 		{
-			// This local holds the parent window handle; this.Handle is the connection handle.
-			IntPtr Handle = IntPtr.Zero;
+			IntPtr WindowHandle = IntPtr.Zero;
 			if (ParForm != null)
-				Handle = ParForm.Handle;
+				WindowHandle = ParForm.Handle;
 			StringBuilder buf = new StringBuilder(256);
 			short len;
-			var res = ODBCApi.SQLDriverConnect(this.Handle, Handle, _ConnectionString, (short)_ConnectionString.Length, buf, (short)buf.Capacity, out len, DriverCompletion);
+			var res = ODBCApi.SQLDriverConnect(this.Handle, WindowHandle, _ConnectionString, (short)_ConnectionString.Length, buf, (short)buf.Capacity, out len, DriverCompletion);
 			if (res < 0)
 				throw new ODBCException(ODBCHandleType.SQL_HANDLE_DBC, _Handle, "SQLDriverConnect");
 			if (res == ODBCResult.SQL_NO_DATA)

@@ -321,24 +321,24 @@ namespace SelmeVia.NevronChart.Extension
 		/// </summary>
 		private NImageFormat CreateFormatRaster()
 		{
-			NRasterImageFormat df = null;
+			NRasterImageFormat format = null;
 			switch (comboBoxEditRasterFormat.SelectedIndex)
 			{
 			case 0:
-				df = new NBitmapImageFormat();
+				format = new NBitmapImageFormat();
 				break;
 			case 1:
-				df = new NJpegImageFormat();
-				((NJpegImageFormat)df).Quality = (int)spinEditQuality.Value;
+				format = new NJpegImageFormat();
+				((NJpegImageFormat)format).Quality = (int)spinEditQuality.Value;
 				break;
 			case 2:
-				df = new NPngImageFormat();
+				format = new NPngImageFormat();
 				break;
 			case 3:
-				df = new NGifImageFormat();
+				format = new NGifImageFormat();
 				break;
 			case 4:
-				df = new NTiffImageFormat();
+				format = new NTiffImageFormat();
 				break;
 			}
 
@@ -347,22 +347,22 @@ namespace SelmeVia.NevronChart.Extension
 			switch (comboBoxEditBitsPerPixel.SelectedIndex)
 			{
 			case 0:
-				df.PixelFormat = System.Drawing.Imaging.PixelFormat.Format16bppArgb1555;
+				format.PixelFormat = System.Drawing.Imaging.PixelFormat.Format16bppArgb1555;
 				break;
 			case 1:
-				df.PixelFormat = System.Drawing.Imaging.PixelFormat.Format24bppRgb;
+				format.PixelFormat = System.Drawing.Imaging.PixelFormat.Format24bppRgb;
 				break;
 			case 2:
-				df.PixelFormat = System.Drawing.Imaging.PixelFormat.Format32bppArgb;
+				format.PixelFormat = System.Drawing.Imaging.PixelFormat.Format32bppArgb;
 				break;
 			}
-			return df;
+			return format;
 		}
 		private NImageFormat CreateFormatPDF()
 		{
-			NPdfImageFormat df = new NPdfImageFormat();
-			df.CompressContentStream = checkEditCompressContentStream.Checked;
-			return df;
+			NPdfImageFormat format = new NPdfImageFormat();
+			format.CompressContentStream = checkEditCompressContentStream.Checked;
+			return format;
 		}
 		private NImageFormat CreateFormatEMF()
 		{
@@ -387,12 +387,12 @@ namespace SelmeVia.NevronChart.Extension
 
 					// The exporter is given the control's on-screen size as the source size. The
 					// scaled size passed below is the output size.
-					NImageExporter fq = new NImageExporter(_ChartControl.Document, new NSize(_ChartControl.Width, _ChartControl.Height));
+					NImageExporter exporter = new NImageExporter(_ChartControl.Document, new NSize(_ChartControl.Width, _ChartControl.Height));
 					// The export size scales the on-screen pixel size by resolution/96, so the
 					// chart keeps its physical size at the chosen DPI. For example, 400 x 300 at
 					// 192 DPI gives 800 x 600. Integer division truncates: 401 at 150 DPI gives
 					// 626.
-					fq.SaveToFile(saveFileDialog.FileName, new NSize(ImageWidth * (int)spinEditResolution.Value / 96, ImageHeight * (int)spinEditResolution.Value / 96), ImageResolution, ImageFormat);
+					exporter.SaveToFile(saveFileDialog.FileName, new NSize(ImageWidth * (int)spinEditResolution.Value / 96, ImageHeight * (int)spinEditResolution.Value / 96), ImageResolution, ImageFormat);
 				}
 			}
 			catch (Exception ex)
@@ -458,8 +458,8 @@ namespace SelmeVia.NevronChart.Extension
 				SaveDialogSetting();
 				_ImageFormat = null;
 
-				NImageExporter fq = new NImageExporter(_ChartControl.Document, new NSize(_ChartControl.Width, _ChartControl.Height));
-				fq.CopyToClipboard(new NSize(ImageWidth * (int)spinEditResolution.Value / 96, ImageHeight * (int)spinEditResolution.Value / 96), ImageResolution, ImageFormat);
+				NImageExporter exporter = new NImageExporter(_ChartControl.Document, new NSize(_ChartControl.Width, _ChartControl.Height));
+				exporter.CopyToClipboard(new NSize(ImageWidth * (int)spinEditResolution.Value / 96, ImageHeight * (int)spinEditResolution.Value / 96), ImageResolution, ImageFormat);
 			}
 			catch (Exception ex)
 			{
