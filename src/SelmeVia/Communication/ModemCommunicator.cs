@@ -263,7 +263,7 @@ namespace SelmeVia.Communication
       Parity parity = (Parity)Enum.Parse(typeof(Parity), aParity);
       if (parity != comPort.Parity)
       {
-        ShowProgress(rsChangingParity + " " + aParity.ToString() + "...");
+        ShowProgress(rsChangingParity + " " + aParity + "...");
         comPort.Parity = parity;
         Parity = parity;
         return true;
@@ -275,7 +275,7 @@ namespace SelmeVia.Communication
       StopBits stopBits = (StopBits)Enum.Parse(typeof(StopBits), aStopBits);
       if (stopBits != comPort.StopBits)
       {
-        ShowProgress(rsChangingStopBits + " " + aStopBits.ToString() + "...");
+        ShowProgress(rsChangingStopBits + " " + aStopBits + "...");
         comPort.StopBits = stopBits;
         StopBits = stopBits;
         return true;

@@ -46,8 +46,7 @@ namespace SelmeVia.Odbc
             {
                 if (object.ReferenceEquals (resourceMan, null))
                 {
-                    ResourceManager _Manager = new ResourceManager ("SelmeVia.ODBCApi", typeof (ODBCAdmin).Assembly);
-                    resourceMan = _Manager;
+                    resourceMan = new ResourceManager ("SelmeVia.ODBCApi", typeof (ODBCAdmin).Assembly);
                 }
                 return (resourceMan);
             }
@@ -342,9 +341,9 @@ namespace SelmeVia.Odbc
             List <string> _DataSoueceNames = new List <string> ();
 
             //Set ODBC config mode
-            if (! ODBCApi.SQLSetConfigMode ((uint)(aSystem? 
+            if (! ODBCApi.SQLSetConfigMode (aSystem? 
                                                         ODBCApi.ODBC_SYSTEM_DSN: 
-                                                        ODBCApi.ODBC_USER_DSN)))
+                                                        ODBCApi.ODBC_USER_DSN))
                 //Throw an exception
                 throw new ODBCcpException ("SQLSetConfigMode");
 
@@ -405,9 +404,9 @@ namespace SelmeVia.Odbc
         public static string GetDataSourcePropertyValue (string aDataSource, string aProperty, bool aSystem)
         {
             //Set ODBC config mode
-            if (! ODBCApi.SQLSetConfigMode ((uint)(aSystem? 
+            if (! ODBCApi.SQLSetConfigMode (aSystem? 
                                                         ODBCApi.ODBC_SYSTEM_DSN: 
-                                                        ODBCApi.ODBC_USER_DSN)))
+                                                        ODBCApi.ODBC_USER_DSN))
                 //Throw an exception
                 throw new ODBCcpException ("SQLSetConfigMode");
 
@@ -705,8 +704,7 @@ namespace SelmeVia.Odbc
 			while (_LenOut >= _Length - 1);
 
 			//Find our driver
-			string _DL = (new string (_DriverList));
-			string[] _Drivers = _DL.Split('\0');
+			string[] _Drivers = new string(_DriverList).Split('\0');
 
 			foreach (string driver in _Drivers)
             {
