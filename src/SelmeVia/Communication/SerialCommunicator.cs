@@ -81,7 +81,7 @@ namespace SelmeVia.Communication
 				comPort.BaudRate = baud;
 				// ConnectionParams is updated too, because getCommunicationTime, and so every
 				// timeout, reads the rate from there.
-				ConnectionParams[SerialParamNames[1]] = baud.ToString();
+				ConnectionParams[SerialParamNames[ComBaudRate]] = baud.ToString();
 				RefreshState();
 				return true;
 			}
@@ -100,7 +100,7 @@ namespace SelmeVia.Communication
 			{
 				ShowProgress(String.Format(rsChangingParity, parity));
 				comPort.Parity = newParity;
-				ConnectionParams[SerialParamNames[2]] = parity;
+				ConnectionParams[SerialParamNames[ComParity]] = parity;
 				return true;
 			}
 			return false;
@@ -118,7 +118,7 @@ namespace SelmeVia.Communication
 			{
 				ShowProgress(String.Format(rsChangingStopBits, stopBits));
 				comPort.StopBits = newStopBits;
-				ConnectionParams[SerialParamNames[4]] = stopBits;
+				ConnectionParams[SerialParamNames[ComStopBits]] = stopBits;
 				return true;
 			}
 			return false;
@@ -135,7 +135,7 @@ namespace SelmeVia.Communication
 			{
 				ShowProgress(String.Format(rsChangingDataBits, dataBits));
 				comPort.DataBits = dataBits;
-				ConnectionParams[SerialParamNames[3]] = dataBits.ToString();
+				ConnectionParams[SerialParamNames[ComDataBits]] = dataBits.ToString();
 				return true;
 			}
 			return false;
@@ -342,12 +342,12 @@ namespace SelmeVia.Communication
 		/// <returns>Time in miliseconds.</returns>
 		private int getCommunicationTime(int dataLength)
 		{
-			int baudRate = int.Parse(ConnectionParams[SerialParamNames[1]]);
+			int baudRate = int.Parse(ConnectionParams[SerialParamNames[ComBaudRate]]);
 			// start bit + data bits + parity + stop bits
-			int bitsPerByte = 1 + int.Parse(ConnectionParams[SerialParamNames[3]]) +
-				(getStopBitsFromParam(ConnectionParams[SerialParamNames[4]]) == StopBits.One ? 1 :
-					(getStopBitsFromParam(ConnectionParams[SerialParamNames[4]]) != System.IO.Ports.StopBits.One ? 2 : 0)) +
-				(getParityFromParam(ConnectionParams[SerialParamNames[2]]) != Parity.None ? 1 : 0);
+			int bitsPerByte = 1 + int.Parse(ConnectionParams[SerialParamNames[ComDataBits]]) +
+				(getStopBitsFromParam(ConnectionParams[SerialParamNames[ComStopBits]]) == StopBits.One ? 1 :
+					(getStopBitsFromParam(ConnectionParams[SerialParamNames[ComStopBits]]) != System.IO.Ports.StopBits.One ? 2 : 0)) +
+				(getParityFromParam(ConnectionParams[SerialParamNames[ComParity]]) != Parity.None ? 1 : 0);
 			// + 0.5 - to round up. Speed of the port in baud that is in bits per seconds minus synchro bits.
 			return (int)((double)dataLength * (double)bitsPerByte / baudRate * 1000 + 0.5);
 		}

@@ -65,10 +65,10 @@ namespace SelmeVia.Communication
             socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
             // The connect runs asynchronously; connectionFinished signals doneEvent so the timeout
             // below can be polled in 100 ms steps.
-            socket.BeginConnect(ConnectionParams[0], int.Parse(ConnectionParams[1]), new AsyncCallback(connectionFinished), socket);
+            socket.BeginConnect(ConnectionParams[TcpAddress], int.Parse(ConnectionParams[TcpPort]), new AsyncCallback(connectionFinished), socket);
             try
             {
-                int time = int.Parse(ConnectionParams[4]);
+                int time = int.Parse(ConnectionParams[TcpConnectionTimeout]);
                 while (time >= 0)
                 {
                     if (doneEvent.WaitOne(100))
@@ -79,7 +79,7 @@ namespace SelmeVia.Communication
                 // A time below zero means the wait expired; otherwise the callback ran, but the
                 // connect may still have failed.
                 if (time < 0)
-                    RaiseComException(string.Format(rsConnectionTimeoutExpired, ConnectionParams[4]), false, ComException.ComExceptionKind.CanNotOpenChannel);
+                    RaiseComException(string.Format(rsConnectionTimeoutExpired, ConnectionParams[TcpConnectionTimeout]), false, ComException.ComExceptionKind.CanNotOpenChannel);
                 else if (!socket.Connected)
                     RaiseComException(rsErrorSocketConnecting, false, ComException.ComExceptionKind.CanNotOpenChannel);
             }
@@ -89,10 +89,10 @@ namespace SelmeVia.Communication
                     socket.Close();
                 throw e;
             }
-            int initdelay = int.Parse(ConnectionParams[2]);
+            int initdelay = int.Parse(ConnectionParams[TcpInitDelay]);
             if (initdelay != 0)
             {
-                ShowProgress(string.Format(rsDelayAfterOpen, ConnectionParams[2]));
+                ShowProgress(string.Format(rsDelayAfterOpen, ConnectionParams[TcpInitDelay]));
                 Wait(initdelay);
             }
         }
@@ -108,7 +108,7 @@ namespace SelmeVia.Communication
                 socket.BeginDisconnect(false, new AsyncCallback(disconnectionFinished), socket);
                 try
                 {
-                    int time = int.Parse(ConnectionParams[5]);
+                    int time = int.Parse(ConnectionParams[TcpDisconnectionTimeout]);
                     while (time >= 0)
                     {
                         if (doneEvent.WaitOne(100))
@@ -117,7 +117,7 @@ namespace SelmeVia.Communication
                         Thread.Sleep(0);
                     }
                     if (time < 0)
-                        RaiseComException(string.Format(rsDisconnectionTimeoutExpired, ConnectionParams[5]), false, ComException.ComExceptionKind.CanNotCloseChannel);
+                        RaiseComException(string.Format(rsDisconnectionTimeoutExpired, ConnectionParams[TcpDisconnectionTimeout]), false, ComException.ComExceptionKind.CanNotCloseChannel);
                     // Clearing the socket makes getConnected report false after a close.
                     socket = null;
                 }
@@ -129,10 +129,10 @@ namespace SelmeVia.Communication
                     throw e;
                 }
             }
-            int doneDelay = int.Parse(ConnectionParams[3]);
+            int doneDelay = int.Parse(ConnectionParams[TcpDoneDelay]);
             if (doneDelay != 0)
             {
-                ShowProgress(string.Format(rsDelayAfterClose, ConnectionParams[3]));
+                ShowProgress(string.Format(rsDelayAfterClose, ConnectionParams[TcpDoneDelay]));
                 // Blocks the calling thread for the whole done delay.
                 Thread.Sleep(doneDelay);
             }
@@ -152,7 +152,7 @@ namespace SelmeVia.Communication
         ///<summary>Returns an informational string indicating the connection parameters of the port</summary>
         protected override string getParamsInfo()
         {
-            return string.Format("{0}:{1}", ConnectionParams[0], ConnectionParams[1]);
+            return string.Format("{0}:{1}", ConnectionParams[TcpAddress], ConnectionParams[TcpPort]);
         }
         ///<summary>Sends data to the Ethernet Port</summary>
         ///<param name="data">Data to be sent</param>

@@ -31,7 +31,7 @@ namespace SelmeVia.Odbc
                     //Set the ODBC application version.
                     if (ODBCApi.SQLSetEnvAttr(_HandleEnv,
                                               ODBCAttr.SQL_ATTR_ODBC_VERSION,
-                                              3,
+                                              (int)ODBCVer.SQL_OV_ODBC3,
                                               0) < (int)ODBCResult.SQL_SUCCESS)
                         throw new ODBCException(ODBCHandleType.SQL_HANDLE_ENV,
                                                 _HandleEnv,
