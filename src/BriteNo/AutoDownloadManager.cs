@@ -119,7 +119,7 @@ namespace BriteNo
 
         private void downloadTimerRun(object state)
         {
-            bool flag = false;
+            bool channelClaimed = false;
             StoredLogger loggerToRun = null;
             try
             {
@@ -166,7 +166,7 @@ namespace BriteNo
                         this.lastError = null;
                         // Set from here until beginDownload is called, so the catch block knows it
                         // must undo the channel and the current-logger state.
-                        flag = true;
+                        channelClaimed = true;
                         DateTime now = DateTime.Now;
                         // The run time is stored before downloading, and the next run is computed
                         // from it. A failed or cancelled run therefore still waits for its next
@@ -188,7 +188,7 @@ namespace BriteNo
                         this.loggerToRun.AutoDownloadRunning = true;
                         this.displayStatus(this.RunStatus);
                         this.beginDownload(this.communicator);
-                        flag = false;
+                        channelClaimed = false;
                     }
                 }
             }
@@ -199,7 +199,7 @@ namespace BriteNo
                     this.addLogError(exception.Message);
                     this.lastError = exception.Message;
                 }
-                if (flag)
+                if (channelClaimed)
                 {
                     CDLConnectionManager.ReleaseConnection(this.currentChannelAddress);
                     Interlocked.Exchange<StoredLogger>(ref this.loggerToRun, null);
@@ -380,8 +380,8 @@ namespace BriteNo
 
         private void CheckLogSize()
         {
-            FileStream stream = null;
-            FileStream stream2 = null;
+            FileStream backupStream = null;
+            FileStream logStream = null;
             try
             {
                 string autoDownloadLogFileName = ApplicationDefs.AutoDownloadLogFileName;
@@ -398,13 +398,13 @@ namespace BriteNo
                     string path = Path.Combine(ApplicationDefs.LogsPath, Path.ChangeExtension("auto-download.txt", ".bak"));
                     File.Delete(path);
                     File.Move(autoDownloadLogFileName, path);
-                    stream = new FileStream(path, FileMode.Open, FileAccess.Read);
+                    backupStream = new FileStream(path, FileMode.Open, FileAccess.Read);
                     // Keeps roughly the last 960 KB of the 1 MB limit. The seek goes back 983040
                     // bytes from the end, so a file just over 1048576 bytes loses its oldest 65536
                     // bytes or so.
-                    long position = stream.Seek(-983040L, SeekOrigin.End);
+                    long position = backupStream.Seek(-983040L, SeekOrigin.End);
                     byte[] buffer = new byte[0x10000];
-                    stream.Read(buffer, 0, 0x800);
+                    backupStream.Read(buffer, 0, 0x800);
                     // Moves the start past the first newline in the next 2048 bytes so the kept
                     // text begins on a whole line. If no newline is found, copying starts mid-line
                     // at the raw offset.
@@ -416,38 +416,38 @@ namespace BriteNo
                             break;
                         }
                     }
-                    stream.Seek(position, SeekOrigin.Begin);
-                    stream2 = new FileStream(autoDownloadLogFileName, FileMode.Create, FileAccess.Write);
+                    backupStream.Seek(position, SeekOrigin.Begin);
+                    logStream = new FileStream(autoDownloadLogFileName, FileMode.Create, FileAccess.Write);
                     // Writes the UTF-8 byte order mark first, because the copied tail starts
                     // mid-file and has none, while the StreamWriter reopened in append mode will
                     // not add one.
-                    stream2.Write(new byte[] { 0xef, 0xbb, 0xbf }, 0, 3);
+                    logStream.Write(new byte[] { 0xef, 0xbb, 0xbf }, 0, 3);
                     while (true)
                     {
-                        int num4 = stream.Read(buffer, 0, buffer.Length);
-                        if (num4 == 0)
+                        int bytesRead = backupStream.Read(buffer, 0, buffer.Length);
+                        if (bytesRead == 0)
                         {
                             break;
                         }
-                        stream2.Write(buffer, 0, num4);
+                        logStream.Write(buffer, 0, bytesRead);
                     }
-                    stream2.Close();
-                    stream2 = null;
-                    stream.Close();
-                    stream = null;
+                    logStream.Close();
+                    logStream = null;
+                    backupStream.Close();
+                    backupStream = null;
                     this.log = new StreamWriter(ApplicationDefs.AutoDownloadLogFileName, true, Encoding.UTF8);
                 }
             }
             catch (Exception exception)
             {
                 FormMain.LogWrite(exception.Message);
-                if (stream2 != null)
+                if (logStream != null)
                 {
-                    stream2.Close();
+                    logStream.Close();
                 }
-                if (stream != null)
+                if (backupStream != null)
                 {
-                    stream.Close();
+                    backupStream.Close();
                 }
                 if (this.log == null)
                 {

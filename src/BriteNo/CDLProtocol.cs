@@ -1330,13 +1330,13 @@ namespace BriteNo
 				return true;
 			if (aNewValues is ChannelRecordPulse)
 			{
-				ChannelRecordPulse oldAnalog = (ChannelRecordPulse)aOldValues;
-				ChannelRecordPulse newAnalog = (ChannelRecordPulse)aNewValues;
-				return oldAnalog.CounterReading != newAnalog.CounterReading
-					|| oldAnalog.PulseValue != newAnalog.PulseValue
-					|| oldAnalog.MeasurementUnit != newAnalog.MeasurementUnit
-					|| oldAnalog.PreDivider != newAnalog.PreDivider
-					|| oldAnalog.DisplayUnit != newAnalog.DisplayUnit;
+				ChannelRecordPulse oldPulse = (ChannelRecordPulse)aOldValues;
+				ChannelRecordPulse newPulse = (ChannelRecordPulse)aNewValues;
+				return oldPulse.CounterReading != newPulse.CounterReading
+					|| oldPulse.PulseValue != newPulse.PulseValue
+					|| oldPulse.MeasurementUnit != newPulse.MeasurementUnit
+					|| oldPulse.PreDivider != newPulse.PreDivider
+					|| oldPulse.DisplayUnit != newPulse.DisplayUnit;
 			}
 			else
 			{
@@ -1543,20 +1543,20 @@ namespace BriteNo
 					aApproximateCountOfBlocks = 1;
 
 				CDLAnswerDetailedData aAnswerDetailedData = null;
-				int i1 = 0;
+				int blockNo = 0;
 				while (true)
 				{
-					int i2 = DownloadFileHeaderProgressMax + i1 * DownloadDataBlocksProgressMax / aApproximateCountOfBlocks;
+					int progress = DownloadFileHeaderProgressMax + blockNo * DownloadDataBlocksProgressMax / aApproximateCountOfBlocks;
 					// Progress is held below the maximum until the last block, since the estimate
 					// can be too low.
-					if (i2 >= DownloadDetailedDataProgressMax)
-						i2 = DownloadDetailedDataProgressMax - 1;
-					DoProgressChanged(i2, DownloadDetailedDataProgressMax);
-					for (int i3 = 0; i3 < 3; i3++)
+					if (progress >= DownloadDetailedDataProgressMax)
+						progress = DownloadDetailedDataProgressMax - 1;
+					DoProgressChanged(progress, DownloadDetailedDataProgressMax);
+					for (int attempt = 0; attempt < 3; attempt++)
 					{
 						try
 						{
-							aAnswerDetailedData = (CDLAnswerDetailedData)SendReadCommand(new CDLCommandReadDetailedData(i1));
+							aAnswerDetailedData = (CDLAnswerDetailedData)SendReadCommand(new CDLCommandReadDetailedData(blockNo));
 
 							// A block with a bad checksum counts as a failed try; the third
 							// consecutive failure aborts the download.
@@ -1566,7 +1566,7 @@ namespace BriteNo
 						}
 						catch (Exception e1)
 						{
-							if (i3 >= 2)
+							if (attempt >= 2)
 								throw e1;
 							else
 								DoLogWrite(Properties.Resources.DetailedBlockReadFailed + ": " + e1.Message);
@@ -1581,7 +1581,7 @@ namespace BriteNo
 					}
 					if (aAnswerDetailedData.IsLastBlock)
 						break;
-					i1++;
+					blockNo++;
 				}
 				UpdateLoggerTimestamps(aLogger, aFile);
 				DoProgressChanged(DownloadDetailedDataProgressMax, DownloadDetailedDataProgressMax);
@@ -1652,20 +1652,20 @@ namespace BriteNo
 					aApproximateCountOfBlocks = 1;
 
 				CDLAnswerDetailedData aAnswerDetailedData = null;
-				for (int i1 = 0; ; i1++)
+				for (int blockNo = 0; ; blockNo++)
 				{
-					for (int i3 = 0; i3 < 3; i3++)
+					for (int attempt = 0; attempt < 3; attempt++)
 					{
 						try
 						{
-							aAnswerDetailedData = (CDLAnswerDetailedData)SendReadCommand(new CDLCommandReadDetailedData(i1));
+							aAnswerDetailedData = (CDLAnswerDetailedData)SendReadCommand(new CDLCommandReadDetailedData(blockNo));
 							if (!aAnswerDetailedData.IsCheckSumValid)
 								throw new Exception(Properties.Resources.DetailedDataDamaged);
 							break;
 						}
 						catch (Exception e1)
 						{
-							if (i3 >= 2)
+							if (attempt >= 2)
 								throw e1;
 							else
 								DoLogWrite(Properties.Resources.DetailedBlockReadFailed + ": " + e1.Message);
@@ -1882,7 +1882,7 @@ namespace BriteNo
 				else
 					aProgressMax = aProgressMax * UpdateProgressFactor * 24 * aLogger.ChannelRecords.Count / 246 + 1;
 				DoProgressChanged(0, aProgressMax);
-				CDLAnswerStatisticalData aAnswerDetailedData = null;
+				CDLAnswerStatisticalData aAnswerStatisticalData = null;
 
 				while (true)
 				{
@@ -1907,16 +1907,16 @@ namespace BriteNo
 						if (lenToMove > 0)
 							Array.Copy(aDataFile, aBufferIndex, aDataFile, 0, lenToMove);
 						aBufferIndex = 0;
-						for (int i2 = 0; i2 < 3; i2++)
+						for (int attempt = 0; attempt < 3; attempt++)
 						{
 							try
 							{
-								aAnswerDetailedData = (CDLAnswerStatisticalData)SendReadCommand(new CDLCommandReadStatisticalData(aStatisticalDataRequest, aCommandNo));
+								aAnswerStatisticalData = (CDLAnswerStatisticalData)SendReadCommand(new CDLCommandReadStatisticalData(aStatisticalDataRequest, aCommandNo));
 								break;
 							}
 							catch (Exception e2)
 							{
-								if (i2 >= 2)
+								if (attempt >= 2)
 									throw e2;
 								else
 									DoLogWrite(Properties.Resources.StatisticalBlockReadFailed + ": " + e2.Message);
@@ -1924,8 +1924,8 @@ namespace BriteNo
 						}
 						DoProgressChanged(aProgressCounter++, aProgressMax);
 						aCommandNo++;
-						Array.Copy(aAnswerDetailedData.Block, 0, aDataFile, lenToMove, aAnswerDetailedData.Block.Length);
-						aDataFileMembers = lenToMove + aAnswerDetailedData.Block.Length;
+						Array.Copy(aAnswerStatisticalData.Block, 0, aDataFile, lenToMove, aAnswerStatisticalData.Block.Length);
+						aDataFileMembers = lenToMove + aAnswerStatisticalData.Block.Length;
 
 						aBufferType = aDataFile[aBufferIndex];
 						if (aBufferType == 0x00 || aBufferType == 0x0F)

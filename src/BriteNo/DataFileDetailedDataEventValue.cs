@@ -339,10 +339,10 @@ namespace BriteNo
             _Bytes = aBytes;
             // ChannelNo folds channels 4-7 onto 0-3, so a pulse and an analog channel with the
             // same number share one context slot.
-            ChannelDataContext _Channel = aContext.ChannelContext[this.ChannelNo];
-            if (_Channel != null)
+            ChannelDataContext channelContext = aContext.ChannelContext[this.ChannelNo];
+            if (channelContext != null)
             {
-                _Channel.UpdateValue(this);
+                channelContext.UpdateValue(this);
             }
         }
 

@@ -609,7 +609,7 @@ namespace BriteNo
         str1 = str1 + "\r\n" + DataFileDetailed.rsChannel + ": " + ((aOffset - 741) / 741 + 1).ToString();
       string str2 = str1 + "\r\n" + DataFileDetailed.rsItemName + ": " + DataFileDetailedItem.ItemKindFromOffset(aData, aOffset).ToString();
       string str3 = str2 + "\r\n" + DataFileDetailed.rsFilePosition + ": " + aOffset.ToString("X6") + " (" + aOffset.ToString() + ')';
-      object str4 = str3 + "\r\n" + DataFileDetailed.rsSourceData + ": " + DataFileDetailedItem.GeItemtSourceData(aData, aOffset, aSize);
+      object str4 = str3 + "\r\n" + DataFileDetailed.rsSourceData + ": " + DataFileDetailedItem.GetItemSourceData(aData, aOffset, aSize);
       return str4.ToString();
     }
 
@@ -816,7 +816,7 @@ namespace BriteNo
       }
       return DataFileDetailedItemKind.DataEvent;
     }
-    private static object GeItemtSourceData(byte[] aData, int aOffset, int aSize)
+    private static object GetItemSourceData(byte[] aData, int aOffset, int aSize)
     {
       // If every byte is printable ASCII from 32 to 127, the raw text is shown. Otherwise each
       // byte is listed as two hex digits followed by a space.

@@ -473,9 +473,9 @@ namespace BriteNo
             string[] dataSources = ODBCAdmin.GetDataSourceNames(true);
             foreach (string name in dataSources)
             {
-                string per = ODBCAdmin.GetDataSourcePropertyValue(name, "DBQ", true);
+                string dbqPath = ODBCAdmin.GetDataSourcePropertyValue(name, "DBQ", true);
 
-                if (per != null && string.Compare(Path.GetFullPath(per), Path.GetFullPath(file)) == 0)
+                if (dbqPath != null && string.Compare(Path.GetFullPath(dbqPath), Path.GetFullPath(file)) == 0)
                 {
                     dsn = name;
                     break;

@@ -1464,9 +1464,9 @@ namespace BriteNo
                 return;
             }
 
-            string loggerAddress = null;
-            string loggerNetworkName = null;
-            string loggerSite = null;
+            string area = null;
+            string site = null;
+            string loggerID = null;
             string requestLabel = null;
 
             LoggerRecord loggerSettings = null;
@@ -1478,13 +1478,13 @@ namespace BriteNo
 
                 string actionName = aStyle == FormLoggerStyle.Programming ? "Programming" : "Download";
 
-                if (LoggerCommunication.ConnectToLogger(this, ref _Protocol, actionName, aFromPopup, out address, out loggerAddress, out loggerNetworkName, out loggerSite))
+                if (LoggerCommunication.ConnectToLogger(this, ref _Protocol, actionName, aFromPopup, out address, out area, out site, out loggerID))
                 {
-                    // The label uses address/network name/site when all three are known. Otherwise
+                    // The label uses area/site/logger when all three are known. Otherwise
                     // it falls back to the address's own text.
-                    if (loggerAddress != null && loggerNetworkName != null && loggerSite != null)
+                    if (area != null && site != null && loggerID != null)
                     {
-                        requestLabel = loggerAddress + '/' + loggerNetworkName + '/' + loggerSite;
+                        requestLabel = area + '/' + site + '/' + loggerID;
                     }
                     else
                     {
@@ -1493,7 +1493,7 @@ namespace BriteNo
 
                     LoggerCommunication.LogProgramming(Color.Black, Resources.ReadingLoggerSettings, requestLabel);
                     
-                    loggerSettings = _Protocol.ReadLogger(loggerSite);
+                    loggerSettings = _Protocol.ReadLogger(loggerID);
                     
                     // After the read, the label is rebuilt from the logger's own area, site and
                     // ID, so later log lines name the logger as stored.

@@ -15,7 +15,7 @@ namespace BriteNo
             LoggerRecord logger;
             SettingChange change;
             bool checkBoxChecked;
-            string Text;
+            string question;
             MainFormSettings setting;
             char logerLanguage;
             char lcdLanguage;
@@ -49,13 +49,13 @@ namespace BriteNo
 
                     if (ApplicationOptions.ShowProgrammingWarning)
                     {
-                        Text = BriteNo.Properties.Resources.ProgramLoggerQuery;
+                        question = BriteNo.Properties.Resources.ProgramLoggerQuery;
                         // Only an active logger gets the extra warning that programming clears its
                         // data.
-                        if (logger.Active) Text = BriteNo.Properties.Resources.ProgrammingWillClearLogger + ' ' + Text;
+                        if (logger.Active) question = BriteNo.Properties.Resources.ProgrammingWillClearLogger + ' ' + question;
 
                         checkBoxChecked = false;
-                        if (XtraMessageBoxWithCheck.Show(this, Text,
+                        if (XtraMessageBoxWithCheck.Show(this, question,
                             BriteNo.Properties.Resources.Question,
                             MessageBoxButtons.YesNo, MessageBoxIcon.Question, BriteNo.Properties.Resources.DoNotShowThisNextTime,
                             ref checkBoxChecked) !=

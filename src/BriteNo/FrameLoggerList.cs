@@ -206,9 +206,9 @@ namespace BriteNo {
 
     public override void Open(object aEntityID) {
       LoggerRow lr = (LoggerRow)gvLoggers.GetRow(gvLoggers.FocusedRowHandle);
-      LoggerRecord lihr = new LoggerRecord();
-      lihr.LoadFromFile(lr.FileName, true);
-      FormLogger.Execute(ParentForm, lihr, FormLoggerStyle.Open, null);
+      LoggerRecord logger = new LoggerRecord();
+      logger.LoadFromFile(lr.FileName, true);
+      FormLogger.Execute(ParentForm, logger, FormLoggerStyle.Open, null);
     }
 
     public override void Delete(object aEntityID) {

@@ -199,12 +199,12 @@ namespace BriteNo
                 return false;
 
             int[] selectedRowHandles = frameChannelList.gridView.GetSelectedRows();
-            FrameChannelList.RowChannel isr = (FrameChannelList.RowChannel)frameChannelList.gridView.GetRow(selectedRowHandles[0]);
+            FrameChannelList.RowChannel firstRow = (FrameChannelList.RowChannel)frameChannelList.gridView.GetRow(selectedRowHandles[0]);
             for (int i = 1; i < selectedRowHandles.Length;i++)
             {
-                FrameChannelList.RowChannel csr = (FrameChannelList.RowChannel) frameChannelList.gridView.GetRow(selectedRowHandles[i]);
+                FrameChannelList.RowChannel row = (FrameChannelList.RowChannel) frameChannelList.gridView.GetRow(selectedRowHandles[i]);
                 // Loggers are only the same if Area, Site and LoggerID all match.
-                if ((csr.Area != isr.Area) || (csr.Site != isr.Site) || (csr.LoggerID != isr.LoggerID))
+                if ((row.Area != firstRow.Area) || (row.Site != firstRow.Site) || (row.LoggerID != firstRow.LoggerID))
                     return true;
             }
 

@@ -237,9 +237,9 @@ namespace BriteNo
             try
             {
                 FrameType type = FrameType.Home;
-                string filter = null;
-                string str3 = null;
-                string str4 = null;
+                string areaName = null;
+                string siteName = null;
+                string loggerName = null;
                 TreeNode selectedNode = this.tvData.SelectedNode;
                 if (selectedNode != null)
                 {
@@ -258,7 +258,7 @@ namespace BriteNo
                             List<string> list = new List<string>();
                             // Collects texts upward until the node whose parent is the Data root,
                             // which itself is not collected. For logger L under site S under area
-                            // A the list is {L, S, A}, giving filter "A", str3 "S", str4 "L".
+                            // A the list is {L, S, A}, giving areaName "A", siteName "S", loggerName "L".
                             do
                             {
                                 list.Add(selectedNode.Text);
@@ -267,15 +267,15 @@ namespace BriteNo
                             while (selectedNode.Parent != null);
                             if (list.Count > 0)
                             {
-                                filter = list[list.Count - 1];
+                                areaName = list[list.Count - 1];
                             }
                             if (list.Count > 1)
                             {
-                                str3 = list[list.Count - 2];
+                                siteName = list[list.Count - 2];
                             }
                             if (list.Count > 2)
                             {
-                                str4 = list[list.Count - 3];
+                                loggerName = list[list.Count - 3];
                             }
                             break;
                         }
@@ -286,89 +286,89 @@ namespace BriteNo
                 this._InFindBranch = true;
                 this.tvData.Nodes.Clear();
                 this._InFindBranch = false;
-                TreeNode node = new TreeNode(BriteNo.Properties.Resources.TreeHome, 0, 0);
+                TreeNode homeNode = new TreeNode(BriteNo.Properties.Resources.TreeHome, 0, 0);
                 // Tag is set before Add so the node sorter can place Home, Data and Configuration
                 // at positions 0, 1 and 2. DoFindBranch and DoUpdateBranch index them by those
                 // positions.
-                node.Tag = 0;
-                this.tvData.Nodes.Add(node);
-                TreeNode node2 = new TreeNode(BriteNo.Properties.Resources.TreeData, 1, 1);
-                node2.Tag = 1;
-                this.tvData.Nodes.Add(node2);
+                homeNode.Tag = 0;
+                this.tvData.Nodes.Add(homeNode);
+                TreeNode dataNode = new TreeNode(BriteNo.Properties.Resources.TreeData, 1, 1);
+                dataNode.Tag = 1;
+                this.tvData.Nodes.Add(dataNode);
                 // A failed data load is only logged, so the Configuration branch below is still
                 // built.
                 try
                 {
-                    this.LoadData(node2.Nodes);
+                    this.LoadData(dataNode.Nodes);
                 }
                 catch (Exception exception)
                 {
                     FormBrowse.LogWrite("LoadingData", exception.Message);
                 }
-                TreeNode node3 = new TreeNode(BriteNo.Properties.Resources.Configuration, 6, 6);
+                TreeNode configurationNode = new TreeNode(BriteNo.Properties.Resources.Configuration, 6, 6);
                 // Child Tags 0, 1, 2 fix the order Units, Modems, AutoDownload; under Units, 0 and
                 // 1 fix Analog before Pulse. DoFindBranch reads these by index.
-                node3.Tag = 2;
-                this.tvData.Nodes.Add(node3);
-                TreeNode node4 = new TreeNode(BriteNo.Properties.Resources.Units, 7, 7);
-                node4.Tag = 0;
-                node3.Nodes.Add(node4);
-                TreeNode node5 = new TreeNode(BriteNo.Properties.Resources.UnitsAnalog, 14, 14);
-                node5.Tag = 0;
-                node4.Nodes.Add(node5);
-                TreeNode node6 = new TreeNode(BriteNo.Properties.Resources.UnitsPulse, 15, 15);
-                node6.Tag = 1;
-                node4.Nodes.Add(node6);
-                TreeNode node7 = new TreeNode(BriteNo.Properties.Resources.Modems, 8, 8);
-                node7.Tag = 1;
-                node3.Nodes.Add(node7);
-                TreeNode node8 = new TreeNode(BriteNo.Properties.Resources.AutoDownload, 12, 12);
-                node8.Tag = 2;
-                node3.Nodes.Add(node8);
-                node2.Expand();
-                node3.Expand();
+                configurationNode.Tag = 2;
+                this.tvData.Nodes.Add(configurationNode);
+                TreeNode unitsNode = new TreeNode(BriteNo.Properties.Resources.Units, 7, 7);
+                unitsNode.Tag = 0;
+                configurationNode.Nodes.Add(unitsNode);
+                TreeNode unitsAnalogNode = new TreeNode(BriteNo.Properties.Resources.UnitsAnalog, 14, 14);
+                unitsAnalogNode.Tag = 0;
+                unitsNode.Nodes.Add(unitsAnalogNode);
+                TreeNode unitsPulseNode = new TreeNode(BriteNo.Properties.Resources.UnitsPulse, 15, 15);
+                unitsPulseNode.Tag = 1;
+                unitsNode.Nodes.Add(unitsPulseNode);
+                TreeNode modemsNode = new TreeNode(BriteNo.Properties.Resources.Modems, 8, 8);
+                modemsNode.Tag = 1;
+                configurationNode.Nodes.Add(modemsNode);
+                TreeNode autoDownloadNode = new TreeNode(BriteNo.Properties.Resources.AutoDownload, 12, 12);
+                autoDownloadNode.Tag = 2;
+                configurationNode.Nodes.Add(autoDownloadNode);
+                dataNode.Expand();
+                configurationNode.Expand();
                 // Setting SelectedNode here is not guarded by _InFindBranch, so AfterSelect loads
                 // the matching frame.
                 switch (type)
                 {
                     case FrameType.Data:
-                        this.tvData.SelectedNode = node2;
+                        this.tvData.SelectedNode = dataNode;
                         break;
 
                     case FrameType.Area:
-                        this.tvData.SelectedNode = this.selectNode(node2, new string[] { filter });
+                        this.tvData.SelectedNode = this.selectNode(dataNode, new string[] { areaName });
                         break;
 
                     case FrameType.Site:
-                        this.tvData.SelectedNode = this.selectNode(node2, new string[] { filter, str3 });
+                        this.tvData.SelectedNode = this.selectNode(dataNode, new string[] { areaName, siteName });
                         break;
 
                     case FrameType.Logger:
-                        this.tvData.SelectedNode = this.selectNode(node2, new string[] { filter, str3, str4 });
+                        this.tvData.SelectedNode = this.selectNode(dataNode, new string[] { areaName, siteName, loggerName });
                         break;
 
                     case FrameType.Configuration:
-                        this.tvData.SelectedNode = node3;
+                        this.tvData.SelectedNode = configurationNode;
                         break;
 
                     case FrameType.Units:
-                        this.tvData.SelectedNode = node4;
+                        this.tvData.SelectedNode = unitsNode;
                         break;
 
                     case FrameType.UnitsAnalog:
-                        this.tvData.SelectedNode = node5;
+                        this.tvData.SelectedNode = unitsAnalogNode;
                         break;
 
                     case FrameType.UnitsPulse:
-                        this.tvData.SelectedNode = node6;
+                        this.tvData.SelectedNode = unitsPulseNode;
                         break;
 
                     case FrameType.Modem:
-                        this.tvData.SelectedNode = node7;
+                        this.tvData.SelectedNode = modemsNode;
                         break;
 
                     default:
-                        this.tvData.SelectedNode = node;
+                        this.tvData.SelectedNode = homeNode;
                         break;
                 }
             }

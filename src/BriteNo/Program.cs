@@ -89,11 +89,11 @@ namespace BriteNo
                 LogFile.Write("Exception", Color.Red, e.Exception.Message);
 
                 //формируем примерный стэк вызова:
-                string[] s = e.Exception.StackTrace.Split(new string[] {"\r\n"}, StringSplitOptions.None);
+                string[] stackLines = e.Exception.StackTrace.Split(new string[] {"\r\n"}, StringSplitOptions.None);
                 // Each stack frame goes to its own log line, split on CRLF.
-                foreach (string ss in s)
+                foreach (string line in stackLines)
                 {
-                    LogFile.Write("Exception", Color.Red, ss);
+                    LogFile.Write("Exception", Color.Red, line);
                 }
             }
 
@@ -136,15 +136,15 @@ namespace BriteNo
                 // Files created more than 7 days before now are deleted; failures are ignored so a
                 // locked file does not block startup.
                 DateTime oldestFilesDate = DateTime.Now.AddDays(-7);
-                foreach (FileInfo i in dir.GetFiles())
+                foreach (FileInfo file in dir.GetFiles())
                 {
                     // Файл старше 7 дней
-                    if (i.CreationTime < oldestFilesDate)
+                    if (file.CreationTime < oldestFilesDate)
                     {
                         // Пробуем удалить, на то что не получится нет времени
                         try
                         {
-                            File.Delete(i.FullName);
+                            File.Delete(file.FullName);
                         }
                         catch
                         { }
