@@ -482,12 +482,12 @@ namespace BriteNo
             {
                 // Expects 14 digits in the form yyyyMMddHHmmss starting at aOffset, with
                 // milliseconds always 0.
-                datetime = new DateTime((int)int.Parse(Data.Substring(aOffset + 0, 4)), // year (e.g. 1992)
-                                                 (int)int.Parse(Data.Substring(aOffset + 4, 2)), // month (1-12)
-                                                 (int)int.Parse(Data.Substring(aOffset + 6, 2)), // day (1-31)
-                                                 (int)int.Parse(Data.Substring(aOffset + 8, 2)), // hour (0-23)
-                                                 (int)int.Parse(Data.Substring(aOffset + 10, 2)), // minute (0-59)
-                                                 (int)int.Parse(Data.Substring(aOffset + 12, 2)), // second (0-59)
+                datetime = new DateTime(int.Parse(Data.Substring(aOffset + 0, 4)), // year (e.g. 1992)
+                                                 int.Parse(Data.Substring(aOffset + 4, 2)), // month (1-12)
+                                                 int.Parse(Data.Substring(aOffset + 6, 2)), // day (1-31)
+                                                 int.Parse(Data.Substring(aOffset + 8, 2)), // hour (0-23)
+                                                 int.Parse(Data.Substring(aOffset + 10, 2)), // minute (0-59)
+                                                 int.Parse(Data.Substring(aOffset + 12, 2)), // second (0-59)
                                                  0 ); // millisecond (0-999)
             }
             catch

@@ -221,8 +221,7 @@ namespace BriteNo
         {
             get
             {
-                int _value = GetHexInt(3, 8);
-                return _value;
+                return GetHexInt(3, 8);
             }
         }
 

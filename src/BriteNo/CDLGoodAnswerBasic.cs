@@ -820,7 +820,7 @@ namespace BriteNo
         {
             get
             {
-                return (double)GetDouble(11, 8);
+                return GetDouble(11, 8);
             }
         }
         #endregion

@@ -271,8 +271,7 @@ namespace BriteNo
 			modem.NextReceiveTimeout = modem.DialTimeout;
 			try
 			{
-				string mess = SelmeVia.Communication.ModemCommunicator.rsDialingNumber + ' ' + modem.Number;
-				DoLogWrite(mess);
+				DoLogWrite(SelmeVia.Communication.ModemCommunicator.rsDialingNumber + ' ' + modem.Number);
 				DoCommands(_Modem.Setup);
 				modem.StartReceiveTimeout = startReceiveTimeout;
 				modem.NextReceiveTimeout = nextReceiveTimeout;

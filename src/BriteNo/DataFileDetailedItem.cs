@@ -87,20 +87,20 @@ namespace BriteNo
           {
             case DataFileDetailedItemKind.StructureByte:
               // This returns the raw byte, not an ASCII-decoded value.
-              this._Value = (object)this._Data[this._Offset];
+              this._Value = this._Data[this._Offset];
               break;
             case DataFileDetailedItemKind.AbsoluteTime:
-              this._Value = (object)DataFileDetailedItem.GetAbsoluteTime(this._Data, this._Offset);
+              this._Value = DataFileDetailedItem.GetAbsoluteTime(this._Data, this._Offset);
               break;
             case DataFileDetailedItemKind.AbsoluteDayWithPointer:
-              this._Value = (object)DataFileDetailedItem.GetAbsoluteDayWithPointer(this._Data, this._Offset);
+              this._Value = DataFileDetailedItem.GetAbsoluteDayWithPointer(this._Data, this._Offset);
               break;
             case DataFileDetailedItemKind.AbsoluteDay:
-              this._Value = (object)DataFileDetailedItem.GetAbsoluteDay(this._Data, this._Offset);
+              this._Value = DataFileDetailedItem.GetAbsoluteDay(this._Data, this._Offset);
               break;
             case DataFileDetailedItemKind.FirstValue:
             case DataFileDetailedItemKind.LastValue:
-              this._Value = (object)DataFileDetailedItem.GetDateTime(this._Data, this._Offset);
+              this._Value = DataFileDetailedItem.GetDateTime(this._Data, this._Offset);
               break;
             case DataFileDetailedItemKind.Area:
             case DataFileDetailedItemKind.Site:
@@ -121,66 +121,66 @@ namespace BriteNo
             case DataFileDetailedItemKind.ChannelComment:
             case DataFileDetailedItemKind.MeasurementUnit:
             case DataFileDetailedItemKind.DisplayUnit:
-              this._Value = (object)DataFileDetailedItem.GetString(this._Data, this._Offset, this._Size);
+              this._Value = DataFileDetailedItem.GetString(this._Data, this._Offset, this._Size);
               break;
             case DataFileDetailedItemKind.StatusByte1:
               // The status fields are two ASCII hex digits. The cast to byte keeps only the low 8
               // bits of the parsed int.
-              this._Value = (object)(LoggerStatusByte1)(byte)DataFileDetailedItem.GetHexInt(this._Data, this._Offset, this._Size);
+              this._Value = (LoggerStatusByte1)(byte)DataFileDetailedItem.GetHexInt(this._Data, this._Offset, this._Size);
               break;
             case DataFileDetailedItemKind.StatusByte2:
-              this._Value = (object)(LoggerStatusByte2)(byte)DataFileDetailedItem.GetHexInt(this._Data, this._Offset, this._Size);
+              this._Value = (LoggerStatusByte2)(byte)DataFileDetailedItem.GetHexInt(this._Data, this._Offset, this._Size);
               break;
             case DataFileDetailedItemKind.StatusByte3:
-              this._Value = (object)(LoggerStatusByte3)(byte)DataFileDetailedItem.GetHexInt(this._Data, this._Offset, this._Size);
+              this._Value = (LoggerStatusByte3)(byte)DataFileDetailedItem.GetHexInt(this._Data, this._Offset, this._Size);
               break;
             case DataFileDetailedItemKind.StatusByte4:
-              this._Value = (object)(LoggerStatusByte4)(byte)DataFileDetailedItem.GetHexInt(this._Data, this._Offset, this._Size);
+              this._Value = (LoggerStatusByte4)(byte)DataFileDetailedItem.GetHexInt(this._Data, this._Offset, this._Size);
               break;
             case DataFileDetailedItemKind.StatusByte5:
-              this._Value = (object)(LoggerStatusByte5)(byte)DataFileDetailedItem.GetHexInt(this._Data, this._Offset, this._Size);
+              this._Value = (LoggerStatusByte5)(byte)DataFileDetailedItem.GetHexInt(this._Data, this._Offset, this._Size);
               break;
             case DataFileDetailedItemKind.StatusByte6:
-              this._Value = (object)(LoggerStatusByte6)(byte)DataFileDetailedItem.GetHexInt(this._Data, this._Offset, this._Size);
+              this._Value = (LoggerStatusByte6)(byte)DataFileDetailedItem.GetHexInt(this._Data, this._Offset, this._Size);
               break;
             case DataFileDetailedItemKind.StatusByte7:
               // This status byte has no flag enum and is returned as a plain byte.
-              this._Value = (object)(byte)DataFileDetailedItem.GetHexInt(this._Data, this._Offset, this._Size);
+              this._Value = (byte)DataFileDetailedItem.GetHexInt(this._Data, this._Offset, this._Size);
               break;
             case DataFileDetailedItemKind.StatusByte8:
-              this._Value = (object)(LoggerStatusByte8)(byte)DataFileDetailedItem.GetHexInt(this._Data, this._Offset, this._Size);
+              this._Value = (LoggerStatusByte8)(byte)DataFileDetailedItem.GetHexInt(this._Data, this._Offset, this._Size);
               break;
             case DataFileDetailedItemKind.StatusByte9:
-              this._Value = (object)(LoggerStatusByte9)(byte)DataFileDetailedItem.GetHexInt(this._Data, this._Offset, this._Size);
+              this._Value = (LoggerStatusByte9)(byte)DataFileDetailedItem.GetHexInt(this._Data, this._Offset, this._Size);
               break;
             case DataFileDetailedItemKind.StatusByteA:
-              this._Value = (object)(LoggerStatusByteA)(byte)DataFileDetailedItem.GetHexInt(this._Data, this._Offset, this._Size);
+              this._Value = (LoggerStatusByteA)(byte)DataFileDetailedItem.GetHexInt(this._Data, this._Offset, this._Size);
               break;
             case DataFileDetailedItemKind.StatusByteB:
-              this._Value = (object)(LoggerStatusByteB)(byte)DataFileDetailedItem.GetHexInt(this._Data, this._Offset, this._Size);
+              this._Value = (LoggerStatusByteB)(byte)DataFileDetailedItem.GetHexInt(this._Data, this._Offset, this._Size);
               break;
             case DataFileDetailedItemKind.StatusByteC:
-              this._Value = (object)(byte)DataFileDetailedItem.GetHexInt(this._Data, this._Offset, this._Size);
+              this._Value = (byte)DataFileDetailedItem.GetHexInt(this._Data, this._Offset, this._Size);
               break;
             case DataFileDetailedItemKind.StatusByteD:
-              this._Value = (object)(LoggerStatusByteD)(byte)DataFileDetailedItem.GetHexInt(this._Data, this._Offset, this._Size);
+              this._Value = (LoggerStatusByteD)(byte)DataFileDetailedItem.GetHexInt(this._Data, this._Offset, this._Size);
               break;
             case DataFileDetailedItemKind.StatusByteE:
-              this._Value = (object)(byte)DataFileDetailedItem.GetHexInt(this._Data, this._Offset, this._Size);
+              this._Value = (byte)DataFileDetailedItem.GetHexInt(this._Data, this._Offset, this._Size);
               break;
             case DataFileDetailedItemKind.StatusByteF:
-              this._Value = (object)(byte)DataFileDetailedItem.GetHexInt(this._Data, this._Offset, this._Size);
+              this._Value = (byte)DataFileDetailedItem.GetHexInt(this._Data, this._Offset, this._Size);
               break;
             case DataFileDetailedItemKind.ZeroScale:
             case DataFileDetailedItemKind.FullScale:
-              this._Value = (object)DataFileDetailedItem.GetHexInt(this._Data, this._Offset, this._Size);
+              this._Value = DataFileDetailedItem.GetHexInt(this._Data, this._Offset, this._Size);
               break;
             case DataFileDetailedItemKind.ChanAlarmMask:
             case DataFileDetailedItemKind.AlarmPhoneActivation:
             case DataFileDetailedItemKind.AlarmStatus:
             case DataFileDetailedItemKind.AlarmDestination:
               // This reads exactly 2 hex characters, whatever _Size is.
-              this._Value = (object)DataFileDetailedItem.GetHexByte(this._Data, this._Offset);
+              this._Value = DataFileDetailedItem.GetHexByte(this._Data, this._Offset);
               break;
             case DataFileDetailedItemKind.MemoryUsed:
             case DataFileDetailedItemKind.DayPeriodStart:
@@ -195,7 +195,7 @@ namespace BriteNo
             case DataFileDetailedItemKind.TimePeriod:
             case DataFileDetailedItemKind.DeBounce:
             case DataFileDetailedItemKind.Damping:
-              this._Value = (object)DataFileDetailedItem.GetInt(this._Data, this._Offset, this._Size);
+              this._Value = DataFileDetailedItem.GetInt(this._Data, this._Offset, this._Size);
               break;
             case DataFileDetailedItemKind.TimeSlice:
             case DataFileDetailedItemKind.AlarmLower:
@@ -206,26 +206,26 @@ namespace BriteNo
             case DataFileDetailedItemKind.UpperScale:
             case DataFileDetailedItemKind.SamplingRate:
             case DataFileDetailedItemKind.MemoryThreshold:
-              this._Value = (object)DataFileDetailedItem.GetDouble(this._Data, this._Offset, this._Size);
+              this._Value = DataFileDetailedItem.GetDouble(this._Data, this._Offset, this._Size);
               break;
             case DataFileDetailedItemKind.DisplayFactor:
               // The exponent form used by SetDoubleExp is parsed here.
-              this._Value = (object)DataFileDetailedItem.GetDoubleExp(this._Data, this._Offset, this._Size);
+              this._Value = DataFileDetailedItem.GetDoubleExp(this._Data, this._Offset, this._Size);
               break;
             case DataFileDetailedItemKind.MeasureStart:
             case DataFileDetailedItemKind.MeasureEnd:
             case DataFileDetailedItemKind.PCDownloadDate:
-              this._Value = (object)DataFileDetailedItem.GetDate(this._Data, this._Offset);
+              this._Value = DataFileDetailedItem.GetDate(this._Data, this._Offset);
               break;
             case DataFileDetailedItemKind.PCDownloadTime:
-              this._Value = (object)DataFileDetailedItem.GetTime(this._Data, this._Offset);
+              this._Value = DataFileDetailedItem.GetTime(this._Data, this._Offset);
               break;
             case DataFileDetailedItemKind.FirmwareDate:
-              this._Value = (object)DataFileDetailedItem.GetFirmwareDate(this._Data, this._Offset);
+              this._Value = DataFileDetailedItem.GetFirmwareDate(this._Data, this._Offset);
               break;
             case DataFileDetailedItemKind.Filler:
               // For filler, Value is the same array instance as Bytes.
-              this._Value = (object)this.Bytes;
+              this._Value = this.Bytes;
               break;
           }
         }
@@ -256,40 +256,40 @@ namespace BriteNo
       byte b = aData[aOffset];
       // Codes 28 and above are data events whose size depends on the code. Gaps in the range map
       // to Unknown, and 0 becomes a filler up to the next block boundary.
-      if (b >= (byte)28)//28..
+      if (b >= 28)//28..
         dataFileDetailedItem = new DataFileDetailedItemDataEvent(aData, aOffset, aContext);
-      else if (b >= (byte)16)//16..27
+      else if (b >= 16)//16..27
         dataFileDetailedItem = new DataFileDetailedItem(DataFileDetailedItemKind.Unknown, aData, aOffset);
-      else if (b == (byte)15)//15 eof data
+      else if (b == 15)//15 eof data
         dataFileDetailedItem = new DataFileDetailedItem(DataFileDetailedItemKind.EndOfData, aData, aOffset);
-      else if (b >= (byte)8)//8..14
+      else if (b >= 8)//8..14
         dataFileDetailedItem = new DataFileDetailedItem(DataFileDetailedItemKind.Unknown, aData, aOffset);
-      else if (b == (byte)7)//7 switch to format 1
+      else if (b == 7)//7 switch to format 1
         dataFileDetailedItem = new DataFileDetailedItem(DataFileDetailedItemKind.SwitchToFormat1, aData, aOffset);
-      else if (b == (byte)6)//6 switch to format 2
+      else if (b == 6)//6 switch to format 2
         dataFileDetailedItem = new DataFileDetailedItem(DataFileDetailedItemKind.SwitchToFormat2, aData, aOffset);
-      else if (b >= (byte)4)//4..5
+      else if (b >= 4)//4..5
         dataFileDetailedItem = new DataFileDetailedItem(DataFileDetailedItemKind.Unknown, aData, aOffset);
-      else if (b == (byte)3)//3 absolute day
+      else if (b == 3)//3 absolute day
       {
         dataFileDetailedItem = new DataFileDetailedItem(DataFileDetailedItemKind.AbsoluteDay, aData, aOffset);
         // Reading Value here decodes the record at creation time, so a malformed date throws from
         // Create, not later.
         aContext.AbsoluteDay = (DateTime)dataFileDetailedItem.Value;
       }
-      else if (b == (byte)2)//2 absolute time
+      else if (b == 2)//2 absolute time
       {
         dataFileDetailedItem = new DataFileDetailedItem(DataFileDetailedItemKind.AbsoluteTime, aData, aOffset);
         aContext.AbsoluteTime = (TimeSpan)dataFileDetailedItem.Value;
       }
-      else if (b == (byte)1)//1 absolute day with pointer
+      else if (b == 1)//1 absolute day with pointer
       {
         dataFileDetailedItem = new DataFileDetailedItem(DataFileDetailedItemKind.AbsoluteDayWithPointer, aData, aOffset);
         // Only the day is kept in the context. The pointer part is available through Value.
         aContext.AbsoluteDay = ((AbsoluteDayWithPointer)dataFileDetailedItem.Value).Day;
       }
       else
-        dataFileDetailedItem = (DataFileDetailedItem)new DataFileDetailedItemFiller(aData, aOffset);
+        dataFileDetailedItem = new DataFileDetailedItemFiller(aData, aOffset);
       return dataFileDetailedItem;
     }
 
@@ -318,11 +318,11 @@ namespace BriteNo
 
     internal static double GetDouble(byte[] aData, int aOffset, int aSize)
     {
-      string str = (string)null;
+      string str = null;
       try
       {
         str = Encoding.ASCII.GetString(aData, aOffset, aSize);
-        return double.Parse(str, (IFormatProvider)CultureInfo.InvariantCulture);
+        return double.Parse(str, CultureInfo.InvariantCulture);
       }
       catch (Exception ex)
       {
@@ -342,7 +342,7 @@ namespace BriteNo
               try
               {
                 str = str.Substring(0, index2);
-                return double.Parse(str, (IFormatProvider)CultureInfo.InvariantCulture);
+                return double.Parse(str, CultureInfo.InvariantCulture);
               }
               catch
               {
@@ -358,7 +358,7 @@ namespace BriteNo
 
     internal static void SetDouble(byte[] aData, double aValue, int aOffset, int aSize)
     {
-      string str = aValue.ToString((IFormatProvider)CultureInfo.InvariantCulture);
+      string str = aValue.ToString(CultureInfo.InvariantCulture);
       if (str.IndexOf('E') < 0 && str.IndexOf('e') < 0)
       {
         if (str.IndexOf('.') < 0)
@@ -373,25 +373,25 @@ namespace BriteNo
         str = str.Substring(0, Math.Min(index, 8 - (str.Length - index))) + str.Substring(index);
         str = str.PadRight(8, ' ').Substring(0, 8);
       }
-      Array.Copy((Array)Encoding.ASCII.GetBytes(str), 0, (Array)aData, aOffset, aSize);
+      Array.Copy(Encoding.ASCII.GetBytes(str), 0, aData, aOffset, aSize);
     }
 
     internal static void SetDoubleExp(byte[] aData, double aValue, int aOffset)
     {
       // This always writes exactly 8 bytes. The format yields four mantissa digits plus an
       // exponent, for example "1234E+00".
-      Array.Copy((Array)Encoding.ASCII.GetBytes(aValue.ToString("0000E+00", (IFormatProvider)CultureInfo.InvariantCulture)), 0, (Array)aData, aOffset, 8);
+      Array.Copy(Encoding.ASCII.GetBytes(aValue.ToString("0000E+00", CultureInfo.InvariantCulture)), 0, aData, aOffset, 8);
     }
 
     internal static double GetDoubleExp(byte[] aData, int aOffset, int aSize)
     {
-      string str = (string)null;
+      string str = null;
       try
       {
         str = Encoding.ASCII.GetString(aData, aOffset, aSize);
         // Trailing blanks are allowed because SetDoubleExp and other writers can leave space
         // padding at the end of the field.
-        return double.Parse(str, NumberStyles.AllowTrailingWhite | NumberStyles.AllowDecimalPoint | NumberStyles.AllowExponent, (IFormatProvider)CultureInfo.InvariantCulture);
+        return double.Parse(str, NumberStyles.AllowTrailingWhite | NumberStyles.AllowDecimalPoint | NumberStyles.AllowExponent, CultureInfo.InvariantCulture);
       }
       catch (Exception ex)
       {
@@ -408,7 +408,7 @@ namespace BriteNo
               try
               {
                 str = str.Substring(0, index2);
-                return double.Parse(str, (IFormatProvider)CultureInfo.InvariantCulture);
+                return double.Parse(str, CultureInfo.InvariantCulture);
               }
               catch
               {
@@ -470,7 +470,7 @@ namespace BriteNo
     {
       // The value is padded to aSize with spaces before encoding. Only aSize bytes are copied, so
       // longer text is truncated.
-      Array.Copy((Array)DataFileDetailed.Encoding.GetBytes(aValue.PadRight(aSize)), 0, (Array)aData, aOffset, aSize);
+      Array.Copy(DataFileDetailed.Encoding.GetBytes(aValue.PadRight(aSize)), 0, aData, aOffset, aSize);
     }
 
     internal static byte[] GetBytes(byte[] aData, int aOffset, int aSize)
@@ -480,7 +480,7 @@ namespace BriteNo
       // bytes past that point stay zero.
       int sourceIndex = aData.Length - aOffset;
       int length = Math.Min(sourceIndex, aSize);
-      Array.Copy((Array)aData, aOffset, (Array)destinationArray, 0, length);
+      Array.Copy(aData, aOffset, destinationArray, 0, length);
       // The file is cut into 247-byte blocks. This is the distance from aOffset to the next block
       // boundary, e.g. offset 240 gives (0+1)*247-240 = 7.
       int num = (aOffset / 247 + 1) * 247 - aOffset;
@@ -490,7 +490,7 @@ namespace BriteNo
       // that lies past the end of the data.
       if (num > 0 && num < length)
       {
-        Array.Copy((Array)destinationArray, num + 1, (Array)destinationArray, num, length - num - 1);
+        Array.Copy(destinationArray, num + 1, destinationArray, num, length - num - 1);
         destinationArray[length - 1] = aOffset + length < aData.Length ? aData[aOffset + length] : (byte)0;
       }
       return destinationArray;
@@ -573,7 +573,7 @@ namespace BriteNo
         byte[] numArray = DataFileDetailedItem.GetBytes(aData, aOffset, 5);
         // Byte 0 is the record code. The year is binary century*100 + year, so bytes 20,23 give
         // 2023, followed by binary month and day.
-        return new DateTime((int)numArray[1] * 100 + (int)numArray[2], (int)numArray[3], (int)numArray[4]);
+        return new DateTime(numArray[1] * 100 + numArray[2], numArray[3], numArray[4]);
       }
       catch (Exception ex)
       {
@@ -588,7 +588,7 @@ namespace BriteNo
         byte[] numArray = DataFileDetailedItem.GetBytes(aData, aOffset, 5);
         // The bytes after the code are binary hours, minutes and seconds, with the last byte
         // counting 20 ms steps. For example, a last byte of 5 gives 100 ms.
-        return new TimeSpan(0, (int)numArray[1], (int)numArray[2], (int)numArray[3], (int)numArray[4] * 20);
+        return new TimeSpan(0, numArray[1], numArray[2], numArray[3], numArray[4] * 20);
       }
       catch (Exception ex)
       {
@@ -609,8 +609,7 @@ namespace BriteNo
         str1 = str1 + "\r\n" + DataFileDetailed.rsChannel + ": " + ((aOffset - 741) / 741 + 1).ToString();
       string str2 = str1 + "\r\n" + DataFileDetailed.rsItemName + ": " + DataFileDetailedItem.ItemKindFromOffset(aData, aOffset).ToString();
       string str3 = str2 + "\r\n" + DataFileDetailed.rsFilePosition + ": " + aOffset.ToString("X6") + " (" + aOffset.ToString() + ')';
-      object str4 = str3 + "\r\n" + DataFileDetailed.rsSourceData + ": " + DataFileDetailedItem.GetItemSourceData(aData, aOffset, aSize);
-      return str4.ToString();
+      return str3 + "\r\n" + DataFileDetailed.rsSourceData + ": " + DataFileDetailedItem.GetItemSourceData(aData, aOffset, aSize);
     }
 
     /// <summary>
@@ -739,7 +738,7 @@ namespace BriteNo
         // The mode byte sits at 741 + channel*741 + 253, that is, at block offset 253 inside
         // ChannelNumberMode. The value 68 selects the counter layout, and any other value selects
         // the analog layout.
-        if (aData[741 + (aOffset - 741) / 741 * 741 + 252 + 1] == (byte)68)
+        if (aData[741 + (aOffset - 741) / 741 * 741 + 252 + 1] == 68)
         {
           if (index1 < 278)
             return DataFileDetailedItemKind.ChannelComment;
@@ -825,18 +824,18 @@ namespace BriteNo
       // the file therefore throws here while the error text is being built.
       for (int index = aOffset; index < aOffset + aSize; ++index)
       {
-        if ((int)aData[index] < 32 || (int)aData[index] > 127)
+        if (aData[index] < 32 || aData[index] > 127)
         {
           flag = false;
           break;
         }
       }
       if (flag)
-        return (object)Encoding.ASCII.GetString(aData, aOffset, aSize);
+        return Encoding.ASCII.GetString(aData, aOffset, aSize);
       string str = "";
       for (int index = aOffset; index < aOffset + aSize; ++index)
         str = str + aData[index].ToString("X2") + (object)' ';
-      return (object)str;
+      return str;
     }
   }
 }

@@ -1003,8 +1003,8 @@ namespace BriteNo {
             this.DisplayFactor = aChannel.DisplayFactor;
 
             // alarm properties
-            this.AlarmLower = (double)aChannel.Alarm.Lower;
-            this.AlarmUpper = (double)aChannel.Alarm.Upper;
+            this.AlarmLower = aChannel.Alarm.Lower;
+            this.AlarmUpper = aChannel.Alarm.Upper;
             this.AlarmCounter = aChannel.Alarm.Counter;
             this.MaxAlarmCounter = aChannel.Alarm.MaxCounter;
             this.AlarmTimeInterval = aChannel.Alarm.TimeInterval;

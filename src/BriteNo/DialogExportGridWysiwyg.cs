@@ -167,7 +167,7 @@ namespace BriteNo
             // of the file-name overload; in text-only mode Text is checked again afterwards.
             if (exportSettings == null || exportSettings.FileName == null)
             {
-                prepareControls((string)null);
+                prepareControls(null);
                 if (textOnly)
                 {
                     radioButtonText.Checked = true;

@@ -35,8 +35,7 @@ namespace BriteNo
 		public Import35Options Import35Options
 		{
 			get {
-				Import35Options options = Import35Options.None;
-				return options;
+				return Import35Options.None;
 			}
 		}
 

@@ -891,9 +891,9 @@ namespace BriteNo
       if (aControl == comboBoxOperation)
       {
         if (((ComboBoxEdit)aControl).SelectedIndex <= 0)
-        { return (Boolean)false; }
+        { return false; }
         else
-        { return (Boolean)true; }
+        { return true; }
       }
 
       return aControl.EditValue;
