@@ -57,7 +57,7 @@ namespace BriteNo
                 this.addLogMessage("");
             }
             // The first check runs one second after start, and each tick re-arms the timer itself.
-            this.downloadTimer.Change(1000, -1);
+            this.downloadTimer.Change(TIMER_PERIOD, -1);
             this.displayStatus(this.RunStatus);
         }
 
@@ -95,7 +95,7 @@ namespace BriteNo
                 {
                     // Moves a log left in the configuration folder to the current log location,
                     // but only when no log exists there yet.
-                    string path = Path.Combine(ApplicationDefs.ConfigurationPath, "auto-download.txt");
+                    string path = Path.Combine(ApplicationDefs.ConfigurationPath, ApplicationDefs.coAutoDownloadLogFileName);
                     if (File.Exists(path))
                     {
                         File.Move(path, autoDownloadLogFileName);
@@ -214,7 +214,7 @@ namespace BriteNo
             }
             if (this.enabled)
             {
-                this.downloadTimer.Change(1000, -1);
+                this.downloadTimer.Change(TIMER_PERIOD, -1);
             }
         }
 
@@ -386,7 +386,7 @@ namespace BriteNo
             {
                 string autoDownloadLogFileName = ApplicationDefs.AutoDownloadLogFileName;
                 FileInfo info = new FileInfo(autoDownloadLogFileName);
-                if (info.Length > 1048576L)
+                if (info.Length > MAX_LOG_SIZE)
                 {
                     // The writer must be closed before the file is moved. Afterwards it is
                     // reopened on the new, shorter file, or in the catch block if any step failed.
@@ -395,7 +395,7 @@ namespace BriteNo
                         this.log.Close();
                         this.log = null;
                     }
-                    string path = Path.Combine(ApplicationDefs.LogsPath, Path.ChangeExtension("auto-download.txt", ".bak"));
+                    string path = Path.Combine(ApplicationDefs.LogsPath, Path.ChangeExtension(ApplicationDefs.coAutoDownloadLogFileName, ".bak"));
                     File.Delete(path);
                     File.Move(autoDownloadLogFileName, path);
                     backupStream = new FileStream(path, FileMode.Open, FileAccess.Read);

@@ -1474,14 +1474,14 @@ namespace BriteNo
 			{
 				if (_emptyChannelHeader == null)
 				{
-					_emptyChannelHeader = new byte[741];
-					for (int i = 0; i < 741; i++ )
-						_emptyChannelHeader[i] = (byte)' ';
+					_emptyChannelHeader = new byte[DataFileDetailedChannelHeader.Size];
+					for (int i = 0; i < DataFileDetailedChannelHeader.Size; i++ )
+						_emptyChannelHeader[i] = DataFileDetailed.coFillerByte;
 					// An unused channel header is 741 bytes of spaces with 0xFF at offsets 0 and
 					// 247, the same size as a real header, so the data blocks always start at the
 					// same file offset.
-					_emptyChannelHeader[0] = 255;
-					_emptyChannelHeader[247] = 255;
+					_emptyChannelHeader[0] = DataFileDetailed.coStructureByte;
+					_emptyChannelHeader[247] = DataFileDetailed.coStructureByte;
 				}
 				return _emptyChannelHeader;
 			}
@@ -1511,7 +1511,7 @@ namespace BriteNo
 				// numbered name after a complete download; on failure the partial file is deleted.
 				path = CheckPathInDirectory(aDirectory, Path.Combine(aDirectory, aLogger.LoggerID + ".DETtmp"));
 				aFile = new FileStream(path, FileMode.Create);
-				aFile.Write(aDataFile, 0, 741);
+				aFile.Write(aDataFile, 0, DataFileDetailedLoggerHeader.Size);
 				for (int i = 0; i < 4; i++)
 				{
 					if (i < aLogger.ChannelRecords.Count && aLogger.ChannelRecords[i].Enabled)
@@ -1521,11 +1521,11 @@ namespace BriteNo
 						else
 							UpdateChannelHeaderAnalog((ChannelRecordAnalog)aLogger.ChannelRecords[i], aLogger.AlarmConfigContext);
 						aDataFile = aLogger.ChannelRecords[i].GetDetailedFileChannelHeader();
-						aFile.Write(aDataFile, 0, 741);
+						aFile.Write(aDataFile, 0, DataFileDetailedChannelHeader.Size);
 					}
 					else
 					{
-						aFile.Write(emptyChannelHeader, 0, 741);
+						aFile.Write(emptyChannelHeader, 0, DataFileDetailedChannelHeader.Size);
 						DoProgressChanged(DownloadLoggerHeaderProgressMax + (i + 1) * DownloadChannelHeaderProgressMax, DownloadDetailedDataProgressMax);
 					}
 				}
@@ -1575,7 +1575,7 @@ namespace BriteNo
 					{
 						// Each stored block is the 0xFF marker plus 246 data bytes, matching the
 						// 247-byte record layout; empty blocks are not written.
-						aFile.WriteByte((byte)0xFF);
+						aFile.WriteByte(DataFileDetailed.coStructureByte);
 						aFile.Write(aAnswerDetailedData.Block, 0, 246);
 					}
 					if (aAnswerDetailedData.IsLastBlock)
@@ -1608,14 +1608,14 @@ namespace BriteNo
 			aLogger._LastValueSaved = aAnswerDateAndTime.DateTime;
 			// Offset 15 gets 14 bytes of the last-saved timestamp and offset 405 gets the 16-digit
 			// PC download time, both inside the logger header already written.
-			aFile.Seek(15, SeekOrigin.Begin);
+			aFile.Seek(DataFileDetailedLoggerHeader.offsetLastValue, SeekOrigin.Begin);
 			aFile.Write(aAnswerDateAndTime.Bytes, 2, 14);
 			DateTime date = DateTime.Now;
 			aLogger._PCDownloadDate = date.Date;
 			aLogger._PCDownloadTime = date.TimeOfDay;
 			byte[] datetime = new byte[16];
 			Encoding.ASCII.GetBytes(DateTime.Now.ToString("yyyyMMddHHmmssff", System.Globalization.CultureInfo.InvariantCulture), 0, 16, datetime, 0);
-			aFile.Seek(405, SeekOrigin.Begin);
+			aFile.Seek(DataFileDetailedLoggerHeader.offsetPCDownloadDate, SeekOrigin.Begin);
 			aFile.Write(datetime, 0, 16);
 		}
 
@@ -1631,17 +1631,17 @@ namespace BriteNo
 				Directory.CreateDirectory(aDirectory);
 				path = CheckPathInDirectory(aDirectory, Path.Combine(aDirectory, aLogger.LoggerID + ".DETtmp"));
 				aFile = new FileStream(path, FileMode.Create);
-				aFile.Write(aDataFile, 0, 741);
+				aFile.Write(aDataFile, 0, DataFileDetailedLoggerHeader.Size);
 				for (int i = 0; i < 4; i++)
 				{
 					if (i < aLogger.ChannelRecords.Count && aLogger.ChannelRecords[i].Enabled)
 					{
 						aDataFile = aLogger.ChannelRecords[i].GetDetailedFileChannelHeader();
-						aFile.Write(aDataFile, 0, 741);
+						aFile.Write(aDataFile, 0, DataFileDetailedChannelHeader.Size);
 					}
 					else
 					{
-						aFile.Write(emptyChannelHeader, 0, 741);
+						aFile.Write(emptyChannelHeader, 0, DataFileDetailedChannelHeader.Size);
 						DoProgressChanged(DownloadLoggerHeaderProgressMax + (i + 1) * DownloadChannelHeaderProgressMax, DownloadDetailedDataProgressMax);
 					}
 				}
@@ -1672,7 +1672,7 @@ namespace BriteNo
 					}
 					if (!aAnswerDetailedData.IsBlockEmpty)
 					{
-						aFile.WriteByte((byte)0xFF);
+						aFile.WriteByte(DataFileDetailed.coStructureByte);
 						aFile.Write(aAnswerDetailedData.Block, 0, 246);
 					}
 					if (aAnswerDetailedData.IsLastBlock)
@@ -1892,7 +1892,7 @@ namespace BriteNo
 					{
 						aBufferType = aDataFile[aBufferIndex];
 						// Type 0x00 or 0x0F ends the stream.
-						if (aBufferType == 0x00 || aBufferType == 0x0F)
+						if (aBufferType == 0x00 || aBufferType == DataFileDetailed.coEndOfDataByte)
 							break;
 						aBufferItemSize = DataFileDetailedItemDataEvent.GetItemSize(aBufferType);
 					}
@@ -1927,7 +1927,7 @@ namespace BriteNo
 						aDataFileMembers = lenToMove + aAnswerStatisticalData.Block.Length;
 
 						aBufferType = aDataFile[aBufferIndex];
-						if (aBufferType == 0x00 || aBufferType == 0x0F)
+						if (aBufferType == 0x00 || aBufferType == DataFileDetailed.coEndOfDataByte)
 							break;
 						aBufferItemSize = DataFileDetailedItemDataEvent.GetItemSize(aBufferType);
 					}

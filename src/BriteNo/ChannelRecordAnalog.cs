@@ -92,7 +92,7 @@ namespace BriteNo {
 
 			// Channel blocks are 741 bytes, and one block comes before channel 0, so channel 2
 			// starts at 741 + 2 * 741 = 2223.
-			int aFileStreamPosition = 741 + this._Index * 741;
+			int aFileStreamPosition = DataFileDetailedChannelHeader.Size + this._Index * DataFileDetailedChannelHeader.Size;
 
 			DataFileDetailedItem.SetDouble(aData, this._LowerScale, aFileStreamPosition + 278, 8);
 			DataFileDetailedItem.SetDouble(aData, this._UpperScale, aFileStreamPosition + 286, 8);
@@ -102,9 +102,9 @@ namespace BriteNo {
 		internal void SaveToDataFileStatistical(DataFileStatistical aFile, double aRecalcFactor, double aRecalcShift) {
 			// save analog channel info
 			base.SaveToDataFileStatistical(aFile);
-			aFile.UpdateLineValue(60, this._LowerScale);
-			aFile.UpdateLineValue(61, this._UpperScale);
-			aFile.UpdateLineValue(62, this._MeasurementUnit);
+			aFile.UpdateLineValue(DataFileStatistical.coLineLowerScale, this._LowerScale);
+			aFile.UpdateLineValue(DataFileStatistical.coLineUpperScale, this._UpperScale);
+			aFile.UpdateLineValue(DataFileStatistical.coLineMeasuringUnit, this._MeasurementUnit);
 
 			// Stored values are recalculated only when the factor or shift differs from identity,
 			// that is, a factor of 1 with the shift equal to LowerScale.
@@ -141,11 +141,11 @@ namespace BriteNo {
 
 			// Bytes 389..493 and 495..740 are padded with spaces, and byte 494 is set to 0xFF.
 			// This fills the block up to the 741-byte stride.
-			for (int i = 389; i < 494; i++) aChannelHeaderRes[i] = 0x20;
+			for (int i = 389; i < 494; i++) aChannelHeaderRes[i] = DataFileDetailed.coFillerByte;
 
-			aChannelHeaderRes[494] = 0xFF;
+			aChannelHeaderRes[494] = DataFileDetailed.coStructureByte;
 
-			for (int i = 495; i < 741; i++) aChannelHeaderRes[i] = 0x20;
+			for (int i = 495; i < DataFileDetailedChannelHeader.Size; i++) aChannelHeaderRes[i] = DataFileDetailed.coFillerByte;
 
 			return aChannelHeaderRes;
 		}

@@ -79,7 +79,7 @@ namespace BriteNo
             switch (_Offset)
             {
                 // The leading structure byte of Portion 1.
-                case 0x0000:
+                case DataFileDetailedLoggerHeader.offsetPortion1:
                     _Current = new DataFileDetailedItem(DataFileDetailedItemKind.StructureByte, _Data, _Offset);
                     _Offset = DataFileDetailedLoggerHeader.offsetFirstValue;
                     // file version byte
@@ -380,7 +380,7 @@ namespace BriteNo
         public override void Reset()
         {
             // Restarting at 0 means the first call yields the Portion 1 structure byte again.
-            _Offset = 0x0;
+            _Offset = DataFileDetailedLoggerHeader.offsetPortion1;
         }
     }
 }

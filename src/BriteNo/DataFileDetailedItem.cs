@@ -260,7 +260,7 @@ namespace BriteNo
         dataFileDetailedItem = new DataFileDetailedItemDataEvent(aData, aOffset, aContext);
       else if (b >= 16)//16..27
         dataFileDetailedItem = new DataFileDetailedItem(DataFileDetailedItemKind.Unknown, aData, aOffset);
-      else if (b == 15)//15 eof data
+      else if (b == DataFileDetailed.coEndOfDataByte)//15 eof data
         dataFileDetailedItem = new DataFileDetailedItem(DataFileDetailedItemKind.EndOfData, aData, aOffset);
       else if (b >= 8)//8..14
         dataFileDetailedItem = new DataFileDetailedItem(DataFileDetailedItemKind.Unknown, aData, aOffset);
@@ -306,7 +306,7 @@ namespace BriteNo
           // A filler runs from aOffset up to the next multiple of 247 or the end of the data,
           // whichever comes first. For example, offset 200 gives a size of 47. At an offset
           // already on a boundary the loop does not run and the size is 0.
-          for (index = aOffset; index < aData.Length && index % 247 != 0; ++index)
+          for (index = aOffset; index < aData.Length && index % DataFileDetailed.PortionSize != 0; ++index)
             ;
           num = index - aOffset;
         }
@@ -483,7 +483,7 @@ namespace BriteNo
       Array.Copy(aData, aOffset, destinationArray, 0, length);
       // The file is cut into 247-byte blocks. This is the distance from aOffset to the next block
       // boundary, e.g. offset 240 gives (0+1)*247-240 = 7.
-      int num = (aOffset / 247 + 1) * 247 - aOffset;
+      int num = (aOffset / DataFileDetailed.PortionSize + 1) * DataFileDetailed.PortionSize - aOffset;
       // If the item crosses a block boundary, the byte at that boundary is dropped and the rest is
       // shifted down one place, so the item reads as if it were contiguous. The last slot is then
       // filled from aData[aOffset + length], one byte past the copied range, or with zero when

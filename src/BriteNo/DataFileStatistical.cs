@@ -1720,7 +1720,7 @@ namespace BriteNo {
             {
                 if (this._Area == null)
                 {
-                    this._Area = this.getLineValue(3);
+                    this._Area = this.getLineValue(DataFileStatistical.coLineArea);
                 }
                 return this._Area;
             }
@@ -1735,7 +1735,7 @@ namespace BriteNo {
             {
                 if (this._Site == null)
                 {
-                    this._Site = this.getLineValue(4);
+                    this._Site = this.getLineValue(DataFileStatistical.coLineSite);
                 }
                 return this._Site;
             }
@@ -1750,7 +1750,7 @@ namespace BriteNo {
             {
                 if (this._Logger == null)
                 {
-                    this._Logger = this.getLineValue(5);
+                    this._Logger = this.getLineValue(DataFileStatistical.coLineLoggerID);
                 }
                 return this._Logger;
             }
@@ -1780,7 +1780,7 @@ namespace BriteNo {
             {
                 if (this._LoggerComment01 == null)
                 {
-                    this._LoggerComment01 = this.getLineValue(7);
+                    this._LoggerComment01 = this.getLineValue(DataFileStatistical.coLineLoggerComment01);
                 }
                 return this._LoggerComment01;
             }
@@ -1795,7 +1795,7 @@ namespace BriteNo {
             {
                 if (this._LoggerComment02 == null)
                 {
-                    this._LoggerComment02 = this.getLineValue(8);
+                    this._LoggerComment02 = this.getLineValue(DataFileStatistical.coLineLoggerComment02);
                 }
                 return this._LoggerComment02;
             }
@@ -2476,7 +2476,7 @@ namespace BriteNo {
             {
                 if (this._CounterReading == double.MinValue)
                 {
-                    this._CounterReading = this.parseDouble(this.getLineValue(60), 60);
+                    this._CounterReading = this.parseDouble(this.getLineValue(DataFileStatistical.coLineCounterReading), DataFileStatistical.coLineCounterReading);
                 }
                 return this._CounterReading;
             }
@@ -2491,7 +2491,7 @@ namespace BriteNo {
             {
                 if (this._LowerScale == double.MinValue)
                 {
-                    this._LowerScale = this.parseDouble(this.getLineValue(60), 60);
+                    this._LowerScale = this.parseDouble(this.getLineValue(DataFileStatistical.coLineLowerScale), DataFileStatistical.coLineLowerScale);
                 }
                 return this._LowerScale;
             }
@@ -2506,7 +2506,7 @@ namespace BriteNo {
             {
                 if (this._PulseValue == double.MinValue)
                 {
-                    this._PulseValue = this.parseDouble(this.getLineValue(61), 61);
+                    this._PulseValue = this.parseDouble(this.getLineValue(DataFileStatistical.coLinePulseValue), DataFileStatistical.coLinePulseValue);
                 }
                 return this._PulseValue;
             }
@@ -2521,7 +2521,7 @@ namespace BriteNo {
             {
                 if (this._UpperScale == double.MinValue)
                 {
-                    this._UpperScale = this.parseDouble(this.getLineValue(61), 61);
+                    this._UpperScale = this.parseDouble(this.getLineValue(DataFileStatistical.coLineUpperScale), DataFileStatistical.coLineUpperScale);
                 }
                 return this._UpperScale;
             }

@@ -595,7 +595,7 @@ namespace BriteNo
 			// end, so only the part of the gap that lies inside the current period adds to the
 			// time-weighted sum. Example: previous sample 10:59:30, new sample 11:00:45, hourly
 			// period ending 11:00 adds 30,000 ms times the held value.
-			lTimeSlice = Math.Max(0, (lAvgTime - _PrevSampleTime).Ticks / 10000);
+			lTimeSlice = Math.Max(0, (lAvgTime - _PrevSampleTime).Ticks / TimeSpan.TicksPerMillisecond);
 			_Record.Avg += lPrevValue * lTimeSlice;
 			_PrevSampleTime = aSampleTime;
 			// A single sample gap may span several periods; each pass closes one period, so a
@@ -624,7 +624,7 @@ namespace BriteNo
 					lAvgTime = _NextPeriodTime;
 				// The carried-over weight counts from the new period start, not from the previous
 				// sample, again capped at the following period end.
-				lTimeSlice = (lAvgTime - _CurrentPeriodTime).Ticks / 10000;
+				lTimeSlice = (lAvgTime - _CurrentPeriodTime).Ticks / TimeSpan.TicksPerMillisecond;
 				_Record.Avg = lPrevValue * lTimeSlice;
 			}
 		}

@@ -95,7 +95,7 @@ namespace BriteNo
                 // byte is judged.
                 for (byteindex = dataend; byteindex >= datastart; byteindex--)
                 {
-                    if (_Bytes[byteindex] == 0x0f)
+                    if (_Bytes[byteindex] == DataFileDetailed.coEndOfDataByte)
                     {
                         // Last line of logger memory not necessaryly filled
                         return byteindex < dataend;
@@ -156,7 +156,7 @@ namespace BriteNo
 		public StatisticalDataRequest Request
 		{
 			// The request code arrives as an ASCII digit, so '0' (0x30) maps to 0.
-			get{return (StatisticalDataRequest)(Data[1]-0x30);}
+			get{return (StatisticalDataRequest)(Data[1] - _AsciiCharZero);}
 		}
         public byte[] Block
         {

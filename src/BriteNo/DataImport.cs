@@ -445,7 +445,7 @@ namespace BriteNo
 
             string dir = ApplicationOptions.DataPath;
 
-            string file = Path.Combine(dir, "DLWIN.MDB");
+            string file = Path.Combine(dir, ApplicationDefs.coOriginalDatabase);
 
             if (File.Exists(file))
                 found = true;
@@ -458,7 +458,7 @@ namespace BriteNo
                 // already checked.
                 if (string.Compare(Path.GetFullPath(dir), Path.GetFullPath(ApplicationOptions.DataPath)) != 0)
                 {
-                    file = Path.Combine(dir, "DLWIN.MDB");
+                    file = Path.Combine(dir, ApplicationDefs.coOriginalDatabase);
 
                     if (File.Exists(file))
                         found = true;

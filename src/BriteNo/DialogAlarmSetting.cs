@@ -271,7 +271,7 @@ namespace BriteNo {
                             frameAlarmStatus2.AlarmActive || frameAlarmStatus3.AlarmActive;
             if (anyAlarm) 
                 try {
-                    _Protocol.SendWriteCommand(new CDLCommandWriteAlarmSetting(AlarmSettingRequest.AlarmStatus, (byte)0));
+                    _Protocol.SendWriteCommand(new CDLCommandWriteAlarmSetting(AlarmSettingRequest.AlarmStatus, AlarmStatusType.NoAlarmConditions));
                     frameAlarmStatus0.UpdateAlarmStatus(false, 0);
                     frameAlarmStatus1.UpdateAlarmStatus(false, 0);
                     frameAlarmStatus2.UpdateAlarmStatus(false, 0);

@@ -132,7 +132,7 @@ namespace BriteNo
 			}
 
 			//Pfad zur 3.5-Datenbank holen
-			string pathDlwin = Path.Combine(ApplicationDefs.OriginalAppPath, "DLWIN.MDB");
+			string pathDlwin = Path.Combine(ApplicationDefs.OriginalAppPath, ApplicationDefs.coOriginalDatabase);
 			// The unit and modem groups both depend on this one database file. If it is missing,
 			// both groups are disabled together.
 			if (File.Exists(pathDlwin))

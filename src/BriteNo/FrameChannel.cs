@@ -878,7 +878,7 @@ namespace BriteNo
           case coMeasuringIntevalSeconds:
             // Seconds may be fractional and are converted to ticks at 10,000,000 per second.
             // Example: "0.5" gives 5,000,000 ticks.
-            return new TimeSpan((Int64)(xInterval * 10000000));
+            return new TimeSpan((Int64)(xInterval * TimeSpan.TicksPerSecond));
           case coMeasuringIntevalMinutes:
             return new TimeSpan((Int64)(xInterval * TimeSpan.TicksPerMinute));
           case coMeasuringIntevalHours:

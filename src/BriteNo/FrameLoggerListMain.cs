@@ -498,13 +498,13 @@ namespace BriteNo
             FileStream fileStream = new FileStream(aFilePath, FileMode.Open, FileAccess.ReadWrite);
             try
             {
-                byte[] buffer = new byte[741];
+                byte[] buffer = new byte[DataFileDetailedLoggerHeader.Size];
                 // A single Read is assumed to fill the buffer; a file shorter than 741 bytes
                 // leaves zeros in the tail, and those zeros are then written back.
                 fileStream.Read(buffer, 0, buffer.Length);
-                DataFileDetailedItem.SetString(buffer, LoggerSelection.Area, 29, 8);
-                DataFileDetailedItem.SetString(buffer, LoggerSelection.Site, 37, 8);
-                DataFileDetailedItem.SetString(buffer, LoggerSelection.Logger, 45, 8);
+                DataFileDetailedItem.SetString(buffer, LoggerSelection.Area, DataFileDetailedLoggerHeader.offsetArea, 8);
+                DataFileDetailedItem.SetString(buffer, LoggerSelection.Site, DataFileDetailedLoggerHeader.offsetSite, 8);
+                DataFileDetailedItem.SetString(buffer, LoggerSelection.Logger, DataFileDetailedLoggerHeader.offsetLogger, 8);
                 // Seek back to the start before writing, otherwise the header would be appended
                 // after the bytes just read instead of overwriting them.
                 fileStream.Seek(0, SeekOrigin.Begin);
@@ -523,9 +523,9 @@ namespace BriteNo
             dataFile.LoadData();
             // Lines 3, 4 and 5 of the statistical file hold Area, Site and Logger; the file is
             // saved back over itself.
-            dataFile.UpdateLineValue(3, LoggerSelection.Area);
-            dataFile.UpdateLineValue(4, LoggerSelection.Site);
-            dataFile.UpdateLineValue(5, LoggerSelection.Logger);
+            dataFile.UpdateLineValue(DataFileStatistical.coLineArea, LoggerSelection.Area);
+            dataFile.UpdateLineValue(DataFileStatistical.coLineSite, LoggerSelection.Site);
+            dataFile.UpdateLineValue(DataFileStatistical.coLineLoggerID, LoggerSelection.Logger);
             dataFile.SaveAs(aFilePath);
         }
 
