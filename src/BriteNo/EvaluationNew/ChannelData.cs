@@ -124,13 +124,13 @@ namespace BriteNo.EvaluationNew
                 if (IsPulse)
                 {
                     // only allow three sigificant digits
-                    var num = Math.Truncate(Math.Log10(value));
-                    // Keeps three significant digits: a value of 1234 gives num 3 and num2 0.1, so
-                    // it is stored as 1230; 0.5 gives num 0 and num2 100, so it stays 0.5. A value
+                    var exponent = Math.Truncate(Math.Log10(value));
+                    // Keeps three significant digits: a value of 1234 gives exponent 3 and scale 0.1, so
+                    // it is stored as 1230; 0.5 gives exponent 0 and scale 100, so it stays 0.5. A value
                     // of zero or below makes Log10 non-finite and the result becomes NaN.
-                    var num2 = Math.Pow(10.0, 2 - num);
-                    value = Math.Round(value*num2);
-                    value /= num2;
+                    var scale = Math.Pow(10.0, 2 - exponent);
+                    value = Math.Round(value*scale);
+                    value /= scale;
                 }
                 _RangeTo = value;
             }

@@ -167,10 +167,10 @@ namespace BriteNo.EvaluationNew
             if (this.detailedValues == null || this.detailedValues.Length == 0)
                 return false;
 
-            ClosedTimeInterval at = new ClosedTimeInterval(file.LoggerHeader.FirstValue, file.LoggerHeader.LastValue);
-            ClosedTimeInterval bt = new ClosedTimeInterval(this.detailedValues[0].TimeStamp, this.detailedValues[this.detailedValues.Length - 1].TimeStamp);
+            ClosedTimeInterval fileInterval = new ClosedTimeInterval(file.LoggerHeader.FirstValue, file.LoggerHeader.LastValue);
+            ClosedTimeInterval loadedInterval = new ClosedTimeInterval(this.detailedValues[0].TimeStamp, this.detailedValues[this.detailedValues.Length - 1].TimeStamp);
 
-            return bt.Contains(at);
+            return loadedInterval.Contains(fileInterval);
         }
 
         /// <summary>
@@ -289,20 +289,20 @@ namespace BriteNo.EvaluationNew
             {
                 DateTime timeStamp = value.TimeStamp;
                 // NaN in the file marks a missing reading and is stored as null.
-                double? value2 = double.IsNaN(value.MeasuredValue) ? (double?)null : (double)value.MeasuredValue;
+                double? counterValue = double.IsNaN(value.MeasuredValue) ? (double?)null : (double)value.MeasuredValue;
 
                 //process other values
                 while ((value = file.DataEvents.GetNextDataEvent(channelIndex)) != null)
                 {
-                    double? value1 = double.IsNaN(value.Value) ? (double?)null : (double)value.Value;
+                    double? followingValue = double.IsNaN(value.Value) ? (double?)null : (double)value.Value;
 
-                    detailedValues.Add(new ValueAtTime(timeStamp, value1, value2));
+                    detailedValues.Add(new ValueAtTime(timeStamp, followingValue, counterValue));
 
                     timeStamp = value.TimeStamp;
-                    value2 = double.IsNaN(value.MeasuredValue) ? (double?)null : (double)value.MeasuredValue;
+                    counterValue = double.IsNaN(value.MeasuredValue) ? (double?)null : (double)value.MeasuredValue;
                 }
 
-                detailedValues.Add(new ValueAtTime(timeStamp, null, value2));
+                detailedValues.Add(new ValueAtTime(timeStamp, null, counterValue));
             }
         }
 

@@ -72,18 +72,18 @@ namespace BriteNo.EvaluationNew
 
         public static bool Execute(EvaluationContainer container)
         {
-            using (DialogCurveTypes types = new DialogCurveTypes())
+            using (DialogCurveTypes dialog = new DialogCurveTypes())
             {
                 // The same array feeds setup, fill, validation and apply, keeping the frame
                 // pairing intact.
                 Evaluation[] evaluations = container.GetEvaluations(true);
-                types.evaluations = evaluations;
+                dialog.evaluations = evaluations;
                 // Frames must exist before fillControls indexes into them.
-                types.setup(evaluations);
-                types.fillControls(evaluations);
-                if (types.ShowDialog() == DialogResult.OK)
+                dialog.setup(evaluations);
+                dialog.fillControls(evaluations);
+                if (dialog.ShowDialog() == DialogResult.OK)
                 {
-                    types.applyChanges(evaluations, container);
+                    dialog.applyChanges(evaluations, container);
                     return true;
                 }
                 return false;
@@ -120,7 +120,7 @@ namespace BriteNo.EvaluationNew
         {
             // Frames stack downward from a 10-pixel top margin; with three frames of height 40
             // they sit at 10, 50 and 90.
-            int num = 10;
+            int top = 10;
             this.frames = new List<FrameCurveType>();
             for (int i = 0; i < evaluations.Length; i++)
             {
@@ -129,9 +129,9 @@ namespace BriteNo.EvaluationNew
                 {
                     Parent = this,
                     Left = 0,
-                    Top = num
+                    Top = top
                 };
-                num += control.Height;
+                top += control.Height;
                 this.frames.Add(control);
                 // The form grows by each frame's height so the buttons stay below the stacked
                 // frames.

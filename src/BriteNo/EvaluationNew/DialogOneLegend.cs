@@ -72,18 +72,18 @@ namespace BriteNo.EvaluationNew
             // Reversing keeps values[0] first on screen.
             for (int i = values.Length - 1; i >= 0; i--)
             {
-                FrameOneLegend framo = new FrameOneLegend();
-                framo.FillControls(values[i]);
-                Controls.Add(framo);
+                FrameOneLegend frame = new FrameOneLegend();
+                frame.FillControls(values[i]);
+                Controls.Add(frame);
                 // Parent is the same form that Controls.Add already used, so the frame ends up in
                 // this form once.
-                framo.Parent = this;
-                framo.Dock = DockStyle.Top;
-                if (framo.Width > maxW)
-                    maxW = framo.Width;
+                frame.Parent = this;
+                frame.Dock = DockStyle.Top;
+                if (frame.Width > maxW)
+                    maxW = frame.Width;
 
                 // The frames are stacked, so the heights add up while the width is the widest one.
-                maxH += framo.Height;
+                maxH += frame.Height;
             }
 
             // clientsize musí být max šířka frameOneLegendu + okraje,   

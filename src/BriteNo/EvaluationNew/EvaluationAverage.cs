@@ -49,10 +49,10 @@ namespace BriteNo.EvaluationNew
       if(values.Length == 0)
         return;
 
-      int statValuesCountInAverageTimeStamp;
+      int secondsPerUnit;
       // The precomputed averages are averaged again per interval: every stored value whose
       // timestamp falls before the next interval start is included, and null values are skipped.
-      ValueAtTime[] statValues = dataSource.GetPreComputed(DataFileStatistical.ValueType.Average, this.MeanInterval, out statValuesCountInAverageTimeStamp);
+      ValueAtTime[] statValues = dataSource.GetPreComputed(DataFileStatistical.ValueType.Average, this.MeanInterval, out secondsPerUnit);
       if(statValues == null || statValues.Length == 0)
         return;
 

@@ -514,11 +514,11 @@ namespace BriteNo.EvaluationNew
 			Evaluations.Clear();
 			foreach (ChannelData chData in Logger.Channels)
 			{
-				string[] ops;
-				ops = new string[]{chData.ChannelName};
+				string[] channelNames;
+				channelNames = new string[]{chData.ChannelName};
 				// The channel name is passed in the channel-name position. There are no operations
 				// and no constant, so the evaluation yields the raw values.
-				eval = AddBasicEvaluationOnline(ops, new string[]{}, "", null);
+				eval = AddBasicEvaluationOnline(channelNames, new string[]{}, "", null);
 				eval.DisplayUnit = chData.DisplayUnit;
 				curveSettings = null;
 				// Stored curve settings win over the channel's own range. The channel range is

@@ -30,9 +30,9 @@ namespace BriteNo.EvaluationNew
                 return;
             }
 
-            int unrequestedPreValueCount;
+            int secondsPerUnit;
             // Uses the summary files' stored maxima for the current mean interval.
-            ValueAtTime[] statValues = dataSource.GetPreComputed(DataFileStatistical.ValueType.Max, this.MeanInterval, out unrequestedPreValueCount);
+            ValueAtTime[] statValues = dataSource.GetPreComputed(DataFileStatistical.ValueType.Max, this.MeanInterval, out secondsPerUnit);
             if (statValues == null || statValues.Length == 0)
             {
                 return;

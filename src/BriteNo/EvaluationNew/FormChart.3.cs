@@ -522,7 +522,7 @@ namespace BriteNo.EvaluationNew
 
             if (container.ChartSettings.AutomaticAxisLabelLeft)
             {
-                footer.Text = getAutomatixXLabel1();
+                footer.Text = getAutomaticXLabelLeft();
                 container.ChartSettings.SetAutomaticAxisLabelLeft(footer.Text);
             }
             else
@@ -543,7 +543,7 @@ namespace BriteNo.EvaluationNew
                 // When every evaluation shows all values, the right footer text is empty and the
                 // label is hidden.
                 if(bAllValues) subfooter.Text = "";
-                else subfooter.Text = getautomaticXLabel2();
+                else subfooter.Text = getAutomaticXLabelRight();
                 container.ChartSettings.SetAutomaticAxisLabelRigth(subfooter.Text);
             }
             else

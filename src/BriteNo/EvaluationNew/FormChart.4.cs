@@ -69,12 +69,12 @@ namespace BriteNo.EvaluationNew
 				// Extra spacing grows with the record count: each of the 10/20/40/80 divisors adds
 				// slots, so bars get thinner as the table gets longer. Example: 100 records give
 				// 10 + 2*5 + 4*2 + 8*1 = 36 extra slots.
-				int sipkicasti_presledki = (recordCount / 10) + 2 * (recordCount / 20) + 4 * (recordCount / 40) + 8 * (recordCount / 80);
+				int extraSlots = (recordCount / 10) + 2 * (recordCount / 20) + 4 * (recordCount / 40) + 8 * (recordCount / 80);
 				// Bar width as a percentage of the parent, with the record count plus the extra
 				// slots sharing 100%. Example: 100 records give 100 / 136, about 0.74% each. The
 				// result is always below 100 / recordCount.
-				float experimental_sipka_kjer_sipka_pomeni_toliko = (float) (100d / (recordCount + sipkicasti_presledki));
-				((NBarSeriesBase) series).BarWidth = new NLength(experimental_sipka_kjer_sipka_pomeni_toliko, NRelativeUnit.ParentPercentage);
+				float barWidthPercent = (float) (100d / (recordCount + extraSlots));
+				((NBarSeriesBase) series).BarWidth = new NLength(barWidthPercent, NRelativeUnit.ParentPercentage);
 			}
 		}
 
@@ -133,7 +133,7 @@ namespace BriteNo.EvaluationNew
 			return result;
 		}
 
-		private string getAutomatixXLabel1()
+		private string getAutomaticXLabelLeft()
 		{
 			string result;
 			// The time of day is shown only when a bound is not exactly at midnight.
@@ -151,7 +151,7 @@ namespace BriteNo.EvaluationNew
 			return BriteNo.Properties.Resources.TimePeriod + ": " + result;
 		}
 
-		private string getautomaticXLabel2()
+		private string getAutomaticXLabelRight()
 		{
 			return BriteNo.Properties.Resources.MeanInterval + ": " + container.MeanInterval.ToString();
 		}

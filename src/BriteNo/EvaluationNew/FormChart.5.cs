@@ -838,10 +838,10 @@ namespace BriteNo.EvaluationNew
 					// The first displayed second is the common reference point. The shift is the
 					// chosen time minus that point. For example, a chosen 10:00 against a lower
 					// bound of 08:00 gives +2 h.
-					DateTime upperBound = container.DisplayInterval.LowerBound; // first display second = common time reference point
-					if (Dialog2ndXAxis.Execute (ref upperBound))
+					DateTime shiftedStart = container.DisplayInterval.LowerBound; // first display second = common time reference point
+					if (Dialog2ndXAxis.Execute (ref shiftedStart))
 					{
-						container.AddBasicEvaluationsWithTimeShift (upperBound - container.DisplayInterval.LowerBound);
+						container.AddBasicEvaluationsWithTimeShift (shiftedStart - container.DisplayInterval.LowerBound);
 						doEvaluate (this);
 					}
 					else

@@ -472,7 +472,7 @@ namespace BriteNo.EvaluationNew
 
 			if (vofcontainer.ChartSettings.AutomaticXAxisLabelLeft)
 			{
-				footer.Text = getAutomatixXLabel1();
+				footer.Text = getAutomaticXLabelLeft();
 				vofcontainer.ChartSettings.SetAutomaticXAxisLabelLeft(footer.Text);
 			}
 			else
@@ -482,7 +482,7 @@ namespace BriteNo.EvaluationNew
 
 			if (vofcontainer.ChartSettings.AutomaticXAxisLabelRight)
 			{
-				subfooter.Text = getAutomatixXLabel2();
+				subfooter.Text = getAutomaticXLabelRight();
 				vofcontainer.ChartSettings.SetAutomaticXAxisLabelRight(subfooter.Text);
 			}
 			else
@@ -526,16 +526,16 @@ namespace BriteNo.EvaluationNew
 			// tick, 2 minor ticks, step = 3 × average length. Below 10 intervals, every interval
 			// gets a major tick and no minor ticks. With 200 intervals: 20 per tick, and minor
 			// ticks are capped at 9.
-			int unitsPerMinorTick = vofcontainer.HistogramSettings.InnerIntervalCount / 10;
-			if (unitsPerMinorTick == 0)
+			int intervalsPerMajorTick = vofcontainer.HistogramSettings.InnerIntervalCount / 10;
+			if (intervalsPerMajorTick == 0)
 			{
 				scale.MinorTickCount = 0;
 				scale.CustomStep = vofcontainer.HistogramSettings.AverageIntervalLength;
 			}
 			else
 			{
-				scale.MinorTickCount = Math.Min(9, unitsPerMinorTick - 1);
-				scale.CustomStep = vofcontainer.HistogramSettings.AverageIntervalLength * unitsPerMinorTick;
+				scale.MinorTickCount = Math.Min(9, intervalsPerMajorTick - 1);
+				scale.CustomStep = vofcontainer.HistogramSettings.AverageIntervalLength * intervalsPerMajorTick;
 			}
 			scale.LabelValueFormatter.FormatSpecifier = vofcontainer.Evaluation.ValueDisplayFormat;
 		}
@@ -820,25 +820,25 @@ namespace BriteNo.EvaluationNew
 		}
 
 
-		private string getAutomatixXLabel1()
+		private string getAutomaticXLabelLeft()
 		{
-			string valid;
+			string period;
 			if (vofcontainer.DisplayInterval.LowerBound.Date == vofcontainer.DisplayInterval.LowerBound &&
 				vofcontainer.DisplayInterval.UpperBound.Date == vofcontainer.DisplayInterval.UpperBound)
 			{
-				valid = vofcontainer.DisplayInterval.LowerBound.ToString(System.Globalization.DateTimeFormatInfo.CurrentInfo.ShortDatePattern) +
+				period = vofcontainer.DisplayInterval.LowerBound.ToString(System.Globalization.DateTimeFormatInfo.CurrentInfo.ShortDatePattern) +
 						" - " + vofcontainer.DisplayInterval.UpperBound.ToString(System.Globalization.DateTimeFormatInfo.CurrentInfo.ShortDatePattern);
 			}
 			else
 			{
-				valid = vofcontainer.DisplayInterval.LowerBound.ToString(System.Globalization.DateTimeFormatInfo.CurrentInfo.ShortDatePattern + " HH:mm:ss.FF") +
+				period = vofcontainer.DisplayInterval.LowerBound.ToString(System.Globalization.DateTimeFormatInfo.CurrentInfo.ShortDatePattern + " HH:mm:ss.FF") +
 						" - " + vofcontainer.DisplayInterval.UpperBound.ToString(System.Globalization.DateTimeFormatInfo.CurrentInfo.ShortDatePattern + " HH:mm:ss.FF");
 
 			}
-			return Properties.Resources.TimePeriod + ": " + valid;
+			return Properties.Resources.TimePeriod + ": " + period;
 		}
 
-		private string getAutomatixXLabel2()
+		private string getAutomaticXLabelRight()
 		{
 			string ret = string.Format(Properties.Resources.IntervalCount, vofcontainer.HistogramSettings.InnerIntervalCount) + ", ";
 			if (vofcontainer.HistogramSettings.HasEquidistantIntervals)

@@ -147,7 +147,7 @@ namespace BriteNo.EvaluationNew
 				bool timeShiftIsActive = false;
 				CurveSettings curveSettings = null;
 				int index = -1;
-				int secondIndex = -1;
+				int curveIndex = -1;
 
 				// The time shift, curve settings and list position are read before removal so the
 				// new evaluation can take them over.
@@ -157,7 +157,7 @@ namespace BriteNo.EvaluationNew
 					timeShiftIsActive = evaluation.TimeShiftIsActive;
 					curveSettings = evaluation.CurveSettings;
 					index = container.GetEvaluationIndex(evaluation, false);
-					secondIndex = container.GetEvaluationIndex(evaluation, false);
+					curveIndex = container.GetEvaluationIndex(evaluation, false);
 					container.RemoveBasicEvaluation(evaluation);
 				}
 
@@ -171,7 +171,7 @@ namespace BriteNo.EvaluationNew
 				}
 				else
 				{
-					evaluation = container.InsertBasicEvaluationOnline(index, secondIndex, channels.ToArray(), operations.ToArray(), operationForConstant, constant);
+					evaluation = container.InsertBasicEvaluationOnline(index, curveIndex, channels.ToArray(), operations.ToArray(), operationForConstant, constant);
 					// Copies the old curve settings. The range is then overwritten from the spin
 					// edits below.
 					evaluation.CurveSettings = new CurveSettings(curveSettings);

@@ -486,10 +486,10 @@ namespace BriteNo.Frames
 
         private void checkEditExportData_CheckedChanged(object sender, EventArgs e)
         {
-            bool visible = checkEditExportData.Checked;
-            buttonEditDownloadDestination.Enabled = visible;
-            buttonEditCurves.Enabled = visible;
-            buttonEditMeanInterval.Enabled = visible && (curves != null);
+            bool enabled = checkEditExportData.Checked;
+            buttonEditDownloadDestination.Enabled = enabled;
+            buttonEditCurves.Enabled = enabled;
+            buttonEditMeanInterval.Enabled = enabled && (curves != null);
             displayControlChanges(sender, e);
         }
 
