@@ -289,17 +289,17 @@ namespace BriteNo.EvaluationNew
             {
                 DateTime timeStamp = value.TimeStamp;
                 // NaN in the file marks a missing reading and is stored as null.
-                double? counterValue = double.IsNaN(value.MeasuredValue) ? (double?)null : (double)value.MeasuredValue;
+                double? counterValue = double.IsNaN(value.MeasuredValue) ? (double?)null : value.MeasuredValue;
 
                 //process other values
                 while ((value = file.DataEvents.GetNextDataEvent(channelIndex)) != null)
                 {
-                    double? followingValue = double.IsNaN(value.Value) ? (double?)null : (double)value.Value;
+                    double? followingValue = double.IsNaN(value.Value) ? (double?)null : value.Value;
 
                     detailedValues.Add(new ValueAtTime(timeStamp, followingValue, counterValue));
 
                     timeStamp = value.TimeStamp;
-                    counterValue = double.IsNaN(value.MeasuredValue) ? (double?)null : (double)value.MeasuredValue;
+                    counterValue = double.IsNaN(value.MeasuredValue) ? (double?)null : value.MeasuredValue;
                 }
 
                 detailedValues.Add(new ValueAtTime(timeStamp, null, counterValue));
@@ -316,7 +316,7 @@ namespace BriteNo.EvaluationNew
             // The reading is stored as both values, as the online path does.
             while ((value = file.DataEvents.GetNextDataEvent(channelIndex)) != null)
             {
-                double? newValue = double.IsNaN(value.Value) ? (double?)null : (double)value.Value;
+                double? newValue = double.IsNaN(value.Value) ? (double?)null : value.Value;
 
                 detailedValues.Add(new ValueAtTime(value.TimeStamp, newValue, newValue));
             }

@@ -423,8 +423,7 @@ namespace BriteNo.EvaluationNew
             int progressCount = 2 + Channels.Length;
             foreach(ChannelData channel in Channels)
             {
-                bool bUsePreComputed = usePreComputed(channel);
-                if(bUsePreComputed)
+                if(usePreComputed(channel))
                     progressCount += channel.Logger.DataAdapter.GetUpdatePreComputedProgressCount() + 1;
                 else
                     progressCount += channel.Logger.DataAdapter.GetUpdateDetailedProgressCount() + 1;

@@ -149,7 +149,7 @@ namespace BriteNo.EvaluationNew
 		/// called.</para>
 		/// </summary>
 		/// <param name = "source"> Source evaluation container </param>
-		public EvaluationContainerOffline(EvaluationContainerOffline source) : base((EvaluationContainer) source)
+		public EvaluationContainerOffline(EvaluationContainerOffline source) : base(source)
 		{
 			_RootDataPath = source._RootDataPath;
 			_TimeSelection = source._TimeSelection;
@@ -228,23 +228,17 @@ namespace BriteNo.EvaluationNew
 					DisplayInterval = new ClosedTimeInterval(lowerBound, upperBound);
 					break;
 				case TimeSelectionType.FirstMonth:
-					System.DateTime serial;
-					serial = this.MaxInterval.LowerBound;
-					lowerBound = new System.DateTime(serial.Year, MaxInterval.LowerBound.Month, 1);
+					lowerBound = new System.DateTime(this.MaxInterval.LowerBound.Year, MaxInterval.LowerBound.Month, 1);
 					upperBound = lowerBound.AddMonths(1);
 					DisplayInterval = new ClosedTimeInterval(lowerBound, upperBound);
 					break;
 				case TimeSelectionType.FirstYear:
-					System.DateTime serial2;
-					serial2 = this.MaxInterval.LowerBound;
-					lowerBound = new System.DateTime(serial2.Year, 1, 1);
+					lowerBound = new System.DateTime(this.MaxInterval.LowerBound.Year, 1, 1);
 					upperBound = lowerBound.AddYears(1);
 					DisplayInterval = new ClosedTimeInterval(lowerBound, upperBound);
 					break;
 				case TimeSelectionType.LastDay:
-					System.DateTime serial3;
-					serial3 = this.MaxInterval.UpperBound;
-					lowerBound = serial3.Date;
+					lowerBound = this.MaxInterval.UpperBound.Date;
 					// getMaxInterval already rounds the upper bound up to a midnight, so its date
 					// normally equals itself. Stepping back one day then selects the day that
 					// actually holds the last data, e.g. data ending at 17:40 shows that day from
@@ -257,9 +251,7 @@ namespace BriteNo.EvaluationNew
 					DisplayInterval = new ClosedTimeInterval(lowerBound, upperBound);
 					break;
 				case TimeSelectionType.LastMonth:
-					System.DateTime serial4;
-					serial4 = this.MaxInterval.UpperBound;
-					lowerBound = new System.DateTime(serial4.Year, MaxInterval.UpperBound.Month, 1);
+					lowerBound = new System.DateTime(this.MaxInterval.UpperBound.Year, MaxInterval.UpperBound.Month, 1);
 					// Same rule as for the last day. An upper bound lying exactly on the first of
 					// a month selects the previous month.
 					if (lowerBound == this.MaxInterval.UpperBound)
@@ -324,7 +316,6 @@ namespace BriteNo.EvaluationNew
 			List<ChannelData> channels;
 			channels = new List<ChannelData>();
 			
-			EvaluationNew.Evaluation res;
 			// The areas, sites and loggerNames arrays must be at least as long as channelNames,
 			// with one entry per channel at the same index. Loggers that are missing are created
 			// and their files opened on demand.
@@ -338,8 +329,7 @@ namespace BriteNo.EvaluationNew
 				channel = dataAdapter.GetChannel(channelNames[i]);
 				channels.Add(channel);
 			}
-			res = (EvaluationNew.Evaluation) InsertBasicEvaluation(index, curveIndex, evaluationType, channels.ToArray(), operations, operationForConstant, constant);
-			return res;
+			return InsertBasicEvaluation(index, curveIndex, evaluationType, channels.ToArray(), operations, operationForConstant, constant);
 			
 		}
 		/// <summary>

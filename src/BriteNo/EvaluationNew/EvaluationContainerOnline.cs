@@ -150,7 +150,7 @@ namespace BriteNo.EvaluationNew
 		/// called.</para>
 		/// </summary>
 		/// <param name = "source"> Source evaluation container </param>
-		public EvaluationContainerOnline(EvaluationContainerOnline source) : base((EvaluationContainer) source)
+		public EvaluationContainerOnline(EvaluationContainerOnline source) : base(source)
 		{
 			// The copy shares the same protocol object, so both containers talk over one
 			// connection.
@@ -211,11 +211,9 @@ namespace BriteNo.EvaluationNew
 					throw new Exception("EvaluatorOnline: Channel not found");
 				}
 			}
-			EvaluationNew.Evaluation res;
 			// Online basic evaluations are always of type EvaluationAllValues, so the evaluation
 			// type is not a parameter here.
-			res = InsertBasicEvaluation(index, curveIndex, typeof(EvaluationAllValues), channels, operations, operationForConstant, constant);
-			return res;
+			return InsertBasicEvaluation(index, curveIndex, typeof(EvaluationAllValues), channels, operations, operationForConstant, constant);
 		}
 		/// <summary>
 		/// <para>Evaluation: Add Basic Online</para>
@@ -620,9 +618,9 @@ namespace BriteNo.EvaluationNew
 #region From Resources
 		private static ResourceManager rm = new ResourceManager(typeof(BriteNo.EvaluationNew.EvaluationContainerOnline).FullName, Assembly.GetExecutingAssembly());
 		// Message strings shown to user (from resources)
-		internal static string rsLoadingLogger{get{return (string) rm.GetString("LoadingLoggerSettings");}}
-		internal static string rsPreparingEvaluation{get{return (string) rm.GetString("PreparingEvaluation");}}
-		internal static string rsLoadingValues{get{return (string) rm.GetString("LoadingLoggerValues");}}
+		internal static string rsLoadingLogger{get{return rm.GetString("LoadingLoggerSettings");}}
+		internal static string rsPreparingEvaluation{get{return rm.GetString("PreparingEvaluation");}}
+		internal static string rsLoadingValues{get{return rm.GetString("LoadingLoggerValues");}}
 #endregion
 	}
 }

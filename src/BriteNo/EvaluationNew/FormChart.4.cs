@@ -59,7 +59,7 @@ namespace BriteNo.EvaluationNew
 
 		private void adjustBarSeries(NBarSeries series, CurveSettings curveSettings)
 		{
-			((NBarSeriesBase) series).BarWidth = new NLength(curveSettings.Thickness);
+			series.BarWidth = new NLength(curveSettings.Thickness);
 
 			// in prepisati navedeno privzeto, ob dovolj stevilnih zapisih
 			int recordCount = this.gridView.RowCount;
@@ -74,7 +74,7 @@ namespace BriteNo.EvaluationNew
 				// slots sharing 100%. Example: 100 records give 100 / 136, about 0.74% each. The
 				// result is always below 100 / recordCount.
 				float barWidthPercent = (float) (100d / (recordCount + extraSlots));
-				((NBarSeriesBase) series).BarWidth = new NLength(barWidthPercent, NRelativeUnit.ParentPercentage);
+				series.BarWidth = new NLength(barWidthPercent, NRelativeUnit.ParentPercentage);
 			}
 		}
 

@@ -74,9 +74,8 @@ namespace BriteNo.EvaluationNew
 			{
 				// The date and time editors are combined. The date part of one and the time of day
 				// of the other give e.g. 5 March + 14:30 = 5 March 14:30.
-				DateTime dt= dateEditFrom.DateTime;
 				return new ClosedTimeInterval(
-					dt.Date + timeEditFrom.Time.TimeOfDay, 
+					dateEditFrom.DateTime.Date + timeEditFrom.Time.TimeOfDay, 
 					dateEditTo.DateTime.Date + timeEditTo.Time.TimeOfDay);
 			}
 			set

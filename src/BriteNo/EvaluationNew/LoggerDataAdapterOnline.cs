@@ -211,9 +211,7 @@ namespace BriteNo.EvaluationNew
         //-----------------------------------------------------------------------------------------
         private CDLAnswerChannelStatus readChannelStates(BackgroundWorker worker)
         {
-            CDLAnswer answer = Protocol.SendCommand(new CDLCommandReadChannelStatus());
-        
-            return (CDLAnswerChannelStatus)answer;
+            return (CDLAnswerChannelStatus)Protocol.SendCommand(new CDLCommandReadChannelStatus());
         }
         //-----------------------------------------------------------------------------------------
         private CDLAnswerStatusBytes readStatusBytes(BackgroundWorker worker)

@@ -143,7 +143,7 @@ namespace BriteNo.EvaluationNew {
         }
 
         public static string GetRecentFileName(AppMenuFileLabel fileLabel) {
-            return (string)(fileLabel as Control).Tag;
+            return (string)fileLabel.Tag;
         }
 
         /// <summary>

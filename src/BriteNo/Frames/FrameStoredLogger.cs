@@ -367,7 +367,7 @@ namespace BriteNo.Frames
                             List<LoggerRow> loggers = new List<LoggerRow>();
                             loggers.Add(logger);
                             FormChart form = FormChart.CreateOffline(this.FindForm());
-                            if (form.PrepareEvalOffline(loggers, EvaluationContainerOffline.TimeSelectionType.All, (ClosedTimeInterval)null))
+                            if (form.PrepareEvalOffline(loggers, EvaluationContainerOffline.TimeSelectionType.All, null))
                             {
                                 form.EvaluateOffline(this.FindForm());
                             }
