@@ -689,7 +689,7 @@ namespace BriteNo.EvaluationNew
 			{
 				return -1;
 			}
-			if (markerIndex != -1)
+			if (markerIndex != MARKER_NOT_DEFINED)
 			{
 				//check if row is in the same continuosly part
 				if (timeStamp < rows[markerIndex].TimeStamp)

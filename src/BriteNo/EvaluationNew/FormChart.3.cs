@@ -433,10 +433,10 @@ namespace BriteNo.EvaluationNew
             if (container.MarkerVisible && container.SnapMarkerToData)
             {
                 // Initialize marker
-                markerIndex = findMarkerPosition(container.MarkerTimeStamp, -1);
+                markerIndex = findMarkerPosition(container.MarkerTimeStamp, MARKER_NOT_DEFINED);
                 // The marker is moved to the timestamp of the row found, because the snapper will
                 // not move it to another value when no row matches exactly.
-                if (markerIndex != -1)
+                if (markerIndex != MARKER_NOT_DEFINED)
                     if (container.MarkerTimeStamp != rows[markerIndex].TimeStamp) // reset, snapping doesn't snap to another value if not found exactly
                         container.MarkerTimeStamp = rows[markerIndex].TimeStamp;
             }

@@ -511,8 +511,8 @@ namespace BriteNo.EvaluationNew
 					{
 						// With snapping, the marker moves to the matching data row. If no row is
 						// found (-1), it stays on the aligned time.
-						markerIndex = findMarkerPosition (validTimeStamp, -1);
-						if (markerIndex != -1)
+						markerIndex = findMarkerPosition (validTimeStamp, MARKER_NOT_DEFINED);
+						if (markerIndex != MARKER_NOT_DEFINED)
 						{
 							container.MarkerTimeStamp = rows[markerIndex].TimeStamp;
 						}
@@ -659,8 +659,8 @@ namespace BriteNo.EvaluationNew
 						DateTime.FromOADate (horizontalAxisCursor.Value));
 					if (container.SnapMarkerToData)
 					{
-						markerIndex = findMarkerPosition (validTimeStamp, -1);
-						if (markerIndex != -1)
+						markerIndex = findMarkerPosition (validTimeStamp, MARKER_NOT_DEFINED);
+						if (markerIndex != MARKER_NOT_DEFINED)
 						{
 							container.MarkerTimeStamp = rows[markerIndex].TimeStamp;
 						}
@@ -720,8 +720,7 @@ namespace BriteNo.EvaluationNew
 
 		private void barButtonItemMarkerHide_ItemClick (object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
-			// -1 means no marker row is selected.
-			markerIndex = -1;
+			markerIndex = MARKER_NOT_DEFINED;
 			container.MarkerVisible = false;
 			adjustChart ();
 			enableButtonsAfterEval ();
@@ -736,7 +735,7 @@ namespace BriteNo.EvaluationNew
 				if (container.SnapMarkerToData)
 				{
 					markerIndex = shiftMarkerLeft (markerIndex);
-					if (markerIndex != -1)
+					if (markerIndex != MARKER_NOT_DEFINED)
 					{
 						container.MarkerTimeStamp = rows[markerIndex].TimeStamp;
 					}
@@ -767,7 +766,7 @@ namespace BriteNo.EvaluationNew
 				if (container.SnapMarkerToData)
 				{
 					markerIndex = shiftMarkerRight (markerIndex);
-					if (markerIndex != -1)
+					if (markerIndex != MARKER_NOT_DEFINED)
 					{
 						container.MarkerTimeStamp = rows[markerIndex].TimeStamp;
 					}

@@ -339,7 +339,7 @@ namespace BriteNo.EvaluationNew
 					// The previous index is passed as a starting hint. A result of -1 leaves
 					// MarkerTimeStamp unchanged, but the chart and buttons are still refreshed.
 					markerIndex = findMarkerPosition(aRecord.TimeStamp, markerIndex);
-					if (markerIndex != -1)
+					if (markerIndex != MARKER_NOT_DEFINED)
 						container.MarkerTimeStamp = rows[markerIndex].TimeStamp;
 					adjustChart();
 					enableButtonsAfterEval();

@@ -284,7 +284,7 @@ namespace BriteNo.EvaluationNew
                 if (AsyncWorker.CheckCancellation(worker))
                     return;
 
-                dataEvent = loggerContainer.GetNextDataEvent(-1);
+                dataEvent = loggerContainer.GetNextDataEvent(DataFileDetailedData.AnyChannel);
                 if (dataEvent != null)
                 {
                     ChannelData userChannel = Logger.GetChannelById(dataEvent.Channel);
