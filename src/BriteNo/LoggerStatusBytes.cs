@@ -1,4 +1,4 @@
-// Own type missing from the first commit: the logger status bytes, written from this program's calls (DataFormats.cs, LoggerRecord.cs, CDLProtocol.cs, FrameLogger.2.cs).
+// Own type missing from the first commit: the logger status bytes, written from this program's calls (DataFormats.cs, LoggerRecord.cs, CDLProtocol.cs, FrameLogger.FillControls.cs).
 using System;
 
 namespace BriteNo
