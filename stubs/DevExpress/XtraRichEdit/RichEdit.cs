@@ -227,12 +227,11 @@ namespace DevExpress.XtraRichEdit.API.Native
             return new DocumentRange(this, start, Math.Max(0, Math.Min(aLength, Control.TextLength - start)));
         }
 
-        // Text inserted at the end leaves the caret at the end, so ScrollToCaret follows the log.
+        // The caret stays where it was; the logs move it to the end themselves (CaretPosition).
         public DocumentRange InsertText(DocumentPosition aPosition, string aText)
         {
             int start = Math.Min(aPosition.ToInt(), Control.TextLength);
             int before = Control.TextLength;
-            bool atEnd = start == before;
             int caret = Control.SelectionStart;
             Control.Edit(() =>
             {
@@ -241,7 +240,7 @@ namespace DevExpress.XtraRichEdit.API.Native
                 Control.SelectedText = aText;
             });
             int length = Control.TextLength - before;
-            Control.Select(atEnd ? Control.TextLength : caret, 0);
+            Control.Select(caret, 0);
             return new DocumentRange(this, start, length);
         }
 
