@@ -202,6 +202,33 @@ namespace BriteNo.Tests
             Assert.Equal(aExpected < 0 ? (DateTime?)null : origin.AddMinutes(aExpected), next);
         }
 
+        // Saving a logger whose last run lies days back, with an export over its own time window,
+        // moves that window to the new next run, its distance before it kept, also after a restart.
+        [Fact]
+        public void SavingTheScheduleMovesTheExportWindowBeforeTheNewNextRun()
+        {
+            StoredLogger logger = NewLogger(ID, 5616, true, DateTime.Today.AddDays(-3), 60);
+            logger.AutoDownloadSettings.EndTime = DateTime.Today.AddDays(2);
+            logger.LastAutoDownloadRun = DateTime.Today.AddDays(-2);
+            logger.AutoDownloadSettings.ExportData = true;
+            logger.AutoDownloadSettings.Curves = new BriteNo.EvaluationNew.EvaluationContainerOffline(_DataPath);
+            logger.AutoDownloadSettings.Curves.TimeSelection = BriteNo.EvaluationNew.EvaluationContainerOffline.TimeSelectionType.Selection;
+            logger.TimeSelectionShift = TimeSpan.FromHours(2);
+            using (BriteNo.Frames.FrameStoredLogger frame = new BriteNo.Frames.FrameStoredLogger())
+            {
+                frame.FillControls(logger, false);
+                frame.UpdateValues(logger);
+            }
+            Assert.True(logger.NextAutoDownloadRun > DateTime.Now);
+            Assert.Equal(logger.NextAutoDownloadRun.Value.AddHours(-2), logger.Curves.TimeSelectionBounds.LowerBound);
+            // The shift is kept in StoredLoggers.xml, so the next start moves the window alike.
+            StoredLoggers.Add(logger);
+            StoredLoggers.Store();
+            StoredLoggers.Load();
+            logger = StoredLoggers.LoadAutoDownloadList()[0];
+            Assert.Equal(logger.NextAutoDownloadRun.Value.AddHours(-2), logger.Curves.TimeSelectionBounds.LowerBound);
+        }
+
         // Schedule now makes an active logger due at once and stores it; a logger without
         // download settings is refused.
         [Fact]

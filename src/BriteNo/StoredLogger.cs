@@ -289,11 +289,20 @@ namespace BriteNo
         /// <summary>
         /// Gets or sets the time difference between the current and previous Auto Download time selection.
         /// </summary>
-        [System.Xml.Serialization.XmlElement(IsNullable = true)]
+        [System.Xml.Serialization.XmlIgnore]
         public TimeSpan? TimeSelectionShift
         {
             get { return _TimeSelectionShift; }
             set { _TimeSelectionShift = value; }
+        }
+        /// <summary>
+        /// TimeSelectionShift as an XML duration, as XmlSerializer writes no value of a TimeSpan.
+        /// </summary>
+        [System.Xml.Serialization.XmlElement("TimeSelectionShift", IsNullable = true)]
+        public string TimeSelectionShiftXml
+        {
+            get { return _TimeSelectionShift.HasValue ? System.Xml.XmlConvert.ToString(_TimeSelectionShift.Value) : null; }
+            set { _TimeSelectionShift = String.IsNullOrEmpty(value) ? (TimeSpan?)null : System.Xml.XmlConvert.ToTimeSpan(value); }
         }
         /// <summary>
         /// Gets or sets the Next Run (not serialized).

@@ -185,7 +185,6 @@ namespace BriteNo.Frames
                 logger.AutoDownloadSettings.IntervalUnit = (IntervalUnit)comboBoxEditIntervalUnits.SelectedIndex;
                 // Computed only after all schedule fields are assigned to the new settings.
                 logger.NextAutoDownloadRun = logger.GetNextAutoDownload(DateTime.Now);
-                logger.MoveTimeSelection();
                 if (checkEditExportData.Checked)
                 {
                     logger.AutoDownloadSettings.Destination = export;
@@ -193,6 +192,9 @@ namespace BriteNo.Frames
                     logger.TimeSelectionShift = timeSelectionShift;
                     meanInterval = buttonEditMeanInterval.Text;
                 }
+                // Moved once the curves and shift are assigned, so that the window follows the new
+                // next run.
+                logger.MoveTimeSelection();
                 // The saved curves become the new baseline for change highlighting.
                 if (curves != null) curves.ClearModified();
             }
