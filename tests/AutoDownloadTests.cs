@@ -229,6 +229,24 @@ namespace BriteNo.Tests
             Assert.Equal(logger.NextAutoDownloadRun.Value.AddHours(-2), logger.Curves.TimeSelectionBounds.LowerBound);
         }
 
+        // A new schedule whose start is still empty has no next run while its interval is entered.
+        [Fact]
+        public void AnIntervalEnteredBeforeTheStartGivesNoNextRun()
+        {
+            System.Threading.Tasks.Task<string> run = System.Threading.Tasks.Task.Run(() =>
+            {
+                using (BriteNo.Frames.FrameStoredLogger frame = new BriteNo.Frames.FrameStoredLogger())
+                {
+                    frame.FillControls(new StoredLogger("AREA1", "SITE1", ID), true);
+                    StartTests.Field<DevExpress.XtraEditors.SpinEdit>(frame, "spinEditInterval").Value = 1;
+                    StartTests.Field<DevExpress.XtraEditors.ComboBoxEdit>(frame, "comboBoxEditIntervalUnits").SelectedIndex = (int)IntervalUnit.Minute;
+                    return StartTests.Field<DevExpress.XtraEditors.TextEdit>(frame, "textEditNextRun").Text;
+                }
+            });
+            Assert.True(run.Wait(TimeSpan.FromMinutes(1)));
+            Assert.Equal("", run.Result);
+        }
+
         // Schedule now makes an active logger due at once and stores it; a logger without
         // download settings is refused.
         [Fact]

@@ -724,12 +724,13 @@ namespace BriteNo.Frames
         /// <summary>
         /// Wired to the EditValueChanged of start, end, interval and unit. The next run is computed
         /// from the logger's last run and the edited values, with no end when the end editor is
-        /// empty, and the time selection is then moved to follow it.
+        /// empty and no run while the start editor is empty, and the time selection is then moved
+        /// to follow it.
         /// </summary>
         private void TaskTimingChanged(object sender, EventArgs e)
         {
             nextRun = StoredLogger.GetNextAutoDownload(
-                logger.LastAutoDownloadRun, dateEditStart.DateTime, (DateTime?)dateEditEnd.EditValue,
+                logger.LastAutoDownloadRun, (DateTime?)dateEditStart.EditValue, (DateTime?)dateEditEnd.EditValue,
                 (int)spinEditInterval.Value, (IntervalUnit)comboBoxEditIntervalUnits.SelectedIndex);
             textEditNextRun.Text = nextRun == null ? "" : nextRun.Value.ToString("dd.MM.yyyy HH:mm:ss");
             MoveTimeSelection();
