@@ -173,6 +173,18 @@ namespace BriteNo.Tests
             Assert.Single(container.GetEvaluations(true));
         }
 
+        // A channel that the newest detailed file does not hold is refused each time, and the
+        // logger's other curves still evaluate and clear.
+        [Fact]
+        public void AChannelMissingFromTheDetailedFileIsRefusedEachTimeAndLeavesTheOthersWhole()
+        {
+            EvaluationContainerOffline container = Container("ANALOG3", typeof(EvaluationMax));
+            for (int i = 0; i < 2; i++)
+                Assert.ThrowsAny<Exception>(() => container.AddBasicEvaluationOffline("AREA1", "SITE1", ID, "ANALOG9", typeof(EvaluationMax)));
+            Assert.Single(Evaluate(container));
+            container.ClearLoadedValues();
+        }
+
         // Quick evaluation on a fresh machine: the unit the user saved for the consumption of the first analog channel
         // (display unit of his choice) serves the next channel with the same measuring unit; InitUnits
         // asks nothing more, as GetDisplayFactor finds that unit too. The consumption of each whole

@@ -221,12 +221,14 @@ namespace BriteNo.EvaluationNew
         {
             ChannelData channel = this.Logger.GetChannelByName(channelName);
             // Unknown channels are created on demand and configured from the newest detailed file;
-            // prepareChannel throws when no detailed file exists or the channel is idle.
+            // prepareChannel throws when no detailed file exists or the channel is idle, and the
+            // channel is then not added.
             if (channel == null)
             {
-                channel = this.Logger.AddChannel(channelName);
+                channel = new ChannelData(channelName, this.Logger);
                 this.prepareChannel(channel);
                 channel.DataSource = new ChannelDataSourceOffline(channel);
+                this.Logger.Channels.Add(channel);
             }
             return channel;
         }
