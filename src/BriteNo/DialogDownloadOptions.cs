@@ -120,14 +120,19 @@ namespace BriteNo
             }
         }
 
-        public static bool Execute(IWin32Window aOwner, LoggerRecord aLogger)
+        public static bool Execute(IWin32Window aOwner, ref LoggerRecord aLogger, out bool aStatisticalValuesOnly, out bool aDeleteLoggerData, out bool aOverwriteTargetDirectory)
         {
             using (DialogDownloadOptions d = new DialogDownloadOptions())
             {
                 d.Logger = aLogger;
-                // Only an OK result returns true; the form is disposed on return, so its
-                // properties cannot be read afterwards.
-                return d.ShowDialog(aOwner) == System.Windows.Forms.DialogResult.OK;
+                // Only an OK result returns true. The chosen options and the logger, a clone when
+                // the target was edited, are read before the form is disposed.
+                bool ok = d.ShowDialog(aOwner) == System.Windows.Forms.DialogResult.OK;
+                if (ok) aLogger = d.Logger;
+                aStatisticalValuesOnly = ok && d.StatisticalValuesOnly;
+                aDeleteLoggerData = ok && d.DeleteLoggerData;
+                aOverwriteTargetDirectory = ok && d.OverwriteTargetDirectory;
+                return ok;
             }
         }
 
