@@ -29,7 +29,10 @@ namespace SelmeVia.Odbc
         ~ODBCAdmin()
         {
             if (_Handle != IntPtr.Zero)
+            {
+                ODBCConnection.SQLDisconnect (_Handle);
                 ODBCApi.SQLFreeHandle (ODBCHandleType.SQL_HANDLE_DBC, _Handle);
+            }
         }
 
 #endregion
@@ -237,6 +240,9 @@ namespace SelmeVia.Odbc
             //Driver name
             aDriver = "Driver={" + aDriver + '}';
 
+            //End an earlier browse, so that the driver string starts a new one
+            ODBCConnection.SQLDisconnect (Handle);
+
             //Ask for server names
             ODBCResult _Ret = ODBCApi.SQLBrowseConnect (Handle, 
                                                         aDriver,
@@ -253,6 +259,8 @@ namespace SelmeVia.Odbc
             if (_Ret == ODBCResult.SQL_NEED_DATA && _ConnString.Capacity <= _ConnString_Length_Out )
             {
                 _ConnString.Capacity = _ConnString_Length_Out + 1;
+                //The truncated browse is ended before the driver string starts it again
+                ODBCConnection.SQLDisconnect (Handle);
                 _Ret = ODBCApi.SQLBrowseConnect (Handle, 
                                                 aDriver,
                                                 SQL_NTS,
@@ -476,6 +484,9 @@ namespace SelmeVia.Odbc
             //Driver name
             aDriver = "Driver={" + aDriver + '}';
 
+            //End an earlier browse, so that the driver string starts a new one
+            ODBCConnection.SQLDisconnect (Handle);
+
             //Ask for server names
             ODBCResult _Ret = ODBCApi.SQLBrowseConnect (Handle, 
                                                         aDriver,
@@ -492,6 +503,8 @@ namespace SelmeVia.Odbc
             if (_Ret == ODBCResult.SQL_NEED_DATA && _ConnString.Capacity <= _ConnString_Length_Out )
             {
                 _ConnString.Capacity = _ConnString_Length_Out + 1;
+                //The truncated browse is ended before the driver string starts it again
+                ODBCConnection.SQLDisconnect (Handle);
                 _Ret = ODBCApi.SQLBrowseConnect (Handle, 
                                                 aDriver,
                                                 SQL_NTS,

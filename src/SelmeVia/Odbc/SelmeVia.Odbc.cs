@@ -477,7 +477,7 @@ namespace SelmeVia.Odbc
 		}
 		
 		[DllImport("odbc32.dll", EntryPoint = "SQLDisconnect")]
-		private static extern ODBCResult SQLDisconnect(IntPtr ConnectionHandle); // SQLHDBC
+		internal static extern ODBCResult SQLDisconnect(IntPtr ConnectionHandle); // SQLHDBC
 
 		~ODBCConnection()
 		{
