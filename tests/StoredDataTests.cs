@@ -388,6 +388,7 @@ namespace BriteNo.Tests
             Directory.CreateDirectory(_Path);
             _ConfigurationPath.SetValue(null, _Path);
             _Modems.SetValue(null, null);
+            UnitCollection.GetDataSource().Clear();
         }
 
         public void Dispose()
